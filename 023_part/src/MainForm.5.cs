@@ -1,0 +1,258 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using _GuruCom;
+using _PilotSyncroInfo;
+
+public sealed partial class MainForm : Form
+{
+    private static Thread backgroundThread;
+
+    public Thread BackgroundThread;
+
+    public bool Closing;
+
+    private System.Windows.Forms.Timer refreshTimer;
+
+    private GuruCom guruCom;
+
+    [DllImport("coredll.dll")]
+    private static extern void GetSystemTime(ref SystemTime p0);
+    static int busyCount;
+    static bool closingJob = false;
+
+    /// <summary>
+    /// Runs on each refresh tick. Shuts the screen down after more than three consecutive ticks
+    /// without the pilot data file, and separately drops automatic steering after more than three
+    /// misses while the pilot is active.
+    /// </summary>
+    private void CheckBackInfoFiles()
+    {
+        // Above 2 km/h both checks are skipped, so the miss counters neither grow nor reset while
+        // the vehicle is moving.
+        if (_GpsHelperComun.GpsHelperComun.Speed.IsUpperTo2Km)
+        {
+            return;
+        }
+        bool flag = File.Exists(AppState.bl.yj + "BackInfoPilot.cs");
+        if (!flag)
+        {
+            AppState.xt++;
+            // The counter is reset whenever the file is found, so the fourth consecutive miss (xt
+            // = 4) starts shutdown.
+            if (AppState.xt > 3)
+            {
+                // The timer is stopped first so that no further tick re-enters this shutdown while
+                // it blocks below.
+                this.refreshTimer.Enabled = false;
+                this.ShowErrorMessage("error-backinfopilot", "critical-error");
+                // Holds the thread for 3.5 s so the critical message stays visible before the
+                // ports are released.
+                Thread.Sleep(3500);
+                this.ApplyPortState(false, false, false);
+                // The static worker is signalled through closingJob and joined before the instance
+                // worker is signalled through Closing. Both must have finished before the job is
+                // saved and the form closed.
+                closingJob = true;
+                backgroundThread.Join();
+                this.Closing = true;
+                this.BackgroundThread.Join();
+                this.SaveAndCloseJob();
+                base.Close();
+            }
+        }
+        else
+        {
+            AppState.xt = 0;
+        }
+        //Pilot activo sin encontrar el archivo => Se desconecta del Pilot
+        if (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot)
+        {
+            // The file is checked again here, so a file that appeared after the first check counts
+            // as found.
+            flag = File.Exists(AppState.bl.yj + "BackInfoPilot.cs");
+            if (!flag)
+            {
+                AppState.xw++;
+                // Once the count passes 3, this branch runs on every tick until the file is found
+                // or Pilot is cleared. Because Pilot is set to false below, it normally runs once.
+                if (AppState.xw > 3)
+                {
+                    this.ShowMessageById(58, 543);
+                    AppState.bk.ye = false;
+                    _BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot = false;
+                    RuntimeFlags.ip = false;
+                    this.vr();
+                }
+            }
+            else
+            {
+                AppState.xw = 0;
+            }
+        }
+    }
+
+    private void ApplyDemoModeCommand()
+    {
+        // A DemoMode of exactly 1 sends command 17. Any other value sends command 18, but only
+        // when RuntimeFlags.ir is false.
+        if (_BackInfoCanSteer.BackInfoCanSteer.DemoMode == 1)
+        {
+            RuntimeFlags.it = true;
+            this.guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 17, byte.MaxValue, byte.MaxValue, uint.MaxValue);
+            return;
+        }
+        RuntimeFlags.it = false;
+        if (!RuntimeFlags.ir)
+        {
+            this.guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 18, byte.MaxValue, byte.MaxValue, uint.MaxValue);
+        }
+    }
+
+
+    /// <summary>
+    /// Builds the full list of steering and vehicle parameter frames and hands it to the modal
+    /// synchronisation dialog. busyCount is raised for the dialog's lifetime.
+    /// </summary>
+    private void SyncSteerConfiguration()
+    {
+        
+        PilotSyncroInfo pilotSyncroInfo = new PilotSyncroInfo(414, _BackInfoPilot.BackInfoPilot.Idioma, "AUTOSTEER");
+
+        pilotSyncroInfo.ListItems.Clear();
+        pilotSyncroInfo.ListRequest.Clear();
+        // This one 8-byte buffer is reused for every frame. Each frame below rewrites all eight
+        // bytes, so no value carries over from the previous frame. Bytes that hold no field are
+        // filled with 255.
+        byte[] array = new byte[8];
+
+        pilotSyncroInfo.ListRequest.Add(new PilotSyncroInfo.ItemRequest(GuruCom.CC.PGN_CONFIGURE_COMMAND));
+        pilotSyncroInfo.ListRequest.Add(new PilotSyncroInfo.ItemRequest(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND));
+
+        // Metres are converted to whole millimetres. For example, 12.5 m gives 12500 mm, which
+        // fits the ushort. Only widths up to 65535 mm fit the field.
+        float laborWidthMm = _BackInfoPilot.BackInfoPilot.AnchoLabor * 1000f;
+        laborWidthMm = (float)Math.Round(laborWidthMm);
+        _BackInfoCanSteer.BackInfoCanSteer.LaborWidth = (ushort)laborWidthMm;
+        array[0] = 240;
+        array[1] = byte.MaxValue;
+        array[2] = byte.MaxValue;
+        // The two ushort bytes go into slots 3 and 4 in the machine's byte order.
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.LaborWidth).CopyTo(array, 3);
+        array[5] = byte.MaxValue;
+        array[6] = byte.MaxValue;
+        array[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 0, array));
+        array[0] = 242;
+        array[1] = byte.MaxValue;
+        array[2] = byte.MaxValue;
+        array[3] = byte.MaxValue;
+        array[4] = byte.MaxValue;
+        array[5] = byte.MaxValue;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DistanceBetweenAxes).CopyTo(array,6);
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 2, array));
+        array[0] = 243;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.AntennaToAxes).CopyTo(array, 1);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.AntennaHeight).CopyTo(array,3);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.AntennaOffsetFromCenter).CopyTo(array,5);
+        array[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 3, array));
+        array[0] = 245;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.ImplementOffsetFromCenter).CopyTo(array,1);
+        array[3] = byte.MaxValue;
+        array[4] = byte.MaxValue;
+        array[5] = byte.MaxValue;
+        array[6] = byte.MaxValue;
+        array[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 5, array));
+        array[0] = 244;
+        array[1] = (byte)_BackInfoCanSteer.BackInfoCanSteer.VehicleSteerType;
+        array[2] = byte.MaxValue;
+        array[3] = byte.MaxValue;
+        array[4] = byte.MaxValue;
+        array[5] = byte.MaxValue;
+        array[6] = byte.MaxValue;
+        array[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 4, array));
+        // The proportional loop frame is sent only for this actuator type.
+        if (_BackInfoCanSteer.BackInfoCanSteer.SteeringActuatorType == GuruCom.AgcCommands.AGC_VEHICLE_STEER_ACTUATOR_TYPES.DEAD_DUC_STEERING)
+        {
+            array[0] = 64;
+            array[1] = byte.MaxValue;
+            BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DD_PropLoopPosGain).CopyTo(array,2);
+            BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DD_PropLoopSpeedGain).CopyTo(array,4);
+            BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DD_PropErrorSaturation).CopyTo(array,6);
+            pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 64, array));
+        }
+        array[0] = 31;
+        array[1] = _BackInfoCanSteer.BackInfoCanSteer.UserSensitivity;
+        array[2] = (byte)_BackInfoCanSteer.BackInfoCanSteer.SteeringActuatorType;
+        array[3] = (byte)_BackInfoCanSteer.BackInfoCanSteer.TerrainCompensation;
+        array[4] = _BackInfoCanSteer.BackInfoCanSteer.CFG_ApproachAggressiveness;
+        array[5] = _BackInfoCanSteer.BackInfoCanSteer.CFG_OnLineAggressivenessLowSpeed;
+        array[6] = _BackInfoCanSteer.BackInfoCanSteer.CFG_OnLineAggressivenessHighSpeed;
+        array[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 31, array));
+        array[0] = 32;
+        array[1] = (byte)_BackInfoCanSteer.BackInfoCanSteer.MotorDisengageSensitivity;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.MaxEngageDistance).CopyTo(array,2);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.MaxEngageAngle).CopyTo(array,4);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.MaxEngageSpeed).CopyTo(array,6);
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 32, array));
+        array[0] = 33;
+        array[1] = 0;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_SpeedValue0).CopyTo(array,2);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_CabinFilterConst0).CopyTo(array,4);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_HeadingFilterConst0).CopyTo(array,6);
+        // Frames 33 share one command number and are told apart by the index in byte 1 and the
+        // extra constructor argument: 0 for the first speed set, 1 for the second.
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 33, 0, array));
+        array[0] = 33;
+        array[1] = 1;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_SpeedValue1).CopyTo(array,2);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_CabinFilterConst1).CopyTo(array,4);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_HeadingFilterConst1).CopyTo(array,6);
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 33, 1, array));
+        array[0] = 34;
+        // The current DemoMode is sent as part of the configuration as well as through
+        // ApplyDemoModeCommand.
+        array[1] = _BackInfoCanSteer.BackInfoCanSteer.DemoMode;
+        array[2] = byte.MaxValue;
+        array[3] = byte.MaxValue;
+        array[4] = byte.MaxValue;
+        array[5] = byte.MaxValue;
+        array[6] = byte.MaxValue;
+        array[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 34, array));
+        array[0] = 46;
+        array[1] = byte.MaxValue;
+        array[2] = byte.MaxValue;
+        array[3] = byte.MaxValue;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_MotorSpeedLow).CopyTo(array,4);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_MotorSpeedHigh).CopyTo(array,6);
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 46, array));
+        array[0] = 35;
+        array[1] = (byte)_BackInfoCanSteer.BackInfoCanSteer.MountingPosition;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.RollMountingBiasAngle).CopyTo(array,2);
+        array[4] = (byte)_BackInfoCanSteer.BackInfoCanSteer.HeadingCompMode;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.PitchMountingBiasAngle).CopyTo(array,5);
+        array[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 35, array));
+        array[0] = 41;
+        array[1] = byte.MaxValue;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CWFreePlayAngle).CopyTo(array,2);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CCWFreePlayAngle).CopyTo(array,4);
+        array[6] = byte.MaxValue;
+        array[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 41, array));
+        // busyCount stays raised while ShowDialog blocks and is lowered after the dialog closes.
+        busyCount++;
+        Thread.Sleep(200);
+        pilotSyncroInfo.ShowDialog();
+        bool resuOk = pilotSyncroInfo.ResuOk;
+        pilotSyncroInfo.Close();
+        busyCount--;
+    }
+}

@@ -1,0 +1,51 @@
+namespace _TeclaConfMinText
+{
+    partial class TeclaConfTextMin
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TeclaConfTextMin));
+            this.SuspendLayout();
+            // 
+            // TeclaConfTextMin
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.BackColor = System.Drawing.Color.SteelBlue;
+            this.Name = "TeclaConfTextMin";
+            resources.ApplyResources(this, "$this");
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TeclaConfTextMin_MouseDown);
+            this.Resize += new System.EventHandler(this.TeclaConfTextMin_Resize);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.TeclaConfTextMin_MouseUp);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+    }
+}
