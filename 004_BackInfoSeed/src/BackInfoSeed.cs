@@ -92,7 +92,7 @@ namespace _BackInfoSeed
         /// entries. Any other exception outside the small inner try blocks throws away everything
         /// read so far, loads factory values and writes them back.
         /// </summary>
-        public static void GetInfoFromRegistry(bool TriggerMsn)
+        public static void GetInfoFromRegistry(bool ToResetValueBackInfoPilotNew)
         {
             RegistryKey CO;
             int IndiceC;
@@ -217,9 +217,9 @@ namespace _BackInfoSeed
             }
             catch
             {
-                // TriggerMsn only decides whether the dialog appears. The reset to factory values
+                // ToResetValueBackInfoPilotNew only decides whether the dialog appears. The reset to factory values
                 // and the save happen either way.
-                if (TriggerMsn == true)
+                if (ToResetValueBackInfoPilotNew == true)
                 {
                     CMensajesFP.CMensajeOK Ms = new CMensajesFP.CMensajeOK("Error cargando configuración Backinfo Semi", "Cargando Valores de Fabrica");
                     Ms.ShowDialog();

@@ -187,8 +187,9 @@ namespace _BackInfoSteerSms
 				//CORRHEADING----------------
 
 				rk.SetValue("YawRateLimit_ui8", Convert.ToString(CorrHeading2.YawRateLimit_ui8));
-				rk.SetValue("HeadingErrorGain_ui16", Convert.ToString(CorrHeading2.HeadingErrorGain_ui16));
-				rk.SetValue("DistanceErrorGain_ui16", Convert.ToString(CorrHeading2.DistanceErrorGain_ui16));
+				// Names of their own: StanleyConfig1 saves the same field names just above.
+				rk.SetValue("CorrHeadingErrorGain_ui16", Convert.ToString(CorrHeading2.HeadingErrorGain_ui16));
+				rk.SetValue("CorrDistanceErrorGain_ui16", Convert.ToString(CorrHeading2.DistanceErrorGain_ui16));
 				rk.SetValue("GainMotor_ui16", Convert.ToString(CorrHeading2.GainMotor_ui16));
 
 				//MOTOR----------------
@@ -301,8 +302,8 @@ namespace _BackInfoSteerSms
 				//CorrheadingVelCompConfigI2-------------------
 
 				CorrHeading2.YawRateLimit_ui8 = Convert.ToByte((string)rk.GetValue("YawRateLimit_ui8"));
-				CorrHeading2.HeadingErrorGain_ui16 = Convert.ToUInt16((string)rk.GetValue("HeadingErrorGain_ui16"));
-				CorrHeading2.DistanceErrorGain_ui16 = Convert.ToUInt16((string)rk.GetValue("DistanceErrorGain_ui16"));
+				CorrHeading2.HeadingErrorGain_ui16 = Convert.ToUInt16((string)rk.GetValue("CorrHeadingErrorGain_ui16"));
+				CorrHeading2.DistanceErrorGain_ui16 = Convert.ToUInt16((string)rk.GetValue("CorrDistanceErrorGain_ui16"));
 				CorrHeading2.GainMotor_ui16 = Convert.ToUInt16((string)rk.GetValue("GainMotor_ui16"));
 
 				//Motor------------------------

@@ -147,7 +147,7 @@ namespace _BarSeedJobGl
 
       RenderImage(SeedNumberImgName, X0+11, Y0+7+2*Ho, _RenderingEngine.Align.TopLeft);
       /// Agregando resultados
-      RenderText(FontFamily, FontBold, 0, FontSize, _RenderingEngine.Align.BottomCenter, X0 + 11, Y0 + 7 + 2 * Ho, 2 * Ho + 3, 29, (Bar.Number + 1).ToString("00"), ForeColor);
+      RenderText(FontFamily, FontBold, 0, FontSize, _RenderingEngine.Align.BottomCenter, X0 + 11, Y0 + 7 + 2 * Ho, 2 * Ho + 3, 29, Bar.Number.ToString("00"), ForeColor);
       /// Agregando texto de densidad;
       RenderText(DensityTxtFontFamily, DensityTxtFontBold, 0, DensityTxtFontSize, _RenderingEngine.Align.BottomCenter, 0, 84, 69, 26, Bar.Density.Value.ToString("0.00"), (_RenderingEngine.GradientColor)_RenderingEngine.SolidColor.Black);
     }

@@ -588,8 +588,8 @@ namespace _CurvesJr
             }
         }
         /// <summary>
-        /// Makes the recorded curve the reference and resets the pass count. Only AA builds
-        /// straight passes here.
+        /// Makes the recorded curve the reference and resets the pass count. CURVE builds the
+        /// offset curve passes, AA straight passes.
         /// </summary>
         static public void LoadCurveGuie()
         {
@@ -602,6 +602,7 @@ namespace _CurvesJr
                 switch (ModoGuia)
                 {
                     case TypeCuves.CURVE:
+                        GenerateCurveParallels();
                         break;
                     case TypeCuves.AB:
                         break;
@@ -676,6 +677,7 @@ namespace _CurvesJr
                 // to .gud.
                 case TypePointCuves.ENDADDPOINTHEAD:
                     isProcessHead = false;
+                    isProcessEntity = false;
                     ListPointsHead.Clear();
                     ListPointsHead.AddRange(generatorHead.ListPoints);
                     SaveListsToFile();
@@ -1765,6 +1767,9 @@ static public void CheckChangeSegemntAndThreeParallel()
                             // the after side lowers it. ParallelGuieAbsolute therefore counts
                             // passes with the before side positive.
                             parallelIndex++;
+                            // The lists rotate, so the same index pair now names a segment of
+                            // another pass: forget it, so the segment is set again.
+                            segmentIndexA = -1;
 
                             // The order of these steps matters. The old current list becomes the
                             // after list, then the old before list becomes current, and only then
@@ -1807,6 +1812,7 @@ static public void CheckChangeSegemntAndThreeParallel()
                         {
                             ParallelGuie = 0;
                             parallelIndex--;
+                            segmentIndexA = -1;
 
                             // This mirrors the Before case: the old current list becomes the
                             // before list, and the after list becomes current.

@@ -143,6 +143,7 @@ public TypeMsn(_RenderingEngine.GradientColor backColor,_RenderingEngine.Gradien
 			if(listMsnIndex>=ListMsn.Count)
 				listMsnIndex =0;
 			BackColor = ListMsn[listMsnIndex].BackColor;
+			Text = ListMsn[listMsnIndex].MsnTxtCurrent;
 		}
     }
 

@@ -31,7 +31,7 @@ namespace _NotificationBtnGl
         {
             // Base painting runs first so the icon and caption draw on top of it.
             base.OnPaint(e);
-            RenderImage("NotificatoinIcon.png", 9f, 5f, Align.Middle_Right);
+            RenderImage("NotificatoinIcon.png", 9f, 5f, Align.TopLeft);
             // A null or empty caption draws only the icon.
             if (Text != null && Text != string.Empty)
             {

@@ -76,7 +76,7 @@ namespace _NmeaUbloxComSms {
 
         public void SendCommandAsciiAbbre(string command) {
             if (this.serialPort1.IsOpen) {
-                this.serialPort1.Write("");
+                this.serialPort1.Write(command + "\r\n");
             }
         }
 
@@ -157,19 +157,24 @@ namespace _NmeaUbloxComSms {
                 // hhmmss.sss is converted to seconds since midnight. For example, "123519.00"
                 // gives 12*3600 + 35*60 + 19 = 45319.
                 GGA.TimeSeg = ((num * 60f) * 60f) + (num2 * 60f) + num3;
-                float num4 = Convert.ToSingle(strArray[2].Substring(0, 2));
-                num2 = Convert.ToSingle(strArray[2].Substring(2));
-                GGA.Lat = num4 + (num2 / 60f);
-                if (strArray[3] == "S") {
-                    GGA.Lat *= -1f;
+                // A receiver without a fix sends empty position fields: the position is skipped,
+                // and the quality read below still tells that the fix is lost.
+                try {
+                    float num4 = Convert.ToSingle(strArray[2].Substring(0, 2));
+                    num2 = Convert.ToSingle(strArray[2].Substring(2));
+                    GGA.Lat = num4 + (num2 / 60f);
+                    if (strArray[3] == "S") {
+                        GGA.Lat *= -1f;
+                    }
+                    // Unlike the RMC path, GGA longitude always takes three degree digits.
+                    num4 = Convert.ToSingle(strArray[4].Substring(0, 3));
+                    num2 = Convert.ToSingle(strArray[4].Substring(3));
+                    GGA.Long = num4 + (num2 / 60f);
+                    if (strArray[5] == "W") {
+                        GGA.Long *= -1f;
+                    }
                 }
-                // Unlike the RMC path, GGA longitude always takes three degree digits.
-                num4 = Convert.ToSingle(strArray[4].Substring(0, 3));
-                num2 = Convert.ToSingle(strArray[4].Substring(3));
-                GGA.Long = num4 + (num2 / 60f);
-                if (strArray[5] == "W") {
-                    GGA.Long *= -1f;
-                }
+                catch { }
                 // The fix-quality digit is cast straight to Quality. Values with no enum member
                 // fall to the default case and mark the signal unavailable.
                 GGA.Quality1 = (Quality)Convert.ToByte(strArray[6]);
@@ -272,10 +277,13 @@ namespace _NmeaUbloxComSms {
                 }
                 // Seconds since midnight are scaled by 10^4. For example, 45319 s gives 453190000.
                 this.N2K_GPS_POSITION_DATA_T1.PosTime = (uint)(GGA.TimeSeg * 10000f);
-                this.N2K_GPS_POSITION_DATA_T1.LatitudeLow = (uint)(GGA.Lat * 1E+16);
-                this.N2K_GPS_POSITION_DATA_T1.LatitudeHigh = (int)(GGA.Lat * 42900000.0);
-                this.N2K_GPS_POSITION_DATA_T1.LongitudeLow = (uint)(GGA.Long * 1E+16);
-                this.N2K_GPS_POSITION_DATA_T1.LongitudeHigh = (int)(GGA.Long * 42900000.0);
+                // Latitude and longitude are 64-bit values in 1e-16 degrees, split in two words.
+                long latitude = (long)(GGA.Lat * 1E+16);
+                long longitude = (long)(GGA.Long * 1E+16);
+                this.N2K_GPS_POSITION_DATA_T1.LatitudeLow = (uint)latitude;
+                this.N2K_GPS_POSITION_DATA_T1.LatitudeHigh = (int)(latitude >> 32);
+                this.N2K_GPS_POSITION_DATA_T1.LongitudeLow = (uint)longitude;
+                this.N2K_GPS_POSITION_DATA_T1.LongitudeHigh = (int)(longitude >> 32);
                 this.N2K_GPS_POSITION_DATA_T1.AltitudeLow = (uint)(GGA.Altitude * 1000000.0);
                 this.N2K_GPS_POSITION_DATA_T1.AltitudeHigh = (int)(GGA.Altitude / 4294.97);
                 // The GGA quality value is placed in the upper four bits of this byte, leaving the

@@ -91,10 +91,11 @@ namespace _SimuGPSsms
             RMCstring += knots.ToString("000.000", CultureInfo.InvariantCulture) + ",";
             RMCstring += headingRadians_prev.ToString("000.0", CultureInfo.InvariantCulture);
             RMCstring += ",000000,000.0,E,M,";
-            byte rmcchecksum = NMEAchecksumCalc(RMCstring.ToCharArray());
-            // The checksum covers the body built above; the fixed "$GPRMC,000000.09," prefix is
-            // added after it is computed.
-            RMCstring = "$GPRMC,000000.09," + RMCstring + "*" + rmcchecksum.ToString("X2");
+            // The checksum covers the whole sentence between the leading '$' and the '*', the
+            // fixed "$GPRMC,000000.09," prefix included, as the reader (024) checks it.
+            RMCstring = "$GPRMC,000000.09," + RMCstring;
+            byte rmcchecksum = NMEAchecksumCalc(RMCstring.Substring(1).ToCharArray());
+            RMCstring = RMCstring + "*" + rmcchecksum.ToString("X2");
 
             return RMCstring;
         }
@@ -127,7 +128,7 @@ namespace _SimuGPSsms
             // With the half-axis-distance factor this reduces to atan(tan(angle) / 2), the slip
             // angle at the midpoint between the axes.
             beta = (float)(Math.Atan((distanceBetweenAxis / 2f) * (Math.Tan(wheelAngle_radians) / distanceBetweenAxis)));
-            angularVelocity_rad = speed_kph_Input * (float)(Math.Tan(GnssUtils.toRadians(WheelAngle_Input)) * Math.Cos(beta) / distanceBetweenAxis);    //Angular Velocity in [rad/s]
+            angularVelocity_rad = (speed_kph_Input / 3.6f) * (float)(Math.Tan(GnssUtils.toRadians(WheelAngle_Input)) * Math.Cos(beta) / distanceBetweenAxis);    //Angular Velocity in [rad/s]
             // A single wrap is enough only while one step turns by less than a full circle.
             headingRadians += angularVelocity_rad * Ts;
             if (headingRadians < 0)

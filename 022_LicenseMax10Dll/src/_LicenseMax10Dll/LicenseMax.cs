@@ -53,24 +53,13 @@ namespace _LicenseMax10Dll
         //Valida la suma de comprobacion
         private byte ChecksumValue(string Str)
         {
-            string[] StrAux = Str.Split('*'); //Separar en sub-cadenas
-            return byte.Parse(StrAux[1].Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+            return _FuncionesRS232.CFuncionesRS232.ChecksumNMEAExtract(Str);
         }
 
         //Calcula la suma de comprobacion
         private string ChecksumCalculate(string Str)
         {
-            int i = 1;
-            string StrAux = string.Empty;
-            byte bCheckSum = 0;
-            while (Str[i] != '*')//Se calcula la suma de comprobacion
-            {
-                bCheckSum = (byte)(bCheckSum ^ Str[i]);
-                i++;
-            }
-            i++;
-            StrAux = string.Format(@"*{0:X02}", bCheckSum);
-            return StrAux;
+            return "*" + _FuncionesRS232.CFuncionesRS232.ChecksumNMEAGenerar(Str);
         }
 
         private string MyFormat(string Str)

@@ -1,0 +1,98 @@
+namespace TypesPoint
+{
+    // Point types of the guidance maths. Both are structs: callers fill fresh arrays in place
+    // (027 PilotHelper `new CPointF[n]` then `xymm[i].X =`, MainForm.8 `points[i].X =`).
+    public struct CPointF
+    {
+        public float X;
+        public float Y;
+
+        public CPointF(float x, float y)
+        {
+            X = x;
+            Y = y;
+        }
+    }
+
+    public struct CPointD
+    {
+        public double X;
+        public double Y;
+
+        public CPointD(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+    }
+
+    // The guide type. The parts were renamed one by one, so each family of guide types is known
+    // under several names; the aliases below keep one value per family.
+    //   line pattern (LinePatron): MF.7 Curvas ("line" key), MF.2 PatronGuie4, MF.8 Recta,
+    //     MF.13 AB, MF.12 ABCurve, MF.10 CurvesJr, MF.11 CurvContinues (what NoCuves becomes).
+    //   heading / reinforcement line (LinePatron too, MF.7 CancelAllLoads): MF.7 Refuerzo,
+    //     MF.3 HeadingLine (stored in the job header as 6), MF.2 PatronGuie1, MF.8 ABs, MF.13 Curve.
+    //   curves (CurvesMat): MF.7 Mat, MF.2 LineCurveABAPlus, MF.8 Curva, MF.13 Pass,
+    //     MF.12 AlphaCurve, MF.10 CurvesMat.
+    // Names that share a switch with a name of the same family keep their own value
+    // (ParallelApo next to AlphaCurve, Mapeo next to CurvesJr). 011 CurvesJr keeps its own
+    // modes NONE/AB/CURVE/H/AA in its own field; they only need to differ from each other.
+    public enum TypeCuves
+    {
+        NONE = 0,
+        NoCuves = NONE,
+
+        Curvas = 1,
+        PatronGuie4 = Curvas,
+        Recta = Curvas,
+        AB = Curvas,
+        ABCurve = Curvas,
+        CurvesJr = Curvas,
+        CurvContinues = Curvas,
+
+        Mat = 2,
+        LineCurveABAPlus = Mat,
+        Curva = Mat,
+        Pass = Mat,
+        AlphaCurve = Mat,
+        CurvesMat = Mat,
+        CURVE = Mat,
+
+        ParallelApo = 3,
+        Mapeo = 4,
+        AA = 5,
+
+        Refuerzo = 6,
+        HeadingLine = Refuerzo,
+        PatronGuie1 = Refuerzo,
+        ABs = Refuerzo,
+        Curve = Refuerzo,
+        H = Refuerzo,
+    }
+
+    // What a recorded point does to the guide being built. MainForm.2 names the two presses of
+    // the A-B key PointCenter (first point, line starts) and PointCenterPlus (second point, line
+    // ends): the same steps 011 calls NEWADDLINEFORGUIA / ENDADDLINEFORGUIA.
+    public enum TypePointCuves
+    {
+        ADDPOINTVIRGENALLINE,
+        ENDADDPOINTVIRGENALLINE,
+        ADDPOINTHEAD,
+        ENDADDPOINTHEAD,
+        NEWADDLINEFORGUIA,
+        ENDADDLINEFORGUIA,
+        PointCenter = NEWADDLINEFORGUIA,
+        PointCenterPlus = ENDADDLINEFORGUIA,
+        A,
+        Head,
+    }
+
+    // Side of the implement from which a curve is generated.
+    public enum TypeReferToGenerateCurve
+    {
+        RefToWork,
+        Izquierdo,
+        Derecho,
+        On360,
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the hidden-string lookup LookupCache.av (029). Returns a placeholder from the id;
+// see Placeholder.cs.
+internal static class LookupCache
+{
+    internal static string av(int id)
+    {
+        return HiddenStringPlaceholder.Make(id);
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the hidden-string lookup Resources.av (016). Returns a placeholder from the id;
+// see Placeholder.cs.
+internal static class Resources
+{
+    internal static string av(int id)
+    {
+        return HiddenStringPlaceholder.Make(id);
+    }
+}
