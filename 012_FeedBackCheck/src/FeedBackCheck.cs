@@ -437,7 +437,7 @@ namespace _FeedBackCheck
                         String strTrama ="";
                         strTrama = @"../00,07";
                         //Calculamos el checksum y mandamos el mensaje
-                        strTrama = strTrama + CFuncionesRS232.ChecksumNMEAGenerar(strTrama) + @"\r";
+                        strTrama = strTrama + CFuncionesRS232.ChecksumNMEAGenerar(strTrama) + "\r";
                         // The port may have failed to open in the constructor, so every write
                         // checks IsOpen.
                         if (ComPortModule.IsOpen)
@@ -453,7 +453,7 @@ namespace _FeedBackCheck
                     if ((mExitCounter == 3) && (ComPortModule.IsOpen))
                     {
                         String strTrama = @"../00,F9,00";
-                        strTrama = strTrama + CFuncionesRS232.ChecksumNMEAGenerar(strTrama) + @"\r";
+                        strTrama = strTrama + CFuncionesRS232.ChecksumNMEAGenerar(strTrama) + "\r";
                         ComPortModule.Write(strTrama);
                     }
                     // The counter drops even if the port is closed, so the window still closes

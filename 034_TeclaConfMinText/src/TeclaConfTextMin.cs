@@ -48,7 +48,8 @@ namespace _TeclaConfMinText
         {
             InitializeComponent();
             string directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            languageFilePath = directory + "";
+            // The language file the program's texts come from (the file name was missing here).
+            languageFilePath = _GetStringIdioma.GetStringIdioma.PathFile;
             // Width and Height here come from the designer defaults applied in
             // InitializeComponent. A zero size would make the Bitmap constructor throw.
             canvas = new Bitmap(Width, Height);

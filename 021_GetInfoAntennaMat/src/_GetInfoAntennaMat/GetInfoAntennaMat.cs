@@ -164,6 +164,8 @@ namespace _GetInfoAntennaMat
 			Setup.FrameToCompareCount = FrameToCompare.Length;
 			Setup.MsnsToOff = MsnsToOff;
 			Setup.ActionOnMsns = actionOnMsns;
+			// The result is static: cleared so an early exit does not report the last opening's.
+			Resu.InfoOK = false;
 
 			Port.PortName = PortModuleNumber;
 			Port.BaudRate = PortModuleSpeed;
@@ -264,8 +266,8 @@ namespace _GetInfoAntennaMat
 						Thread.Sleep(150);
 						Port.Write("$EIGPQ,TXT*3B\x000d");
 						Thread.Sleep(150);
-						States = TStates.RequestInfo;
 					}
+					States = TStates.RequestInfo;
 					break;
 				#endregion
 

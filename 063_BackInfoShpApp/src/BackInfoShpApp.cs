@@ -1,0 +1,65 @@
+using System;
+using Microsoft.Win32;
+using _RegistryHelper;
+
+namespace _BackInfoShpApp
+{
+	/// <summary>
+	/// Settings of the application (prescription) map that MF.11 hands to ShpAppJr. Callers give
+	/// no key, so the subkey is fixed, as in 004.
+	/// </summary>
+	public static class BackInfoShpApp
+	{
+		public static int ColumnaDosis; // Columna de la dosis en la tabla del mapa
+		public static float DosisNoColor; // Dosis que se dibuja sin color
+		public static float MaxDistanceToDrawStop; // m
+
+		private const string SubKeyName = "Software\\BackInfoShpApp\\Data";
+
+		/// <summary>
+		/// A missing subkey or a value that does not parse gives factory values, written back so
+		/// the next load finds a complete subkey.
+		/// </summary>
+		public static void GetInfoFromRegistry()
+		{
+			try
+			{
+				RegistryKey rk = Registry.Users;
+				rk = rk.OpenSubKey(SubKeyName);
+				// Values missing from the key keep their factory value (RegistryHelper).
+				ValoresFabrica();
+				RegistryHelper.LoadFields(rk, typeof(BackInfoShpApp), null, "");
+				rk.Close();
+			}
+			catch
+			{
+				ValoresFabrica();
+				SaveToRegistry();
+			}
+		}
+
+		public static void SaveToRegistry()
+		{
+			try
+			{
+				RegistryKey rk = Registry.Users;
+				rk = rk.CreateSubKey(SubKeyName);
+				RegistryHelper.SaveFields(rk, typeof(BackInfoShpApp), null, "");
+				rk.Close();
+			}
+			catch
+			{
+				CMensajesFP.CMensajeOK Msg = new CMensajesFP.CMensajeOK("Error guardando configuración en " + SubKeyName, "BackInfoShpApp");
+				Msg.ShowDialog();
+				Msg.Dispose();
+			}
+		}
+
+		public static void ValoresFabrica()
+		{
+			ColumnaDosis = 0;
+			DosisNoColor = 0f;
+			MaxDistanceToDrawStop = 5000f;
+		}
+	}
+}
