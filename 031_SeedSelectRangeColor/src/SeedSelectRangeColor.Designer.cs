@@ -280,6 +280,7 @@ namespace _SeedSelectRangeColor
             Porcent7.TabIndex = 2;
             Porcent7.Tag = "6";
             Porcent7.Text = "Mapa Color Rango 7";
+            Porcent7.Click += new System.EventHandler(configPorcent);
             // 
             // SeedSelectRangeColor
             // 
