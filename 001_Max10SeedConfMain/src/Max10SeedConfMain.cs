@@ -1452,7 +1452,7 @@ namespace _Max10SeedConfMain
         {
             if (Tecla_Tolerancia.EditNumber("0.00", Tecla_Tolerancia.Dato))
             {
-                BackInfoSeed.Seed.Tolerance = Convert.ToInt32(Tecla_Tolerancia.Dato);
+                BackInfoSeed.Seed.Tolerance = Convert.ToInt32(Convert.ToSingle(Tecla_Tolerancia.Dato));
             }
         }
 
@@ -1800,15 +1800,18 @@ namespace _Max10SeedConfMain
         private void TeclaConfIbTdLight19_Click(object sender, EventArgs e)
         {
             // The page is saved before Close so UpdateTitle reopens on it next time.
+            NumberOfPagesPage1 = TabControl1.SelectedIndex;
             BackInfoPilot.Menu.ConfMainPage = NumberOfPagesPage1;
             BackInfoPilot.SaveToRegistry("MEMORY");
             BackInfoSeed.SaveToRegistry();
+            // The sensibility is kept only in the struct, which MainForm reloads after the menu.
+            backInfoSeedToSyncro.SaveToRegistry();
             Close();
         }
 
         private void TecOffsetAntena(object sender, EventArgs e)
         {
-            GetInfoAntennaMat getInfoAntennaMat = new GetInfoAntennaMat(BackInfoPilot.PortAntenaNumber, BackInfoPilot.PortAntenaSpeed, "AUF", ToAntena: true, "DON", ToModule: true, GetInfoAntennaMat.ActionOnMsns.CalibOffsetAnt);
+            GetInfoAntennaMat getInfoAntennaMat = new GetInfoAntennaMat(BackInfoPilot.PortAntenaNumber, BackInfoPilot.PortAntenaSpeed, "AUF", AddChecksum: true, "DON", MsnsToOff: true, GetInfoAntennaMat.ActionOnMsns.Normal);
             getInfoAntennaMat.ShowDialog();
             if (GetInfoAntennaMat.Resu.InfoOK)
             {

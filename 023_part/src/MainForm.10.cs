@@ -1,48 +1,42 @@
 using System.Windows.Forms;
-using BackInfoPilotV2_1;
-using BackInfoSeedV1;
-using BackInfoSteerSmsV4_5_1;
-using CentroSeedGlV2;
-using ConfigCurvesCreateV8_1_0;
-using CurvesJrV1;
-using FileFuntionsV1;
-using GetStringIdiomaLightV1;
-using GpsHelperComunV1_5;
-using GuruComV2_31_1_50;
-using KeyMultiInfoGlV1;
-using KeyMultiInfoSimpleGlV1;
-using LinePatronV1_1;
-using LoadingFormCircleV1;
-using LoadingFormCircleV2;
-using MapCsvV1;
-using MapJobJrV5_1_3;
-using MasterFlowRs232ComV1;
-using Max10SeedConfMainV5_1;
-using MensajesProV11_0;
-using MiniMapGlV1;
-using MiniMapGlV2;
-using MiniMapGuideV2;
-using MxUiJr;
-using NmeaUbloxComSmsVx.ModUbx9600Drv;
-using OpenGLControlV1;
-using PanelSeedSectGlV1;
-using PanelSeedTopGlV1;
-using PatronGuieLineV02;
-using PilotConfCanSteerGuV5_1_6_1;
-using PilotHelperV2_2;
-using PilotSendTpFromBuffGuV5_5;
-using PilotSyncroInfoSmsV5_0_3_1_21_2;
-using RenderingEngine;
-using SeedNoRfuLocalV3;
-using SeedScanIntegrityV1;
-using SendGuruChecker = SeedCom.SendGuruChecker;
-using SeriInfoPilotV1;
-using ServiFor.SeedCom;
-using ShpAppJrV11;
-using SwicherRs232ComV2_0_0_1;
-using ToolMonitorRunAppV1;
-using TypesPointV1;
-using VirtualAntennaV2_4_3;
+using _BackInfoPilot;
+using _BackInfoSeed;
+using _BackInfoSteerSms;
+using _CentroSeedGl;
+using _CurvesCreate;
+using _CurvesJr;
+using _FileFuntions;
+using _GetStringIdiomaLight;
+using _GpsHelperComun;
+using _GuruCom;
+using _KeyMultiInfoGl;
+using _KeyMultiInfoSimpleGl;
+using _LinePatron;
+using _MapCsv;
+using _MapJobJr;
+using _MasterFlowRs232Com;
+using _Max10SeedConfMain;
+using _MensajesPro;
+using _MiniMapGl;
+using _NmeaUbloxComSms;
+using _OpenGLControl;
+using _PanelSeedSectGl;
+using _PanelSeedTopGl;
+using _PatronGuieLine;
+using _PilotConfCanSteer;
+using _PilotHelper;
+using _PilotSendTpFromBuff;
+using _PilotSyncroInfoSms;
+using _RenderingEngine;
+using _SeedScanIntegrity;
+using _SeriInfoPilot;
+using _SeedCom;
+using _ShpAppJr;
+using _SwicherRs232Com;
+using _ToolMonitorRunApp;
+using TypesPoint;
+using _VirtualAntenna;
+using _CurvesMat;
 
 public sealed partial class MainForm : Form
 {
@@ -63,20 +57,20 @@ public sealed partial class MainForm : Form
 
         // The three density items are refreshed on every call, so the values stored on MachineInfo
         // below are current when densityDisplayPanel reads them further down.
-        centroSeedGl.Items[0].Content.Txt = SeedCom.SeedCom.MachineInfo.DensityAverage.ToString("### ##0.0");
+        centroSeedGl.Items[0].Content.Txt = _SeedCom.SeedCom.MachineInfo.DensityAverage.ToString("### ##0.0");
 
         // Seeds per hectare: 10000 m² times seeds per metre times seed rows in use, divided by the
         // working width in metres. With 5.0 seeds/m, 4 rows and a width of 2.0 the result is 10000
         // × 5 × 4 / 2 = 100000.
-        SeedCom.SeedCom.MachineInfo.DensityAverageSxHa = (10000.0f * SeedCom.SeedCom.MachineInfo.DensityAverage * SeedCom.SeedCom.MachineInfo.CountUsedSeed) / BackInfoPilot.AnchoLabor;
-        centroSeedGl.Items[1].Content.Txt = SeedCom.SeedCom.MachineInfo.DensityAverageSxHa.ToString("###### ###0");
+        _SeedCom.SeedCom.MachineInfo.DensityAverageSxHa = (10000.0f * _SeedCom.SeedCom.MachineInfo.DensityAverage * _SeedCom.SeedCom.MachineInfo.CountUsedSeed) / BackInfoPilot.AnchoLabor;
+        centroSeedGl.Items[1].Content.Txt = _SeedCom.SeedCom.MachineInfo.DensityAverageSxHa.ToString("###### ###0");
 
         // Spacing in centimetres is the inverse of seeds per metre: 4.0 seeds/m gives 25.0 cm. A
         // zero density gives infinity, which is shown as 0 instead.
-        SeedCom.SeedCom.MachineInfo.DensityAverageCm = 100.0f / SeedCom.SeedCom.MachineInfo.DensityAverage;
-        if (float.IsInfinity(SeedCom.SeedCom.MachineInfo.DensityAverageCm))
-            SeedCom.SeedCom.MachineInfo.DensityAverageCm = 0;
-        centroSeedGl.Items[2].Content.Txt = SeedCom.SeedCom.MachineInfo.DensityAverageCm.ToString("### ##0.0");
+        _SeedCom.SeedCom.MachineInfo.DensityAverageCm = 100.0f / _SeedCom.SeedCom.MachineInfo.DensityAverage;
+        if (float.IsInfinity(_SeedCom.SeedCom.MachineInfo.DensityAverageCm))
+            _SeedCom.SeedCom.MachineInfo.DensityAverageCm = 0;
+        centroSeedGl.Items[2].Content.Txt = _SeedCom.SeedCom.MachineInfo.DensityAverageCm.ToString("### ##0.0");
 
         // Manual speed mode swaps item 0 for item 1 and back, while item 2 (average speed) is kept
         // whatever the mode.
@@ -126,18 +120,18 @@ public sealed partial class MainForm : Form
         }
         switch (densityDisplayPanel.ItemIndex) {
             case 0:
-                densityDisplayPanel.Text = SeedCom.SeedCom.MachineInfo.DensityAverage.ToString("### ##0.0");
+                densityDisplayPanel.Text = _SeedCom.SeedCom.MachineInfo.DensityAverage.ToString("### ##0.0");
                 break;
             case 1:
-                densityDisplayPanel.Text = SeedCom.SeedCom.MachineInfo.DensityAverageSxHa.ToString("###### ###0");
+                densityDisplayPanel.Text = _SeedCom.SeedCom.MachineInfo.DensityAverageSxHa.ToString("###### ###0");
                 break;
             case 2:
-                densityDisplayPanel.Text = SeedCom.SeedCom.MachineInfo.DensityAverageCm.ToString("### ##0.0");
+                densityDisplayPanel.Text = _SeedCom.SeedCom.MachineInfo.DensityAverageCm.ToString("### ##0.0");
                 break;
         }
         keyInfoPanelJ.Text = BackInfoSeed.Seed.SetPoint.ToString("### ##0.0");
-        // Index 0 stands for the night map; every other lighting mode selects index 1.
-        if (BackInfoPilot.ModeLightingMap == ModeLighting.NightMap)
+        // Index 0 stands for the day map, as ToggleLightingMode sets it; night selects index 1.
+        if (BackInfoPilot.ModeLightingMap == ModeLighting.Day)
             lightingModePanel.ItemIndex = 0;
         else
             lightingModePanel.ItemIndex = 1;
@@ -164,13 +158,13 @@ public sealed partial class MainForm : Form
     //Estado de botones y teclas
     void RefreshColors() {
         UpdateKeyIndicators();
-        keyInfoPanelC.UpdateDato_teclaFP1_1teclaFPGestionMapas(AppFlags.di, BackInfoPilot.FileToJob);
+        keyInfoPanelC.UpdateDato_teclaFP1_1teclaFPGestionMapas(AppFlags.JobOpen, BackInfoPilot.FileToJob);
         if (BackInfoPilot.VariModeConsigna == ModeConsigna.Volume)
             modeConsignaPanel.NormalImgColor0 = SolidColor.White;
         else
             modeConsignaPanel.NormalImgColor0 = VertGradientColor.Green1;
 
-        if (ShpAppJr.ShpAppJr.ToReferenceToGps)
+        if (_ShpAppJr.ShpAppJr.ToReferenceToGps)
             referencePanel.NormalImgColor0 = VertGradientColor.Green1;
         else
             referencePanel.NormalImgColor0 = SolidColor.White;

@@ -5,20 +5,18 @@ using _BackInfoPilot;
 using _MessageBoxGl;
 using _FileFuntions;
 using _GuruCom;
-using _ControlPanelInfoMaster;
-using _CloseProtection;
 using _ZalratixMsnListGl;
 using _GpsHelperComun;
-using _GestioMapPilot;
+using _GestionMapPilot;
 using _RenderingEngine;
 using _BackInfoSeed;
 
 using System.Windows.Forms;
 using System.Drawing;
 using _LabelGl;
-using _CentroSeed;
+using _CentroSeedGl;
 using _SwicherRs232Com;
-using ConfCanSteerSms;
+using _ConfCanSteerSms;
 
 using _MapCsv;
 using _CurvesMat;
@@ -32,29 +30,18 @@ using _MapJobJr;
 using _KeyMultiInfoGl;
 using _MiniMapGl;
 using _ToolMonitorRunApp;
-using _GeometryV2;
-using _CentroGuide;
+using _CentroGuideGl;
 using _SeedCom;
-using _SpeedMan;
 using _BackInfoShpApp;
-using _ShpApp;
 using _ShpAppJr;
 using _MachineGl;
 using _MasterFlowRs232Com;
 using _NmeaUbloxComSms;
 using _ControlPanelInfoTest;
-using _ControlPanelInfoFeedBack;
 using _VerifyAllSensor;
-using _ControlPanelInfoMap;
-using _ControlPanelInfoComu;
-using _ControlPanelInfoSeed;
-using _ControlPanelInfoFactory;
 using _BackInfoSteerSms;
 using _BackInfoCanSteer;
-using _ControlPanelKeys;
-using _SeedValidation;
 using _FuncionesRS232;
-using _ToolMonitor;
 using _OpenGLControl;
 using _PatronGuieLine;
 
@@ -109,21 +96,21 @@ public sealed partial class MainForm : Form
         CKMapConfigureGl.Word8 = GetStringIdiomaLight.GetString(331);
         CKMapConfigureGl.Word9 = GetStringIdiomaLight.GetString(332);
 
-        FileFuntions.GetListStringFromFile(ref GuruCom.AgcCommands.ListMESSAGES_E, BackInfoPilot.Idioma, AppFlags.PathConfigAppData + @"\Pro\LogError_AGC_MESSAGES_E.txt");
-        FileFuntions.GetListStringFromFile(ref GuruCom.AgcCommands.ListSTEERING_MESSAGE_E, BackInfoPilot.Idioma, AppFlags.PathConfigAppData + @"\Pro\LogError_AGC_MESSAGE_STE.txt");
-        FileFuntions.GetListStringFromFile(ref GuruCom.AGS.ListSTEERING_ENGAGE_STATE_E, BackInfoPilot.Idioma, AppFlags.PathConfigAppData + @"\Pro\LogError_AGS_STEERING_ENGAGE_STATE.txt");
+        FileFuntions.GetListStringFromFile(ref GuruCom.AgcCommands.ListMESSAGES_E, BackInfoPilot.Idioma, AppFlags.DirApp + @"\Pro\LogError_AGC_MESSAGES_E.txt");
+        FileFuntions.GetListStringFromFile(ref GuruCom.AgcCommands.ListSTEERING_MESSAGE_E, BackInfoPilot.Idioma, AppFlags.DirApp + @"\Pro\LogError_AGC_MESSAGE_STE.txt");
+        FileFuntions.GetListStringFromFile(ref GuruCom.AGS.ListSTEERING_ENGAGE_STATE_E, BackInfoPilot.Idioma, AppFlags.DirApp + @"\Pro\LogError_AGS_STEERING_ENGAGE_STATE.txt");
 
         #region ==================================== LOAD FILTERS
         // The filter lists are cleared before loading, so calling this again replaces the filters
         // instead of appending to them.
         GuruCom.ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Clear();
-        string[] Lines = FileFuntions.GetListStringFromFile(AppFlags.PathConfigAppData + @"\Pro\Filter_AGC_MESSAGE_STE.Txt", 0);
+        string[] Lines = FileFuntions.GetListStringFromFile(AppFlags.DirApp + @"\Pro\Filter_AGC_MESSAGE_STE.Txt", 0);
         // Each line of the filter file must be a decimal number from 0 to 255. Convert.ToByte
         // throws on text, empty lines or out-of-range values, and that leaves the list partly
         // filled. Duplicate codes are added twice.
         for (int i = 0; i < Lines.Length; ++i) GuruCom.ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Add((GuruCom.AgcCommands.AGC_MESSAGE_STEERING_MESSAGE_E)Convert.ToByte(Lines[i]));
         GuruCom.ListFilterAGC_MESSAGES_E.Clear();
-        Lines = FileFuntions.GetListStringFromFile(AppFlags.PathConfigAppData + @"\Pro\Filter_AGC_MESSAGES_E.Txt", 0);
+        Lines = FileFuntions.GetListStringFromFile(AppFlags.DirApp + @"\Pro\Filter_AGC_MESSAGES_E.Txt", 0);
         for (int i = 0; i < Lines.Length; ++i) GuruCom.ListFilterAGC_MESSAGES_E.Add((GuruCom.AgcCommands.AGC_MESSAGES_E)Convert.ToByte(Lines[i]));
         #endregion
 
@@ -134,14 +121,14 @@ public sealed partial class MainForm : Form
 
         // Nmea2Read is off by default and enabled only in Custom GPS read mode.
         GuruCom.Nmea2Read.Enable = false;
-        if (AppFlags.ModeReadInfoGps == BackInfoPilot.ModeReadInfoGps.Custom)
+        if (AppFlags.ReadInfoGpsMode == BackInfoPilot.ModeReadInfoGps.Custom)
         {
             GuruCom.Nmea2Read.Enable = true;
         }
         #endregion
 
         #region ==================================== PATRON GUIADO
-        LinePatron.Setup.PathWorks = AppFlags.PathConfig;
+        LinePatron.Setup.PathWorks = AppFlags.JobFolder;
         LinePatron.Setup.AnchoLabor = BackInfoPilot.AnchoLabor;
 
         LinePatron.Setup.AspectHead.Widht = BackInfoPilot.GuiaHeadAnchoLinea;
@@ -188,7 +175,7 @@ public sealed partial class MainForm : Form
 
         CurvesMat.Setup.LinePointMaxDistance = BackInfoPilot.CurvesMat.LinePointMaxDistance;
         CurvesMat.Setup.TwoPointMaxDistance = BackInfoPilot.CurvesMat.TwoPointMaxDistance;
-        CurvesMat.PathWorks = AppFlags.PathConfig;
+        CurvesMat.PathWorks = AppFlags.JobFolder;
         sectionPanel.Visible = BackInfoPilot.CurvesMat.panelCruveMat;
         #endregion
 
@@ -242,7 +229,7 @@ public sealed partial class MainForm : Form
         #endregion
 
         #region ==================================== GPS ANTENA
-        NmeaUbloxComSms.Setup.PathWorks = AppFlags.PathConfigAppData;
+        NmeaUbloxComSms.Setup.PathWorks = AppFlags.DirApp;
         nmeaCom.serialPort1.PortName = BackInfoPilot.PortAntenaNumber;
         nmeaCom.serialPort1.BaudRate = BackInfoPilot.PortAntenaSpeed;
 
@@ -262,13 +249,13 @@ public sealed partial class MainForm : Form
             fix = 10f;
             BackInfoPilot.OffsetAntenaY = 10f;
         }
-        AppFlags.EnableFixAntena = false;
+        AppFlags.VirtualAntennaEnabled = false;
 
         // Offsets of 0.1 or less leave the fix disabled. The local fix is raised to at least 1 but
         // is not read again after this block.
         if (fix > 0.1f)
         {
-            AppFlags.EnableFixAntena = true;
+            AppFlags.VirtualAntennaEnabled = true;
             if (fix < 1f) fix = 1f;
         }
 
@@ -288,7 +275,7 @@ public sealed partial class MainForm : Form
         #endregion
 
         #region ==================================== PATRON GUIADO
-        MapCsv.PathWorks = AppFlags.PathConfig;
+        MapCsv.PathWorks = AppFlags.JobFolder;
 
         PatronGuieLine.AnchoLabor = BackInfoPilot.AnchoLabor;
         PatronGuieLine.Apertura = BackInfoPilot.iApertura;
@@ -303,7 +290,7 @@ public sealed partial class MainForm : Form
 
         // ============================================ MAP JOB
         #region ==================================== MAP JOB + PROCESS
-        MapJobJr.PathWorks = AppFlags.PathConfig;
+        MapJobJr.PathWorks = AppFlags.JobFolder;
 
         MapJobJr.WidthWork = BackInfoPilot.AnchoLabor;
         MapJobJr.ZoomGeneral = cameraHeight;
@@ -331,7 +318,7 @@ public sealed partial class MainForm : Form
         MapJobJr.MapJobEnableMarkAnticipo = BackInfoPilot.MapJobEnableMarkAnticipo;
 
         MapJobJr.Setup.EnableAngularComponent = BackInfoPilot.CorVirProEnableAngularComponent;
-        MapJobJr.Setup.ToUseVirtualAntenna = RuntimeFlags.SolutionGps;
+        MapJobJr.Setup.ToUseVirtualAntenna = AppFlags.VirtualAntennaEnabled;
         MapJobJr.SpAnAverageCount = BackInfoPilot.CuMaSpAnAverageCount;
         MapJobJr.TrajectoryAverageCount = BackInfoPilot.CuMaTrayectoryAverageCount;
         MapJobJr.FactorAjustmentSpeedAngular = BackInfoPilot.MapJobFactorAjustmentSpeedAngular;
@@ -380,7 +367,7 @@ public sealed partial class MainForm : Form
         #endregion
 
         #region ==================================== MAP FLAG MACHINE
-        FlagGl.PathWorks = AppFlags.PathConfig;
+        FlagGl.PathWorks = AppFlags.JobFolder;
 
         FlagGl.FactorScale = 0.1f;
         FlagGl.AlfaBanderin = 0.7f;
@@ -535,7 +522,7 @@ public sealed partial class MainForm : Form
 
         // The top sensor keys are reset before the control-seed branch sets the key panel colours
         // and images. The control-seed mode also decides whether consignaPanel is enabled.
-        ResetTopSensorKeys();
+        UpdateBarPanel();
 
         if (BackInfoPilot.ModesWorkSystem.ControlSeed == true)
         {

@@ -31,9 +31,6 @@ using _KeyMultiInfoSimpleGl;
 
 public sealed partial class MainForm : System.Windows.Forms.Form
 {
-    [DllImport("coredll.dll", EntryPoint = "GetSystemTime")]
-    private static extern void GetSystemTime(ref SystemTime systemTime);
-
     /// <summary>
     /// Recomputes every runtime mode flag from the stored configuration. Each flag is first forced
     /// to a default and then raised only by the checks below, so this can run again after the
@@ -52,13 +49,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         RuntimeFlags.RenderingPilot = false;
         RuntimeFlags.RenderingSeed = false;
         RuntimeFlags.RenderingApp = false;
-        RuntimeFlags.ShowLinePilot = true;
+        RuntimeFlags.PilotEnabled = true;
         RuntimeFlags.PilotActive = false;
         if (!BackInfoPilot.ModesWorkSystem.Pilot)
         {
-            RuntimeFlags.ShowLinePilot = false;
+            RuntimeFlags.PilotEnabled = false;
         }
-        RuntimeFlags.WaitLoadFileSimu = false;
+        RuntimeFlags.SimulatorActive = false;
         // An antenna type above 4 means the GPS simulator. The type minus 4 selects the simulator
         // file, so type 6 loads file number 2.
         int num = Convert.ToInt32(BackInfoPilot.TypeAntena);
@@ -79,7 +76,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             num -= 4;
             if (NmeaUbloxComSms.Sim.LoadFileForSimulator(StringTable.Get(-868269620) + Convert.ToString(num), flag))
             {
-                RuntimeFlags.WaitLoadFileSimu = true;
+                RuntimeFlags.SimulatorActive = true;
                 this.ReadSetPointGpsMessages();
             }
             else
@@ -87,14 +84,14 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 string @string = GetStringIdiomaLight.GetString(15);
                 string string2 = GetStringIdiomaLight.GetString(169);
                 // If the simulator file fails to load, the user is told, and the simulator stays
-                // off because WaitLoadFileSimu remains false.
+                // off because SimulatorActive remains false.
                 this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), @string + StringTable.Get(-868259395) + string2);
-                RuntimeFlags.WaitLoadFileSimu = false;
+                RuntimeFlags.SimulatorActive = false;
             }
         }
         else
         {
-            RuntimeFlags.WaitLoadFileSimu = false;
+            RuntimeFlags.SimulatorActive = false;
             this.headerLabelGl.Text = string.Empty;
             // With a real antenna, any reader left open from an earlier simulator run is released.
             if (NmeaUbloxComSms.Sim.StreamReaderVar != null)
@@ -105,7 +102,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // The simulator runs only when its file loaded or when CanSteer demo mode is on. The demo
         // check below can turn it on even without a file.
         NmeaUbloxComSms.Sim.Enable = false;
-        if (RuntimeFlags.WaitLoadFileSimu)
+        if (RuntimeFlags.SimulatorActive)
         {
             NmeaUbloxComSms.Sim.Enable = true;
         }
@@ -115,14 +112,14 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             RuntimeFlags.UseSimulatorCanSteer = true;
             NmeaUbloxComSms.Sim.Enable = true;
         }
-        AppFlags.ModePositionGPS = BackInfoPilot.ModeReadInfoGps1;
+        AppFlags.ReadInfoGpsMode = BackInfoPilot.ModeReadInfoGps1;
         // Either simulator source overrides the configured GPS read mode, so positions come from
         // the simulator.
-        if ((RuntimeFlags.UseSimulatorCanSteer) || (RuntimeFlags.WaitLoadFileSimu))
+        if ((RuntimeFlags.UseSimulatorCanSteer) || (RuntimeFlags.SimulatorActive))
         {
-            AppFlags.ModePositionGPS = BackInfoPilot.ModeReadInfoGps.UseSimulator;
+            AppFlags.ReadInfoGpsMode = BackInfoPilot.ModeReadInfoGps.UseSimulator;
         }
-        if (AppFlags.ModePositionGPS == BackInfoPilot.ModeReadInfoGps.OnlyPilot || BackInfoPilot.ModesWorkSystem.Pilot)
+        if (AppFlags.ReadInfoGpsMode == BackInfoPilot.ModeReadInfoGps.OnlyPilot || BackInfoPilot.ModesWorkSystem.Pilot)
         {
             RuntimeFlags.PilotActive = true;
         }
@@ -131,7 +128,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         if (BackInfoPilot.ModeWorkSections1 == BackInfoPilot.ModeWorkSections.OnlyPilot)
         {
             GuidanceFlags.EnableModulePilot = true;
-            SectionsState.Enabled = true;
+            AppFlags.SectionControlEnabled = true;
             MapJobJr.Setup.SectionsToUse = true;
             MachineGl.SectionsToUse = true;
             MapJobJr.ProcessSects.ModeAuto = true;
@@ -145,21 +142,21 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         switch (BackInfoPilot.SourceHeading1)
         {
             case BackInfoPilot.SourceHeading.Gps:
-                AppFlags.ModePositionUse = BackInfoPilot.SourceHeading.Gps;
+                AppFlags.HeadingMode = BackInfoPilot.SourceHeading.Gps;
                 break;
 
             case BackInfoPilot.SourceHeading.CanSteer:
-                AppFlags.ModePositionUse = BackInfoPilot.SourceHeading.CanSteer;
+                AppFlags.HeadingMode = BackInfoPilot.SourceHeading.CanSteer;
                 // CanSteer heading is used only with a real pilot line and real GPS. Otherwise
                 // heading falls back to GPS, because a simulator supplies no CanSteer heading.
-                if ((!RuntimeFlags.ShowLinePilot) || (RuntimeFlags.UseSimulatorCanSteer) || (RuntimeFlags.WaitLoadFileSimu))
+                if ((!RuntimeFlags.PilotEnabled) || (RuntimeFlags.UseSimulatorCanSteer) || (RuntimeFlags.SimulatorActive))
                 {
-                    AppFlags.ModePositionUse = BackInfoPilot.SourceHeading.Gps;
+                    AppFlags.HeadingMode = BackInfoPilot.SourceHeading.Gps;
                 }
                 break;
         }
         AppFlags.RenderProofDataIn = false;
-        if ((RuntimeFlags.ShowLinePilot) && (BackInfoPilot.Menu.ShowBarLightErrorModulePilot))
+        if ((RuntimeFlags.PilotEnabled) && (BackInfoPilot.Menu.ShowBarLightErrorModulePilot))
         {
             AppFlags.RenderProofDataIn = true;
         }
@@ -217,7 +214,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         while (flag)
         {
             result = "Map" + num.ToString(StringTable.Get(-868269807));
-            if (!File.Exists(AppFlags.DirTrabajoName + "\\" + result + ".map"))
+            if (!File.Exists(AppFlags.JobFolder + "\\" + result + ".map"))
             {
                 break;
             }
@@ -240,7 +237,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     {
         MainForm.busyCount += 1;
         Thread.Sleep(200);
-        if (AppFlags.ITrabajo)
+        if (AppFlags.JobOpen)
         {
             MapJobJr.SaveListsToFileV1(true);
             this.infoStore.Save(BackInfoPilot.FileToJob);
@@ -270,9 +267,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     {
         // Flags are only added when the general start checks pass. Seed port, work width, pilot
         // comm and guide are skipped, and the antenna check applies only when no curve is loaded.
-        if (this.ValidateWorkStart(false, false, false, true, !RuntimeFlags.CurveLoaded, true, true, true))
+        if (this.ValidateWorkStart(false, false, false, true, !AppFlags.VirtualAntennaEnabled, true, true, true))
         {
-            FlagGl.SumarBandera(FlagIndex.FlagPoints);
+            FlagGl.SumarBandera(FlagIndex.OptionsGuide);
             FlagGl.SaveToFile1(BackInfoPilot.FileToJob);
         }
     }
@@ -339,7 +336,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void OnNewJobClick(object sender, System.EventArgs e)
     {
-        if (GuidanceFlags.InSaveAndQuit)
+        if (GuidanceFlags.MappingRunning)
         {
             this.ShowMessageById(16, 59);
             return;
@@ -347,9 +344,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         MainForm.busyCount += 1;
         Thread.Sleep(200);
         this.ApplyPortState(false, false, false);
-        // SaveAndCloseJob clears ITrabajo. The value is kept here so that, if a job was open, it
+        // SaveAndCloseJob clears JobOpen. The value is kept here so that, if a job was open, it
         // is reopened from FileToJob after the reconfiguration.
-        bool iTrabajo = AppFlags.ITrabajo;
+        bool iTrabajo = AppFlags.JobOpen;
         this.SaveAndCloseJob();
         BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
         this.backInfoSeedToSyncro.SaveToRegistry();
@@ -360,8 +357,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.backInfoSeedToSyncro.SaveToRegistry();
         this.ApplyModeSettings();
         this.ApplyConfiguration();
-        AppFlags.ITrabajo = iTrabajo;
-        if (AppFlags.ITrabajo)
+        AppFlags.JobOpen = iTrabajo;
+        if (AppFlags.JobOpen)
         {
             this.OpenJob(BackInfoPilot.FileToJob, true, false);
         }
@@ -617,7 +614,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// Settings are always saved. Job files are written only when a job is open, and ITrabajo is
+    /// Settings are always saved. Job files are written only when a job is open, and JobOpen is
     /// cleared before the map is closed. Work lists and the session are reset in every case, and
     /// the application map is marked for reload.
     /// </summary>
@@ -625,14 +622,14 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     {
         MainForm.busyCount += 1;
         Thread.Sleep(200);
-        GuidanceFlags.InMapeando = false;
-        GuidanceFlags.InSaveAndQuit = false;
+        GuidanceFlags.WorkRunning = false;
+        GuidanceFlags.MappingRunning = false;
         BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
         BackInfoSeed.SaveToRegistry();
         this.backInfoSeedToSyncro.SaveToRegistry();
-        if (AppFlags.ITrabajo)
+        if (AppFlags.JobOpen)
         {
-            AppFlags.ITrabajo = false;
+            AppFlags.JobOpen = false;
             GpsHelperComun.Status.ReferenceActive = (false);
             MapJobJr.CloseMap();
             this.infoStore.Save(BackInfoPilot.FileToJob);
@@ -684,7 +681,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
     /// <summary>
     /// Creates a fresh job named NameMap. The GPS reference point is set before the map is created,
-    /// because CreateNewWork receives that point. ITrabajo is raised only after every job file has
+    /// because CreateNewWork receives that point. JobOpen is raised only after every job file has
     /// been created.
     /// </summary>
     private void CreateNewJob(string NameMap)
@@ -706,7 +703,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.infoStore.ResetInfoMap();
         this.infoStore.ResetInfoCompu();
         this.infoStore.Save(BackInfoPilot.FileToJob);
-        AppFlags.ITrabajo = true;
+        AppFlags.JobOpen = true;
         SimuGPSsms.ResetPosition();
         GpsWork.RestInitTimerMapInfo();
         AppFlags.ShowAutoSections = false;
@@ -763,7 +760,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string5 + StringTable.Get(-868259395) + string6);
             result = false;
         }
-        else if ((!AppFlags.ITrabajo) && (!skipJob))
+        else if ((!AppFlags.JobOpen) && (!skipJob))
         {
             string string7 = GetStringIdiomaLight.GetString(16);
             string string8 = GetStringIdiomaLight.GetString(63);
@@ -983,7 +980,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
     private void OnReferenceViewClick(System.Object sender, System.EventArgs e)
     {
-        if (GuidanceFlags.InMapeando)
+        if (GuidanceFlags.WorkRunning)
         {
             this.ShowMessageById(225, 227);
             return;

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using BackInfoPilotVDotNet2 = _BackInfoPilot.BackInfoPilot;
 
 public sealed partial class MainForm : Form {
-    [DllImport("coredll.dll", EntryPoint = "GetSystemTime")]
-    private static extern void GetSystemTime(ref SystemTime p0);
-
     private void SelectManualDosisKey(object sender, MouseEventArgs e) {
         dosisKey1.KeyActive = false;
 
@@ -83,7 +80,7 @@ public sealed partial class MainForm : Form {
     private void OnStartRequested(object sender, EventArgs e) {
         // External start and stop only act when they are enabled. Start only raises a request
         // flag, which the running loop picks up, whereas stop resets playback directly.
-        if (GuidanceFlags.IsRunning == false) {
+        if (GuidanceFlags.MappingRunning == false) {
             if (BackInfoPilotVDotNet2.PlayStopExternEnable == true) {
                 AppFlags.StartRequested = true;
             }
@@ -91,7 +88,7 @@ public sealed partial class MainForm : Form {
     }
 
     private void OnStopRequested(object sender, EventArgs e) {
-        if (GuidanceFlags.IsRunning == true) {
+        if (GuidanceFlags.MappingRunning == true) {
             if (BackInfoPilotVDotNet2.PlayStopExternEnable == true) {
                 ResetPlayback();
             }
@@ -111,7 +108,7 @@ public sealed partial class MainForm : Form {
 
         RefreshKeyViews();
 
-        AppFlags.MapRefreshRequested = true;
+        AppFlags.RefreshColorsPending = true;
     }
 
     private void ResetInfoOnConfirm(object sender, MouseEventArgs e) {
@@ -174,13 +171,13 @@ public sealed partial class MainForm : Form {
         // The master line's status follows the start/stop state. Going high requests a start while
         // idle, and dropping resets playback while running, but only when master use is enabled.
         if (_MasterFlowRs232Com.MasterFlowRs232Com.Status.Master == true) {
-            if (GuidanceFlags.IsRunning == false) {
+            if (GuidanceFlags.MappingRunning == false) {
                 if (masterFlowCom.EnableUseMaster == true) {
                     AppFlags.StartRequested = true;
                 }
             }
         } else {
-            if (GuidanceFlags.IsRunning == true) {
+            if (GuidanceFlags.MappingRunning == true) {
                 if (masterFlowCom.EnableUseMaster == true) {
                     ResetPlayback();
                 }
@@ -195,7 +192,7 @@ public sealed partial class MainForm : Form {
     /// </summary>
     private void OnConfigureSeedClick(object sender, EventArgs e) {
         try {
-            if (GuidanceFlags.IsRunning != true) {
+            if (GuidanceFlags.MappingRunning != true) {
                 if (AppFlags.ConfigLocked != true) {
                     busyCount++;
                     // The busy count is raised and a short pause given before the ports are turned
@@ -207,16 +204,31 @@ public sealed partial class MainForm : Form {
                     this.ApplyPortState(false, false, false);
                     SaveAndCloseJob();
                     lastTypeAntena = BackInfoPilotVDotNet2.TypeAntena;
-                    max10SeedConf.Max10SeedConfMainUpdate(_BackInfoSeed.BackInfoSeed.Language, AppState.License.Key3, true, false);
+                    max10SeedConf.Max10SeedConfMainUpdate(BackInfoPilotVDotNet2.VersionAppMain.ToString(), AppState.License.Key3, true, false);
                     max10SeedConf.ShowDialog();
                     DisplayUpdater.RefreshAll();
                     if (_Max10SeedConfMain.Max10SeedConfMain.Resu.SyncroPilot == true) {
-                        SeedFlags.SyncroPilotRequested = true;
+                        RunFlags.PilotCheckRequest = true;
+                    }
+                    // The menu's module requests go to the refresh timer's module dialogs, once:
+                    // the menu raises them and never lowers them.
+                    if (_Max10SeedConfMain.Max10SeedConfMain.Resu.SeedSyncro == true) {
+                        _Max10SeedConfMain.Max10SeedConfMain.Resu.SeedSyncro = false;
+                        SeedFlags.SyncModulePending = true;
+                    }
+                    if (_Max10SeedConfMain.Max10SeedConfMain.Resu.SeedCheckInfo == true) {
+                        _Max10SeedConfMain.Max10SeedConfMain.Resu.SeedCheckInfo = false;
+                        SeedScanState.ScanPending = true;
+                        SensorCheckFlags.VerifyPending = true;
+                    }
+                    if (_Max10SeedConfMain.Max10SeedConfMain.Resu.SeedFeedback == true) {
+                        _Max10SeedConfMain.Max10SeedConfMain.Resu.SeedFeedback = false;
+                        FeedbackTimers.CheckPending = true;
                     }
                     bool createLicense = _Max10SeedConfMain.Max10SeedConfMain.Resu.CreateLicense;
                     // Settings are re-read after the dialog closes, because the dialog may have
                     // changed them.
-                    BackInfoPilotVDotNet2.GetInfoFromRegistry(@"\CF Card\DataSyncroSystem1.dat", true);
+                    BackInfoPilotVDotNet2.GetInfoFromRegistry(StringTable.Get(-868259438), true);
                     _BackInfoSeed.BackInfoSeed.GetInfoFromRegistry(true);
                     backInfoSeedToSyncro.GetInfoFromRegistry();
                     if (createLicense == true) {
@@ -236,18 +248,18 @@ public sealed partial class MainForm : Form {
                     AppFlags.JobOpen = wasJobOpen;
                     if (AppFlags.JobOpen == true) {
                         this.OpenJob(BackInfoPilotVDotNet2.FileToJob, true, false);
-                        RunFlags.JobReloaded = true;
+                        RunFlags.LoadJobPending = true;
                     } else {
                         ClearAllWorkData();
                     }
-                    AppFlags.MapRefreshRequested = true;
+                    AppFlags.RefreshColorsPending = true;
                     RefreshKeyViews();
                     // Persists the settings, lets both worker threads finish, then closes the
                     // form. Closing and isFirstRun are set before each Join so the threads can see
                     // they should exit.
                     if (BackInfoPilotVDotNet2.ToRunGpsCar == true) {
                         BackInfoPilotVDotNet2.ToRunGpsCar = false;
-                        BackInfoPilotVDotNet2.SaveToRegistry(@"\CF Card\DataSyncroSystem1.dat");
+                        BackInfoPilotVDotNet2.SaveToRegistry(StringTable.Get(-868259438));
                         _BackInfoSeed.BackInfoSeed.SaveToRegistry();
                         backInfoSeedToSyncro.SaveToRegistry();
                         isFirstRun = false;
@@ -261,10 +273,10 @@ public sealed partial class MainForm : Form {
                     if (RuntimeFlags.PilotActive == true) {
                         switch (BackInfoPilotVDotNet2.Pilot.TypePilot1) {
                             case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.SMS:
-                                  RunFlags.SmsPilotUpdate = true;
+                                  RunFlags.PilotCheckRequest = true;
                                   break;
                             case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.Gt:
-                                _BackInfoSteerSms.BackInfoSteerSms.GetInfoFromRegistry(@"\Guiador\Config.bin", false);
+                                _BackInfoSteerSms.BackInfoSteerSms.GetInfoFromRegistry(StringTable.Get(-868259359), false);
                                 // The working width is converted to hundredths and rounded before
                                 // it is narrowed to ushort. For example, 12.345 becomes 1234.5,
                                 // which rounds to 1234, and Math.Round uses banker's rounding on
@@ -272,8 +284,8 @@ public sealed partial class MainForm : Form {
                                 float width = BackInfoPilotVDotNet2.AnchoLabor * 100;
                                 width = (float)Math.Round(width);
                                 _BackInfoSteerSms.BackInfoSteerSms.ToolConfig1.Width_ui16 = (ushort)width;
-                                _BackInfoSteerSms.BackInfoSteerSms.SaveToRegistry(@"\Guiador\Config.bin");
-                                RunFlags.SteerConfigUpdate = true;
+                                _BackInfoSteerSms.BackInfoSteerSms.SaveToRegistry(StringTable.Get(-868259359));
+                                RunFlags.PilotCheckRequest = true;
                                 DisplayUpdater.RefreshAll();
                                 break;
                         }
@@ -298,11 +310,11 @@ public sealed partial class MainForm : Form {
     /// </summary>
     private void OnSwitcherStatusChanged(object sender, EventArgs e) {
         if (_SwicherRs232Com.SwicherRs232Com.Status.Master == true) {
-            if (GuidanceFlags.IsRunning == false) {
+            if (GuidanceFlags.MappingRunning == false) {
                 AppFlags.StartRequested = true;
             }
         } else {
-            if (GuidanceFlags.IsRunning == true) {
+            if (GuidanceFlags.MappingRunning == true) {
                 ResetPlayback();
             }
         }
@@ -439,8 +451,8 @@ public sealed partial class MainForm : Form {
                         headerLabelGl.Text = NewMsnStr;
                     }
 
-                    HeaderMessage.LightState = 0;
-                    HeaderMessage.Changed = true;
+                    HeaderMessage.Ticks = 0;
+                    HeaderMessage.Showing = true;
 
                     if (ReportBuffer.Enabled == true) {
                         ReportBuffer.Record((int)e.AGC_MESSAGE_STEERING_MESSAGE_E1);
@@ -449,7 +461,7 @@ public sealed partial class MainForm : Form {
                     // The large popup is optional for steering messages. Configuration, speed and
                     // drift messages always use the popup instead of the header.
                     if (BackInfoPilotVDotNet2.ShowBigMsnEnable) {
-                        SeedWorker.ShowMessage("Error", NewMsnStr);
+                        SeedWorker.ShowOkMessage("Error", NewMsnStr);
                     }
 
                     break;
@@ -496,7 +508,7 @@ public sealed partial class MainForm : Form {
                     if (showInSection) {
                         string NewMsnStr = _GuruCom.GuruCom.AgcCommands.ListMESSAGES_E[(int)e.AGC_MESSAGES_E1];
 
-                        SeedWorker.ShowMessage("Error", NewMsnStr);
+                        SeedWorker.ShowOkMessage("Error", NewMsnStr);
                     } else {
                         string NewMsnStr = _GuruCom.GuruCom.AgcCommands.ListMESSAGES_E[(int)e.AGC_MESSAGES_E1];
 
@@ -507,8 +519,8 @@ public sealed partial class MainForm : Form {
                             headerLabelGl.Text = NewMsnStr;
                         }
 
-                        HeaderMessage.LightState = 0;
-                        HeaderMessage.Changed = true;
+                        HeaderMessage.Ticks = 0;
+                        HeaderMessage.Showing = true;
                     }
 
                     break;

@@ -8,7 +8,7 @@ using _GuruCom;
 using _BackInfoPilot;
 using _GpsHelperComun;
 using _VirtualAntenna;
-using _GeometryWelvobex;
+using _GeometryGuaja;
 using _MapJobJr;
 using _CurvesMat;
 using _LinePatron;
@@ -24,16 +24,13 @@ using TypesPoint;
 
 public sealed partial class MainForm : Form
 {
-	[DllImport("coredll.dll", PreserveSig=true)]
-	private static extern void GetSystemTime(ref MainForm.SystemTime systemTime);
-
 	/// <summary>
 	/// Reads the latest GNSS fix in the active input mode and derives the working point and
 	/// headings. A failed frame parse returns early so stale data is not published.
 	/// </summary>
 	private void UpdateCurrentPoint()
 	{
-		switch (AppFlags.eg)
+		switch (AppFlags.ReadInfoGpsMode)
 		{
 			case BackInfoPilot.ModeReadInfoGps.GpsAloneWithHeading:
 			{
@@ -58,12 +55,12 @@ public sealed partial class MainForm : Form
 		}
 		// All three points start at the raw GNSS end point. When the virtual antenna is enabled
 		// they are replaced, but only if its result is valid and finite.
-		FlagIndex.jf = GpsHelperComun.Points.End;
-		FlagIndex.jh = GpsHelperComun.Points.End;
-		FlagIndex.jg = GpsHelperComun.Points.End;
-		if (RuntimeFlags.iu)
+		FlagIndex.AntennaPoint = GpsHelperComun.Points.End;
+		FlagIndex.OptionsGuide = GpsHelperComun.Points.End;
+		FlagIndex.VirtualPoint = GpsHelperComun.Points.End;
+		if (AppFlags.VirtualAntennaEnabled)
 		{
-			VirtualAntenna.UpdatePoint(FlagIndex.jf, GpsWork.gi);
+			VirtualAntenna.UpdatePoint(FlagIndex.AntennaPoint, GpsWork.ReverseDetectActive);
 			// Any invalid, NaN or infinite antenna coordinate returns before the headings and the
 			// shared points are touched. The previous position then stays in effect for this
 			// cycle.
@@ -79,13 +76,13 @@ public sealed partial class MainForm : Form
 			{
 				return;
 			}
-			FlagIndex.jg = VirtualAntenna.ResuPoint;
-			FlagIndex.jh = VirtualAntenna.ResuPoint;
+			FlagIndex.VirtualPoint = VirtualAntenna.ResuPoint;
+			FlagIndex.OptionsGuide = VirtualAntenna.ResuPoint;
 		}
-		FlagIndex.ji = GpsHelperComun.Heading.ValueMapDegreeAv;
+		FlagIndex.Course = GpsHelperComun.Heading.ValueMapDegreeAv;
 		FlagIndex.jj = GpsHelperComun.Heading.ValueMapDegreeAv;
 		FlagIndex.jk = GpsHelperComun.Heading.ValueMapDegreeAv;
-		if (RuntimeFlags.iu && VirtualAntenna.Status.IsValid)
+		if (AppFlags.VirtualAntennaEnabled && VirtualAntenna.Status.IsValid)
 		{
 			// If the GNSS heading and the virtual antenna azimuth differ by more than 120 degrees,
 			// the vehicle is taken to be reversing. The map heading is then flipped by 180
@@ -93,7 +90,7 @@ public sealed partial class MainForm : Form
 			float single = GeometryGua.Angle.GetDeltaDegreed360FromTwoAngleAbs(GpsHelperComun.Heading.ValueDegree, VirtualAntenna.ResuAzimutGrade);
 			if (single > 120f)
 			{
-				FlagIndex.ji = GeometryGua.Angle.InvertAngle360(GpsHelperComun.Heading.ValueDegree);
+				FlagIndex.Course = GeometryGua.Angle.InvertAngle360(GpsHelperComun.Heading.ValueDegree);
 			}
 			FlagIndex.jj = VirtualAntenna.ResuAzimutGrade;
 		}
@@ -101,12 +98,12 @@ public sealed partial class MainForm : Form
 		// renderLock, so the renderer never sees them half-updated. Exit is not inside a finally
 		// block, so an exception thrown by UpdatePoint leaves the lock held.
 		Monitor.Enter(MainForm.renderLock);
-		MapJobJr.PointCurrentRelative = FlagIndex.jh;
+		MapJobJr.PointCurrentRelative = FlagIndex.OptionsGuide;
 		if (CurvesMat.Status.IsProcessCurve)
 		{
-			CurvesMat.ProcessLoadPatron.UpdatePoint(FlagIndex.jh);
+			CurvesMat.ProcessLoadPatron.UpdatePoint(FlagIndex.OptionsGuide);
 		}
-		LinePatron.PointCurrentRelative = FlagIndex.jh;
+		LinePatron.PointCurrentRelative = FlagIndex.OptionsGuide;
 		Monitor.Exit(MainForm.renderLock);
 	}
 
@@ -123,26 +120,26 @@ public sealed partial class MainForm : Form
 		string str1;
 		bool flag2;
 		bool flag3;
-		string cY = string.Concat(AppFlags.dn, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257938));
-		string cZ = string.Concat(AppFlags.dn, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257963));
+		string cY = string.Concat(AppFlags.JobFolder, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257938));
+		string cZ = string.Concat(AppFlags.JobFolder, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257963));
 		flag = File.Exists(cY);
 		flag1 = File.Exists(cZ);
-		str = string.Concat(AppFlags.dn, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257983));
-		str1 = string.Concat(AppFlags.dn, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257971));
+		str = string.Concat(AppFlags.JobFolder, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257983));
+		str1 = string.Concat(AppFlags.JobFolder, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257971));
 		flag2 = File.Exists(str);
 		flag3 = File.Exists(str1);
 		// This is true whenever either the line file or the curve file exists, whatever type is
 		// chosen afterwards.
-		AppFlags.dh = false;
+		AppFlags.GuideActive = false;
 		if (flag || flag1)
 		{
-			AppFlags.dh = true;
+			AppFlags.GuideActive = true;
 		}
 		// When A is false the guidance type is left unchanged, and only the loading switch below
 		// runs.
 		if (A)
 		{
-			if (RuntimeFlags.ip)
+			if (RuntimeFlags.PilotEnabled)
 			{
 				if (flag2)
 				{
@@ -198,7 +195,7 @@ public sealed partial class MainForm : Form
 				{
 					LinePatron.LoadPatronFromFile(BackInfoPilot.FileToJob);
 				}
-				if (RuntimeFlags.ip && flag2)
+				if (RuntimeFlags.PilotEnabled && flag2)
 				{
 					// Port activity is suspended while the blocking send dialog runs, and restored
 					// afterwards. SaveCanSteerLine runs before the send, so the device file holds
@@ -221,7 +218,7 @@ public sealed partial class MainForm : Form
 				{
 					CurvesMat.ProccessFile.LoadListsFromFileParalell(BackInfoPilot.FileToJob);
 				}
-				if (RuntimeFlags.ip && flag3)
+				if (RuntimeFlags.PilotEnabled && flag3)
 				{
 					this.ApplyPortState(false, false, false);
 					this.SendFileToDevice(str1, 412);
@@ -240,7 +237,7 @@ public sealed partial class MainForm : Form
 		}
 		// The session is reset and drift cleared after every load, whichever branch ran, so
 		// offsets from a previous job do not carry over.
-		WorkSession.SessionState.kb();
+		WorkSession.SessionState.Init();
 		MapJobJr.ResetDrift();
 	}
 
@@ -284,7 +281,7 @@ public sealed partial class MainForm : Form
 		byte[] bezier3erCansteer = PilotHelper.PatronGuide.GetBezier3erCansteer(GpsHelperComun.Setup.LLAref.Latitude, GpsHelperComun.Setup.LLAref.Longitude, CurvesCreate.GetPatterCurveCubic().ToArray());
 		// The coefficients are also saved to the job's curve file, so a later LoadJobFiles call
 		// can send the same data again.
-		FileFuntions.SaveBytesToFile(bezier3erCansteer, string.Concat(AppFlags.dn, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257971)));
+		FileFuntions.SaveBytesToFile(bezier3erCansteer, string.Concat(AppFlags.JobFolder, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257971)));
 		this.SendBytesToDevice(bezier3erCansteer, _);
 	}
 
@@ -314,12 +311,12 @@ public sealed partial class MainForm : Form
 			case TypesPoint.TypeCuves.PatronGuie4:
 			case TypesPoint.TypeCuves.PatronGuie1:
 			{
-				empty = string.Concat(AppFlags.dn, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257983));
+				empty = string.Concat(AppFlags.JobFolder, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257983));
 				break;
 			}
 			case TypesPoint.TypeCuves.LineCurveABAPlus:
 			{
-				empty = string.Concat(AppFlags.dn, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257971));
+				empty = string.Concat(AppFlags.JobFolder, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257971));
 				break;
 			}
 		}
@@ -561,10 +558,10 @@ public sealed partial class MainForm : Form
 		// available.
 		if (LinePatron.Status.IsProcessLine)
 		{
-			if (RuntimeFlags.ip)
+			if (RuntimeFlags.PilotEnabled)
 			{
 				aw.jl = az.GuidanceWork;
-				LinePatron.ProcessTypePoint(FlagIndex.jh, TypesPoint.TypePointCuves.PointCenterPlus, TypesPoint.TypeReferToGenerateCurve.RefToWork);
+				LinePatron.ProcessTypePoint(FlagIndex.OptionsGuide, TypesPoint.TypePointCuves.PointCenterPlus, TypesPoint.TypeReferToGenerateCurve.RefToWork);
 				switch (BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
 				{
 					case BackInfoPilot.Pilot.PatronGuie.TypeProcess.SendUab:
@@ -578,12 +575,12 @@ public sealed partial class MainForm : Form
 					case BackInfoPilot.Pilot.PatronGuie.TypeProcess.SendNothing:
 					{
 						str2 = GetStringIdiomaLight.GetString(767);
-						MainForm.SeedWorker.yq(StringTable.fu(-868258253), str2);
+						MainForm.SeedWorker.ShowOkMessage(StringTable.fu(-868258253), str2);
 						this.ApplyRunState(false, true);
 						// In the other modes the finished line is saved and uploaded as file 411,
 						// with run state suspended during the transfer.
 						this.SaveCanSteerLine(LinePatron.GetPointAFromOrg(), LinePatron.GetPointBFromOrg());
-						this.SendFileToDevice(string.Concat(AppFlags.dn, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257983)), 411);
+						this.SendFileToDevice(string.Concat(AppFlags.JobFolder, StringTable.fu(-868258962), BackInfoPilot.FileToJob, StringTable.fu(-868257983)), 411);
 						this.ApplyRunState(true, true);
 						break;
 					}
@@ -591,22 +588,22 @@ public sealed partial class MainForm : Form
 			}
 			else
 			{
-				LinePatron.ProcessTypePoint(FlagIndex.jh, TypesPoint.TypePointCuves.PointCenterPlus, TypesPoint.TypeReferToGenerateCurve.RefToWork);
+				LinePatron.ProcessTypePoint(FlagIndex.OptionsGuide, TypesPoint.TypePointCuves.PointCenterPlus, TypesPoint.TypeReferToGenerateCurve.RefToWork);
 				str3 = GetStringIdiomaLight.GetString(767);
-				MainForm.SeedWorker.yq(StringTable.fu(-868258253), str3);
+				MainForm.SeedWorker.ShowOkMessage(StringTable.fu(-868258253), str3);
 			}
 			this.glControl2.Visible = false;
 			this.SyncGuieTypeSelection();
-			AppFlags.dh = true;
-			AppFlags.dg = false;
+			AppFlags.GuideActive = true;
+			AppFlags.GuideLoadActive = false;
 			return;
 		}
 		this.glControl2.Visible = true;
 		this.keyInfoGl.ItemIndex = 3;
 		this.keyInfoGl.NormalImgName3 = StringTable.fu(-868258094);
-		AppFlags.dg = true;
-		LinePatron.ProcessTypePoint(FlagIndex.jh, TypesPoint.TypePointCuves.PointCenter, TypesPoint.TypeReferToGenerateCurve.RefToWork);
-		if (RuntimeFlags.ip)
+		AppFlags.GuideLoadActive = true;
+		LinePatron.ProcessTypePoint(FlagIndex.OptionsGuide, TypesPoint.TypePointCuves.PointCenter, TypesPoint.TypeReferToGenerateCurve.RefToWork);
+		if (RuntimeFlags.PilotEnabled)
 		{
 			switch (BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
 			{
@@ -619,7 +616,7 @@ public sealed partial class MainForm : Form
 				case BackInfoPilot.Pilot.PatronGuie.TypeProcess.SendNothing:
 				{
 					str = GetStringIdiomaLight.GetString(766);
-					MainForm.SeedWorker.yq(StringTable.fu(-868258253), str);
+					MainForm.SeedWorker.ShowOkMessage(StringTable.fu(-868258253), str);
 					return;
 				}
 			}
@@ -627,7 +624,7 @@ public sealed partial class MainForm : Form
 		else
 		{
 			str1 = GetStringIdiomaLight.GetString(766);
-			MainForm.SeedWorker.yq(StringTable.fu(-868258253), str1);
+			MainForm.SeedWorker.ShowOkMessage(StringTable.fu(-868258253), str1);
 		}
 	}
 }

@@ -24,9 +24,9 @@ public sealed partial class MainForm : Form
 			((OpenGLControl)glControl2).Visible = true;
 			((KeyMultiInfoGl)keyInfoGl).ItemIndex = 3;
 			((KeyMultiInfoGl)keyInfoGl).NormalImgName3 = StringTable.fu(-868258094);
-			AppFlags.dg = true;
+			AppFlags.GuideLoadActive = true;
 			CurvesMat.ProcessLoadPatron.SetPointA();
-			if (RuntimeFlags.ip)
+			if (RuntimeFlags.PilotEnabled)
 			{
 				switch (BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
 				{
@@ -37,7 +37,7 @@ public sealed partial class MainForm : Form
 				case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.GuideInDisplayBar:
 				{
 					string @string = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(766);
-					SeedWorker.yq(StringTable.fu(-868258253), @string);
+					SeedWorker.ShowOkMessage(StringTable.fu(-868258253), @string);
 					break;
 				}
 				}
@@ -45,7 +45,7 @@ public sealed partial class MainForm : Form
 			else
 			{
 				string string2 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(766);
-				SeedWorker.yq(StringTable.fu(-868258253), string2);
+				SeedWorker.ShowOkMessage(StringTable.fu(-868258253), string2);
 			}
 		}
 		else
@@ -54,7 +54,7 @@ public sealed partial class MainForm : Form
 			// The B branch saves the line to the job file before any device is told, so the file
 			// sent on holds both points.
 			CurvesMat.ProccessFile.SaveListsOrgToFileCur(BackInfoPilot.FileToJob);
-			if (RuntimeFlags.ip)
+			if (RuntimeFlags.PilotEnabled)
 			{
 				switch (BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
 				{
@@ -67,7 +67,7 @@ public sealed partial class MainForm : Form
 				case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.GuideInDisplayBar:
 				{
 					string string3 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(767);
-					SeedWorker.yq(StringTable.fu(-868258253), string3);
+					SeedWorker.ShowOkMessage(StringTable.fu(-868258253), string3);
 					// Run state is switched off around the import and send, then switched back on.
 					ApplyRunState(false, true);
 					ImportOriginalPattern();
@@ -80,25 +80,25 @@ public sealed partial class MainForm : Form
 			else
 			{
 				string string4 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(767);
-				SeedWorker.yq(StringTable.fu(-868258253), string4);
+				SeedWorker.ShowOkMessage(StringTable.fu(-868258253), string4);
 				ApplyRunState(false, true);
 				ImportOriginalPattern();
 				ApplyRunState(true, true);
 			}
 			((OpenGLControl)glControl2).Visible = false;
 			SyncGuieTypeSelection();
-			AppFlags.dh = true;
-			AppFlags.dg = false;
+			AppFlags.GuideActive = true;
+			AppFlags.GuideLoadActive = false;
 		}
 	}
 
 	/// <summary>
-	/// Sets up a heading guide line. Only when RuntimeFlags.ip is set does it change the guide type
-	/// and notify the device; AppFlags.dh is set either way.
+	/// Sets up a heading guide line. Only when RuntimeFlags.PilotEnabled is set does it change the
+	/// guide type and notify the device; AppFlags.GuideActive is set either way.
 	/// </summary>
 	private void StartHeadingGuide()
 	{
-		if (RuntimeFlags.ip)
+		if (RuntimeFlags.PilotEnabled)
 		{
 			_BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.HeadingLine;
 			MapJobJr.MainFileHeader.TypeGuie = 6;
@@ -113,11 +113,11 @@ public sealed partial class MainForm : Form
 			case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.GuideInDisplayBar:
 				ApplyRunState(false, true);
 				CreateAbLine();
-				SendFileToDevice(AppFlags.dn + StringTable.fu(-868258962) + BackInfoPilot.FileToJob + StringTable.fu(-868257983), 411);
+				SendFileToDevice(AppFlags.JobFolder + StringTable.fu(-868258962) + BackInfoPilot.FileToJob + StringTable.fu(-868257983), 411);
 				ApplyRunState(true, true);
 				break;
 			}
 		}
-		AppFlags.dh = true;
+		AppFlags.GuideActive = true;
 	}
 }

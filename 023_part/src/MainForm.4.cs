@@ -27,7 +27,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using TypesPoint;
-using AgcCommands = _GuruCom.GuruCom.AGC;
+using AgcCommands = _GuruCom.GuruCom.AgcCommands;
 
 public sealed partial class MainForm : Form {
     /// <summary>
@@ -125,8 +125,8 @@ public sealed partial class MainForm : Form {
             RefreshPanels(false);
             // Drift is applied first, then the guide header is written and the job info saved, so
             // the saved file reflects the new offset.
-            if (WorkSession.SessionState.DriftPending) {
-                WorkSession.SessionState.DriftPending = false;
+            if (WorkSession.SessionState.DriftReceived) {
+                WorkSession.SessionState.DriftReceived = false;
                 ApplyDriftFromCurrentOffset();
                 WriteGuideFileHeader();
                 infoStore.Save(BackInfoPilot.FileToJob);
@@ -146,7 +146,7 @@ public sealed partial class MainForm : Form {
             }
 
 
-            if (AlertFlags.BlinkRed) {
+            if (SteerAlerts.DisengageAlert) {
                 PilotState.BlinkOn = !PilotState.BlinkOn;
                 if (PilotState.BlinkOn) {
                     simpleInfoAd.NormalImgColor0 = VertGradientColor.Red2;
@@ -456,7 +456,7 @@ public sealed partial class MainForm : Form {
                 }
             }
             if (modePanel.Enabled) {
-                modeLabelA.Text = ReportBuffer.Items.Count.ToString();
+                modeLabelA.Text = ReportBuffer.Messages.Count.ToString();
             }
 
             monitorLabelA.Text = "Timer_s: " + ReportOpenCount;
@@ -573,7 +573,7 @@ public sealed partial class MainForm : Form {
                     ";",
                     num3.ToString("#0.0"),
                     ";",
-                    AppFlags.AppliedDosis.ToString("#0.00")
+                    AppFlags.CurrentDosis.ToString("#0.00")
                 }));
             }
 
@@ -644,7 +644,7 @@ public sealed partial class MainForm : Form {
         // so the link counts as up only if traffic arrived since the previous run.
         if (++settleTicks >= buttonHoldTicks) {
             settleTicks = 0;
-            notificationButtonGl.Text = ReportBuffer.Items.Count.ToString();
+            notificationButtonGl.Text = ReportBuffer.Messages.Count.ToString();
             // A link that has just come back while the pilot is enabled triggers pilot validation.
             if (!GuruCom.Status.ThereIsCommPilot && GuruCom.Status.ThereIsCommPilotAux && RuntimeFlags.PilotEnabled) {
                 RunFlags.ValidatePilotPending = true;
@@ -652,7 +652,7 @@ public sealed partial class MainForm : Form {
             GuruCom.Status.ThereIsCommPilot = GuruCom.Status.ThereIsCommPilotAux;
             GuruCom.Status.ThereIsCommPilotAux = false;
             if (GuruCom.Status.ThereIsCommPilot) {
-                switch (PilotState.Mode) {
+                switch (PilotState.EngageMode) {
                     case GuideMode.Auto:
                         simpleInfoAd.NormalImgColor0 = VertGradientColor.Red2;
                         break;
@@ -785,7 +785,7 @@ public sealed partial class MainForm : Form {
                 this.ShowMessageById(20, 132);
                 pendingChange = true;
             }
-            UpdateSlowStatus();
+            AccumulateSpeed();
             // The config file must be missing on four runs in a row before the program saves and
             // closes; finding it resets the count.
             if (!File.Exists(AppState.Paths.ConfigDirectory + "\\configDr.ini")) {
@@ -877,14 +877,14 @@ public sealed partial class MainForm : Form {
                 BackInfoSeed.Feedback.SpecialTimer += 5;
                 int num8 = BackInfoSeed.Feedback.SpecialTimer / 60;
                 if (num8 > BackInfoSeed.Feedback.SpecialTimerSet) {
-                    SeedFlags.SpecialFeedbackDue = true;
+                    FeedbackTimers.CheckPending = true;
                     BackInfoSeed.Feedback.SpecialFlag = true;
                 }
             }
         }
         if (++menuIndex >= selectedPilotIndex) {
             menuIndex = 0;
-            if (RuntimeFlags.GpsForwardActive) {
+            if (RuntimeFlags.UseSimulatorCanSteer) {
                 SendGpsFrames();
             }
             else if (RuntimeFlags.SimulatorActive) {
@@ -908,7 +908,7 @@ public sealed partial class MainForm : Form {
             }
         }
         // flag2 starts true each tick, so ports are always closed here before validation; they are
-        // reopened only through ApplyPortsPending.
+        // reopened below once it is done (flag2 false).
         bool flag2 = true;
         if (RunFlags.ValidatePilotPending && DisplayUpdater.CanValidatePilot) {
             RunFlags.ValidatePilotPending = false;
@@ -925,7 +925,7 @@ public sealed partial class MainForm : Form {
             if (this.ValidateWorkStart(true, true, true, true, true, true, false, true)) {
                 switch (BackInfoPilot.Pilot.TypePilot1) {
                     case BackInfoPilot.Pilot.TypePilot.CanBus:
-                        ConfigureCanBusPilot();
+                        SyncSteerConfiguration();
                         break;
 
                     case BackInfoPilot.Pilot.TypePilot.SerialBus:
@@ -943,7 +943,7 @@ public sealed partial class MainForm : Form {
             --busyCount;
         }
 
-        if (AppFlags.ApplyPortsPending) {
+        if (!flag2) {
             this.ApplyPortState(true, true, true);
         }
 
@@ -954,7 +954,7 @@ public sealed partial class MainForm : Form {
 
         if (RunFlags.PilotActionPending && RuntimeFlags.PilotEnabled) {
             RunFlags.PilotActionPending = false;
-            RunPilotAction();
+            SendCurveToTp();
         }
 
         // Periodic autosave: sets the save request that the GPS block acts on.
@@ -1027,8 +1027,8 @@ public sealed partial class MainForm : Form {
             AppFlags.RefreshColorsPending = false;
             RefreshColors();
         }
-        if (AppFlags.AutoSteerPending) {
-            AppFlags.AutoSteerPending = false;
+        if (AppFlags.StartRequested) {
+            AppFlags.StartRequested = false;
             UpdateAutoSteerState();
         }
         // Key views refresh once even when both requests are set on the same tick.

@@ -8,21 +8,6 @@ using _PilotSyncroInfo;
 
 public sealed partial class MainForm : Form
 {
-    private static Thread backgroundThread;
-
-    public Thread BackgroundThread;
-
-    public bool Closing;
-
-    private System.Windows.Forms.Timer refreshTimer;
-
-    private GuruCom guruCom;
-
-    [DllImport("coredll.dll")]
-    private static extern void GetSystemTime(ref SystemTime p0);
-    static int busyCount;
-    static bool closingJob = false;
-
     /// <summary>
     /// Runs on each refresh tick. Shuts the screen down after more than three consecutive ticks
     /// without the pilot data file, and separately drops automatic steering after more than three
@@ -36,13 +21,13 @@ public sealed partial class MainForm : Form
         {
             return;
         }
-        bool flag = File.Exists(AppState.bl.yj + "BackInfoPilot.cs");
+        bool flag = File.Exists(AppState.Paths.ConfigDirectory + "BackInfoPilot.cs");
         if (!flag)
         {
-            AppState.xt++;
-            // The counter is reset whenever the file is found, so the fourth consecutive miss (xt
-            // = 4) starts shutdown.
-            if (AppState.xt > 3)
+            AppState.MissingConfigCount++;
+            // The counter is reset whenever the file is found, so the fourth consecutive miss
+            // (MissingConfigCount = 4) starts shutdown.
+            if (AppState.MissingConfigCount > 3)
             {
                 // The timer is stopped first so that no further tick re-enters this shutdown while
                 // it blocks below.
@@ -65,31 +50,31 @@ public sealed partial class MainForm : Form
         }
         else
         {
-            AppState.xt = 0;
+            AppState.MissingConfigCount = 0;
         }
         //Pilot activo sin encontrar el archivo => Se desconecta del Pilot
         if (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot)
         {
             // The file is checked again here, so a file that appeared after the first check counts
             // as found.
-            flag = File.Exists(AppState.bl.yj + "BackInfoPilot.cs");
+            flag = File.Exists(AppState.Paths.ConfigDirectory + "BackInfoPilot.cs");
             if (!flag)
             {
-                AppState.xw++;
+                AppState.MissingPilotConfigCount++;
                 // Once the count passes 3, this branch runs on every tick until the file is found
                 // or Pilot is cleared. Because Pilot is set to false below, it normally runs once.
-                if (AppState.xw > 3)
+                if (AppState.MissingPilotConfigCount > 3)
                 {
                     this.ShowMessageById(58, 543);
-                    AppState.bk.ye = false;
+                    AppState.KeyState.HaveKeyValid = false;
                     _BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot = false;
-                    RuntimeFlags.ip = false;
-                    this.vr();
+                    RuntimeFlags.PilotEnabled = false;
+                    this.ApplyModeSettings();
                 }
             }
             else
             {
-                AppState.xw = 0;
+                AppState.MissingPilotConfigCount = 0;
             }
         }
     }
@@ -100,11 +85,11 @@ public sealed partial class MainForm : Form
         // when RuntimeFlags.ir is false.
         if (_BackInfoCanSteer.BackInfoCanSteer.DemoMode == 1)
         {
-            RuntimeFlags.it = true;
+            RuntimeFlags.UseSimulatorCanSteer = true;
             this.guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 17, byte.MaxValue, byte.MaxValue, uint.MaxValue);
             return;
         }
-        RuntimeFlags.it = false;
+        RuntimeFlags.UseSimulatorCanSteer = false;
         if (!RuntimeFlags.ir)
         {
             this.guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 18, byte.MaxValue, byte.MaxValue, uint.MaxValue);

@@ -39,7 +39,7 @@ public sealed partial class MainForm : Form
         // The job map's area is scaled by 10,000, the number of square metres in a hectare, before
         // the hourly rate uses it.
         infoStore.MainInfoCompu.LoteMap.Hectareas = _MapJobJr.MapJobJr.Hectareas / 10000f;
-        if (GuidanceFlags.JobRunning)
+        if (GuidanceFlags.MappingRunning)
         {
             AreaRate.WorkedHectares = infoStore.MainInfoCompu.LoteMap.Hectareas - AreaRate.StartHectares;
             // Elapsed time accumulates across calls, so time spent paused is never added. The int
@@ -84,7 +84,7 @@ public sealed partial class MainForm : Form
         AppFlags.CurrentSpeed = 0f;
         AppFlags.CurrentSpeed = (float)_GpsHelperComun.GpsHelperComun.Speed.Value;
 
-        if (!GuidanceFlags.JobRunning)
+        if (!GuidanceFlags.MappingRunning)
         {
             return;
         }
@@ -180,10 +180,10 @@ public sealed partial class MainForm : Form
         // keep showing the last value.
         if (_BackInfoPilot.BackInfoPilot.VariModeConsigna != _BackInfoPilot.ModeConsigna.NoConsigna)
         {
-            _RenderingEngine.RenderingEngine.GetMiniMapCenterDosis(ref AppFlags.CenterDosis);
+            _RenderingEngine.RenderingEngine.GetMiniMapCenterDosis(ref AppFlags.CurrentDosis);
         }
-        labelGlB.Text = AppFlags.CenterDosis.ToString(StringTable.Get(-868258244));
-        keyInfoPanelJ.Text = AppFlags.CenterDosis.ToString(StringTable.Get(-868258986));
+        labelGlB.Text = AppFlags.CurrentDosis.ToString(StringTable.Get(-868258244));
+        keyInfoPanelJ.Text = AppFlags.CurrentDosis.ToString(StringTable.Get(-868258986));
     }
 
     private void HandleMouseUpCamera(object sender, MouseEventArgs e)
@@ -281,7 +281,7 @@ public sealed partial class MainForm : Form
 
     private void ProcessHeadWithSummary(object sender, EventArgs e)
     {
-        if (ValidateWorkStart(false, false, false, true, !RuntimeFlags.SeedMonitor, true, !RuntimeFlags.PilotEnabled, true))
+        if (ValidateWorkStart(false, false, false, true, !AppFlags.VirtualAntennaEnabled, true, !RuntimeFlags.PilotEnabled, true))
         {
             // The first press only shows the side-selection panels. The head is processed on a
             // later press, once LinePatron reports that head processing is active.
@@ -405,7 +405,7 @@ public sealed partial class MainForm : Form
             simpleInfoU.Visible = true;
             simpleInfoO.BkgndImgName = StringTable.Get(-868256042);
         }
-        else if (ValidateWorkStart(false, false, false, true, !RuntimeFlags.SeedMonitor, true, !RuntimeFlags.PilotEnabled, false))
+        else if (ValidateWorkStart(false, false, false, true, !AppFlags.VirtualAntennaEnabled, true, !RuntimeFlags.PilotEnabled, false))
         {
             MoveGuideByOffset((float)_PatronGuieLine.PatronGuieLine.DistanciaBar);
             string message1 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(492);
@@ -416,7 +416,7 @@ public sealed partial class MainForm : Form
 
     private void SendGuideOffsetPositive(object sender, EventArgs e)
     {
-        if (!ValidateWorkStart(false, false, false, true, !RuntimeFlags.SeedMonitor, true, !RuntimeFlags.PilotEnabled, false))
+        if (!ValidateWorkStart(false, false, false, true, !AppFlags.VirtualAntennaEnabled, true, !RuntimeFlags.PilotEnabled, false))
         {
             return;
         }
@@ -431,7 +431,7 @@ public sealed partial class MainForm : Form
 
     private void SendGuideDisable(object sender, EventArgs e)
     {
-        if (!ValidateWorkStart(false, false, false, true, !RuntimeFlags.SeedMonitor, true, !RuntimeFlags.PilotEnabled, false))
+        if (!ValidateWorkStart(false, false, false, true, !AppFlags.VirtualAntennaEnabled, true, !RuntimeFlags.PilotEnabled, false))
         {
             return;
         }
@@ -464,7 +464,7 @@ public sealed partial class MainForm : Form
 
     private void SendGuideOffsetNegative(object sender, EventArgs e)
     {
-        if (!ValidateWorkStart(false, false, false, true, !RuntimeFlags.SeedMonitor, true, !RuntimeFlags.PilotEnabled, false))
+        if (!ValidateWorkStart(false, false, false, true, !AppFlags.VirtualAntennaEnabled, true, !RuntimeFlags.PilotEnabled, false))
         {
             return;
         }
@@ -556,7 +556,7 @@ public sealed partial class MainForm : Form
         // again.
         busyCount++;
         Thread.Sleep(200);
-        if (!AppFlags.JobIsOpen)
+        if (!AppFlags.JobOpen)
         {
             messageHelper.MostrarOK(_BackInfoPilot.BackInfoPilot.Idioma, 25, 63);
             busyCount--;
@@ -596,7 +596,7 @@ public sealed partial class MainForm : Form
 
     private void OpenMapManagementDialog(object sender, EventArgs e)
     {
-        if (GuidanceFlags.JobRunning)
+        if (GuidanceFlags.MappingRunning)
         {
             ShowMessageById(16, 59);
         }
@@ -610,7 +610,7 @@ public sealed partial class MainForm : Form
             Thread.Sleep(200);
             // Both flags are read before SaveAndCloseJob. Later branches depend on whether a job
             // and a map file were open before the dialog was shown.
-            bool flag5 = AppFlags.JobIsOpen;
+            bool flag5 = AppFlags.JobOpen;
             bool hasBeenJobNameLoaded = AppFlags.MapAppLoaded;
             isCursorVisible = false;
             talkBarMode = 2;
@@ -646,7 +646,7 @@ public sealed partial class MainForm : Form
                 case _GestionMapPilot.GestionMapStates.LoadFile:
                     if (ValidateWorkStart(false, false, true, true, true, true, true, true))
                     {
-                        OpenJobFile(str1, true, true);
+                        OpenJob(str1, true, true);
                     }
                     break;
                 case _GestionMapPilot.GestionMapStates.KeepFile:
@@ -656,7 +656,7 @@ public sealed partial class MainForm : Form
                     {
                         if (ValidateWorkStart(false, false, true, true, true, true, true, true))
                         {
-                            OpenJobFile(_BackInfoPilot.BackInfoPilot.FileToJob, true, false);
+                            OpenJob(_BackInfoPilot.BackInfoPilot.FileToJob, true, false);
                         }
                     }
                     else
@@ -739,7 +739,7 @@ public sealed partial class MainForm : Form
         bool flag = false;
         // Guide work starts only if validation passes. The machinery reload below is requested
         // either way.
-        if (ValidateWorkStart(false, false, false, true, !RuntimeFlags.SeedMonitor, true, !RuntimeFlags.PilotEnabled, true))
+        if (ValidateWorkStart(false, false, false, true, !AppFlags.VirtualAntennaEnabled, true, !RuntimeFlags.PilotEnabled, true))
         {
             flag = true;
         }
@@ -752,10 +752,10 @@ public sealed partial class MainForm : Form
                     ProcessJobStart();
                     break;
                 case TypesPoint.TypeCuves.Mat:
-                    StartMatGuide();
+                    SetGuidePointAB();
                     break;
                 case TypesPoint.TypeCuves.Refuerzo:
-                    StartRefuerzoGuide();
+                    StartHeadingGuide();
                     break;
             }
         }

@@ -5,138 +5,23 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using AgcCommands = _GuruCom.GuruCom.AGC;
+using AgcCommands = _GuruCom.GuruCom.AgcCommands;
 
 
 /// <summary>Represents the main form of the application.</summary>
 
 public sealed partial class MainForm : System.Windows.Forms.Form {
-    
-    private int lastTickTime = 0;
-
-    private _OpenGLControl.OpenGLControl mainGlView;
-
-    private _LabelGl.LabelGl footerLabelGl;
-
-    private _KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl panelBackground;
-
-    private _KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl panelLeft;
-
-    private _KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl panelRight;
-
-    private _KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl keyModeSwitch;
-
-    private _MiniMapGl.MiniMapGl miniMap;
-
-    private _LabelGl.LabelGl labelGlA;
-
-    private _LabelGl.LabelGl labelGlB;
-
-    private _LabelGl.LabelGl labelGlC;
-
-    private _LabelGl.LabelGl labelGlD;
-
-    private _PanelSeedTopGl.PanelSeedTopGl seedPanelTop;
-    
-    /// <summary>Indicates if window is closing.</summary>
-    public bool Closing = false;
-    
-    /// <summary>Required designer variable.</summary>
-    private System.ComponentModel.IContainer componentContainer;
-    
-    private System.Windows.Forms.Timer refreshTimer;
-
-    private _NmeaUbloxComSms.NmeaUbloxComSms nmeaCom;
-
-    public System.Windows.Forms.Label gpsLabelA;
-
-    public System.Windows.Forms.Label gpsLabelB;
-
-    public System.Windows.Forms.Label gpsLabelC;
-
-    public System.Windows.Forms.Label gpsLabelD;
-
-    public System.Windows.Forms.Label gpsLabelE;
-
-    public System.Windows.Forms.Label gpsLabelF;
-
-    public System.Windows.Forms.Label infoLabelA;
-
-    public System.Windows.Forms.Label infoLabelB;
-
-    public System.Windows.Forms.Label infoLabelC;
-
-    public System.Windows.Forms.Label infoLabelD;
-
-    public System.Windows.Forms.Label infoLabelE;
-
-    public System.Windows.Forms.Label infoLabelF;
-
-    public System.Windows.Forms.Label infoLabelG;
-
-    public System.Windows.Forms.Label infoLabelH;
-
-    private _GuruCom.GuruCom guruCom;
-
-    private int currentMode;
-
-    private bool hasGpsFix;
-
-    private bool pendingChange;
-
-    private int frameCounter = 0;
-
-    private int errorCode = 0;
-
-    private int auxCounter = 0;
-
-    private int auxLimit = 0;
-
-    private int fastCounter = 0;
-
-    private int fastLimit = 0;
-
-    private int settleTicks = 0;
-
-    private _PilotConfCanSteer.PilotConfCanSteer pilotCanSteerConf;
-
-    private _ConfCanSteerSms.ConfCanSteerSms canSteerSmsConf;
-
-    private float cameraHeight = 0;
-
-    [System.Runtime.InteropServices.DllImport("coredll.dll", EntryPoint="GetSystemTime")]
-    private static extern void GetSystemTime(ref MainForm.SystemTime time);
-    
-    /// <summary>Indicates mode of thread execution.</summary>
-    public int ReportOpenCount = 0;
-
-    private static int busyCount;
-
-    private static bool closingJob;
-
-    private static float cameraYawBase;
-
-    private static float cameraPitchBase;
-
-    private static float cameraYawOffset;
-    
-    private static float cameraPitchOffset;
-    
-    private static object renderLock;
-
-    private static object fastPacketLock;
-    
     private void OnAutoGuideCommandTick(object sender, System.EventArgs e) {
         // Sends an autoguide command frame only while work can start. Disengaged modes send 19,
-        // and the engaged Manual and Auto modes send 20. Any other mode sends nothing.
-        if (this.ValidateWorkStart(false, false, false, true, !RuntimeFlags.iu, true, !RuntimeFlags.ip, false)) {
-            switch (PilotState.ii) {
-                case GuideMode.AutoDisenganche:
-                case GuideMode.ManualDisenganche:
+        // and the engaged modes send 20.
+        if (this.ValidateWorkStart(false, false, false, true, !AppFlags.VirtualAntennaEnabled, true, !RuntimeFlags.PilotEnabled, false)) {
+            switch (PilotState.EngageMode) {
+                case GuideMode.DisenganchedByTimeout:
+                case GuideMode.Disenganched:
                     this.guruCom.flexCAN.WriteFrame(AgcCommands.PGN_AUTOGUIDE_COMMAND, (byte)19, (byte)255, (byte)255, uint.MaxValue);
                     break;
-                case GuideMode.Manual:
-                case GuideMode.Auto:
+                case GuideMode.Enganched:
+                case GuideMode.EnganchedFast:
                     this.guruCom.flexCAN.WriteFrame(AgcCommands.PGN_AUTOGUIDE_COMMAND, (byte)20, (byte)255, (byte)255, uint.MaxValue);
                     break;
             }
@@ -158,7 +43,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
     
     private void OnEnableSteerClick(object sender, System.EventArgs e) {
         if (this.ValidateWorkStart(true, true, true, true, true, true, false, true)) {
-            RunFlags.et = true;
+            RunFlags.PilotCheckRequest = true;
             ((_OpenGLControl.OpenGLControl)(this.panelLeft)).Visible = false;
             ((_OpenGLControl.OpenGLControl)(this.panelRight)).Visible = false;
             ((_OpenGLControl.OpenGLControl)(this.panelBackground)).BkgndImgName = "Turn_180_G.png";
@@ -166,12 +51,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
     }
     
     /// <summary>
-    /// While GuidanceFlags.db is set, configuration is refused and a message is shown instead.
-    /// Otherwise busyCount pauses the render thread for the whole dialog, and ports are closed
-    /// before the dialog and reopened after it.
+    /// While GuidanceFlags.MappingRunning is set, configuration is refused and a message is shown
+    /// instead. Otherwise busyCount pauses the render thread for the whole dialog, and ports are
+    /// closed before the dialog and reopened after it.
     /// </summary>
     private void OnConfigureClick(object sender, System.EventArgs e) {
-        if (GuidanceFlags.db) {
+        if (GuidanceFlags.MappingRunning) {
             this.ShowMessageById(16, 59);
         }
         else {
@@ -184,7 +69,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                 case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CANSteer:
                     this.pilotCanSteerConf.PilotConfCanSteerUpdate("CanSteerCfgMapeo.ini", _BackInfoPilot.BackInfoPilot.Idioma);
                     this.pilotCanSteerConf.ShowDialog();
-                    if (RuntimeFlags.ip) {
+                    if (RuntimeFlags.PilotEnabled) {
                         // The CAN steer unit reports antenna height in millimetres, so it is
                         // divided by 1000 to get metres. For example, 2500 becomes 2.5.
                         _GpsHelperComun.GpsHelperComun.Setup.AntennaHight = (_BackInfoCanSteer.BackInfoCanSteer.AntennaHeight / 1000F);
@@ -202,16 +87,16 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
             // values match whatever was saved.
             _BackInfoCanSteer.BackInfoCanSteer.GetInfoFromRegistry("CanSteerCfgMapeo.ini", true);
             _BackInfoSteerSms.BackInfoSteerSms.GetInfoFromRegistry("PilotConfSmsMapeo.ini", true);
-            RunFlags.et = true;
+            RunFlags.PilotCheckRequest = true;
             this.ApplyPortState(true, true, true);
             if (RunFlags.ey) {
                 RunFlags.ey = false;
-                this.ug();
+                this.ApplyDemoModeCommand();
             }
             ((_OpenGLControl.OpenGLControl)(this.panelLeft)).Visible = false;
             ((_OpenGLControl.OpenGLControl)(this.panelRight)).Visible = false;
             ((_OpenGLControl.OpenGLControl)(this.panelBackground)).BkgndImgName = "Turn_180_G.png";
-            DisplayUpdater.hy();
+            DisplayUpdater.RefreshAll();
             this.settleTicks = 0;
             // Both communication flags are set to true so that a steering link is assumed again
             // after ports reopen. settleTicks is reset to 0 just above.
@@ -232,9 +117,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         System.Threading.Thread.Sleep(200);
         _ReportInfoMax7.ReportInfoMax7 report = new _ReportInfoMax7.ReportInfoMax7();
         report.ListReport.Items.Clear();
-        for (int index = 0; (index < ReportBuffer.jm.Count); index = (index + 1)) {
+        for (int index = 0; (index < ReportBuffer.Messages.Count); index = (index + 1)) {
             string text = string.Empty;
-            AgcCommands.AGC_MESSAGE_STEERING_MESSAGE_E message = ((AgcCommands.AGC_MESSAGE_STEERING_MESSAGE_E)((byte)(ReportBuffer.jm[index])));
+            AgcCommands.AGC_MESSAGE_STEERING_MESSAGE_E message = ((AgcCommands.AGC_MESSAGE_STEERING_MESSAGE_E)((byte)(ReportBuffer.Messages[index])));
             // Only the words after the fourth underscore-separated part of the enum name are kept.
             // For example, "P0_P1_P2_P3_X_Y" gives " X Y". A name with four or fewer parts gives
             // an empty text.
@@ -245,13 +130,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                     text = (text + (" " + parts[part]));
                 }
             }
-            text = string.Concat(new string[] {((_OpenGLControl.OpenGLControl)(this.footerLabelGl)).Text, "-- DEC: ", ReportBuffer.jm[index].ToString(), "-- DEC: ", text});
+            text = string.Concat(new string[] {((_OpenGLControl.OpenGLControl)(this.footerLabelGl)).Text, "-- DEC: ", ReportBuffer.Messages[index].ToString(), "-- DEC: ", text});
             report.ListReport.Items.Add(text);
         }
         report.ShowDialog();
         if (report.ResuRemoveItems) {
             // The buffer is cleared only when the dialog asks for items to be removed.
-            ReportBuffer.jm.Clear();
+            ReportBuffer.Messages.Clear();
         }
         report.Close();
         this.ReportOpenCount = (this.ReportOpenCount - 1);
@@ -262,7 +147,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = true;
         _NmeaUbloxComSms.NmeaUbloxComSms.Rs232.FrameGGAString = "$GPGGA,011110.00,2722.40241156,N,02900.15655998,W,2,20,1.29,3.5394,M,-67.1853,M,0.0,0000*63";
         _NmeaUbloxComSms.NmeaUbloxComSms.Rs232.FrameGGANew = true;
-        switch (AppFlags.eg) {
+        switch (AppFlags.ReadInfoGpsMode) {
             case _BackInfoPilot.BackInfoPilot.ModeReadInfoGps.PinV:
                 this.ProcessGgaFrame();
                 break;
@@ -299,31 +184,31 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
     private void StartPlayback() {
         this.lastTickTime = System.Environment.TickCount;
         this.currentMode = System.Environment.TickCount;
-        GuidanceFlags.da = true;
+        GuidanceFlags.WorkRunning = true;
         _MapJobJr.MapJobJr.PlayMapeo = true;
-        AppFlags.dv = true;
+        AppFlags.RefreshColorsPending = true;
     }
     
     /// <summary>
-    /// AppFlags.dt is raised only when playback was actually running, so stopping twice signals
-    /// once.
+    /// AppFlags.SavePending is raised only when playback was actually running, so stopping twice
+    /// signals once.
     /// </summary>
     private void StopPlayback() {
-        if (GuidanceFlags.da) {
-            GuidanceFlags.da = false;
-            AppFlags.dt = true;
+        if (GuidanceFlags.WorkRunning) {
+            GuidanceFlags.WorkRunning = false;
+            AppFlags.SavePending = true;
         }
         _MapJobJr.MapJobJr.PlayMapeo = false;
-        AppFlags.dv = true;
+        AppFlags.RefreshColorsPending = true;
     }
     
     private void ResetPlayback() {
         this.lastTickTime = System.Environment.TickCount;
-        GuidanceFlags.da = false;
-        GuidanceFlags.db = false;
+        GuidanceFlags.WorkRunning = false;
+        GuidanceFlags.MappingRunning = false;
         _MapJobJr.MapJobJr.PlayMapeo = false;
-        AppFlags.dt = true;
-        AppFlags.dv = true;
+        AppFlags.SavePending = true;
+        AppFlags.RefreshColorsPending = true;
     }
     
     /// <summary>
@@ -334,8 +219,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
     private void UpdateAutoSteerState() {
         if ((_BackInfoPilot.BackInfoPilot.SpeedManualMode == false)) {
             this.lastTickTime = System.Environment.TickCount;
-            GuidanceFlags.db = this.ValidateWorkStart(false, false, true, true, true, true, (RuntimeFlags.ip == false), true);
-            if ((GuidanceFlags.db && (AppFlags.di == false))) {
+            GuidanceFlags.MappingRunning = this.ValidateWorkStart(false, false, true, true, true, true, (RuntimeFlags.PilotEnabled == false), true);
+            if ((GuidanceFlags.MappingRunning && (AppFlags.JobOpen == false))) {
                 if (this.ConfirmYesNoById(_BackInfoPilot.BackInfoPilot.Idioma, 16, 24)) {
                     this.CreateNewJob(this.NextFileName());
                     this.currentMode = System.Environment.TickCount;
@@ -343,27 +228,27 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                     this.pendingChange = false;
                 }
                 else {
-                    GuidanceFlags.db = false;
+                    GuidanceFlags.MappingRunning = false;
                 }
             }
             // When an automatic trigger is active (GuidanceFlags.df), the state machine decides
             // playback instead, so it is not forced here.
             if ((GuidanceFlags.df == false)) {
-                GuidanceFlags.da = GuidanceFlags.db;
-                _MapJobJr.MapJobJr.PlayMapeo = GuidanceFlags.db;
+                GuidanceFlags.WorkRunning = GuidanceFlags.MappingRunning;
+                _MapJobJr.MapJobJr.PlayMapeo = GuidanceFlags.MappingRunning;
             }
             this.refreshTimer.Enabled = true;
         }
-        AppFlags.dv = true;
+        AppFlags.RefreshColorsPending = true;
     }
     
     private void OnPlayStopClick(object sender, System.EventArgs e) {
-        if (GuidanceFlags.db) {
+        if (GuidanceFlags.MappingRunning) {
             this.ResetPlayback();
         }
         else {
             this.UpdateAutoSteerState();
-            GpsWork.gk();
+            GpsWork.Reset();
         }
     }
     
@@ -373,7 +258,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
     /// </summary>
     private void UpdateKeyIndicators() {
         if (_BackInfoPilot.BackInfoPilot.SpeedManualMode) {
-            if (GuidanceFlags.db) {
+            if (GuidanceFlags.MappingRunning) {
                 ((_KeyMultiInfoGl.KeyMultiInfoGl)(this.keyModeSwitch)).ItemIndex = 1;
             }
             else {
@@ -381,10 +266,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
             }
         }
         else {
-            if (AppFlags.di) {
+            if (AppFlags.JobOpen) {
                 if (GuidanceFlags.df) {
-                    if (GuidanceFlags.db) {
-                        if (GuidanceFlags.da) {
+                    if (GuidanceFlags.MappingRunning) {
+                        if (GuidanceFlags.WorkRunning) {
                             ((_KeyMultiInfoGl.KeyMultiInfoGl)(this.keyModeSwitch)).ItemIndex = 1;
                             ((_KeyMultiInfoGl.KeyMultiInfoGl)(this.keyModeSwitch)).NormalImgColor1 = _RenderingEngine.VertGradientColor.Green1;
                         }
@@ -398,7 +283,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                     }
                 }
                 else {
-                    if (GuidanceFlags.da) {
+                    if (GuidanceFlags.WorkRunning) {
                         ((_KeyMultiInfoGl.KeyMultiInfoGl)(this.keyModeSwitch)).ItemIndex = 1;
                         ((_KeyMultiInfoGl.KeyMultiInfoGl)(this.keyModeSwitch)).NormalImgColor1 = _RenderingEngine.VertGradientColor.Green1;
                     }
@@ -421,7 +306,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         GuidanceFlags.df = false;
         bool seeding = false;
         bool notSeeding = false;
-        if (GuidanceFlags.dd) {
+        if (GuidanceFlags.EnableModuleSeed) {
             GuidanceFlags.df = true;
             if (_SeedCom.SeedCom.MachineInfo.IsSeeding) {
                 seeding = true;
@@ -460,18 +345,18 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         }
         bool hooked = false;
         bool unhooked = false;
-        if (RuntimeFlags.ip) {
-            if ((_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot && AppFlags.dh)) {
+        if (RuntimeFlags.PilotEnabled) {
+            if ((_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot && AppFlags.GuideActive)) {
                 GuidanceFlags.df = true;
-                if (((PilotState.ii == GuideMode.Manual) 
-                            || (PilotState.ii == GuideMode.Auto))) {
+                if (((PilotState.EngageMode == GuideMode.Enganched) 
+                            || (PilotState.EngageMode == GuideMode.EnganchedFast))) {
                     hooked = true;
                 }
             }
-            if ((_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithDisHookPilot && AppFlags.dh)) {
+            if ((_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithDisHookPilot && AppFlags.GuideActive)) {
                 GuidanceFlags.df = true;
-                if (((PilotState.ii == GuideMode.ManualDisenganche) 
-                            || (PilotState.ii == GuideMode.AutoDisenganche))) {
+                if (((PilotState.EngageMode == GuideMode.Disenganched) 
+                            || (PilotState.EngageMode == GuideMode.DisenganchedByTimeout))) {
                     unhooked = true;
                 }
             }
@@ -479,7 +364,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         // Running: mapping stops when not seeding, when stopped, or when GpsWork.gj is set.
         // Disengaging stops it only while neither moving nor seeding.
         if (GuidanceFlags.df) {
-            if (GuidanceFlags.da) {
+            if (GuidanceFlags.WorkRunning) {
                 bool stop = false;
                 if (((notSeeding || stopped) 
                             || workFlag)) {
@@ -506,21 +391,21 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                         }
                     }
                     if ((moving && hooked)) {
-                        if (((GuidanceFlags.dc == false) || seeding)) {
+                        if (((GuidanceFlags.EnableModulePilot == false) || seeding)) {
                             start = true;
                         }
                     }
-                    // Without GuidanceFlags.dc, movement alone starts mapping unless the engage
-                    // trigger is in use.
-                    if (((GuidanceFlags.dc == false) 
-                                && ((_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot == false) || (AppFlags.dh == false)))) {
+                    // Without GuidanceFlags.EnableModulePilot, movement alone starts mapping unless
+                    // the engage trigger is in use.
+                    if (((GuidanceFlags.EnableModulePilot == false) 
+                                && ((_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot == false) || (AppFlags.GuideActive == false)))) {
                         if (moving) {
                             start = true;
                         }
                     }
                 }
                 else {
-                    if ((seeding || (AppFlags.dh && hooked))) {
+                    if ((seeding || (AppFlags.GuideActive && hooked))) {
                         start = true;
                     }
                 }
@@ -560,25 +445,26 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                 // Pitch is clamped to the range -85 to 85 degrees, while yaw is left free. For
                 // example, a base of 80 plus an offset of 10 gives 90, which is drawn as 85.
                 float pitch = System.Math.Max(System.Math.Min((MainForm.cameraPitchBase + MainForm.cameraPitchOffset), 85F), -85F);
-                _OpenGL.OpenGl.MoveCamara(FlagIndex.jf.X, FlagIndex.jf.Y, this.cameraHeight, FlagIndex.ji, yaw, pitch);
-                _RenderingEngine.RenderingEngine.RenderCropsField(FlagIndex.jf.X, FlagIndex.jf.Y);
-                // Which heading feeds UpdateSpeeds depends on RuntimeFlags.iu: when it is set the
-                // virtual antenna azimuth in radians is used, otherwise FlagIndex.ji.
-                if (RuntimeFlags.iu) {
+                _OpenGL.OpenGl.MoveCamara(FlagIndex.AntennaPoint.X, FlagIndex.AntennaPoint.Y, this.cameraHeight, FlagIndex.Course, yaw, pitch);
+                _RenderingEngine.RenderingEngine.RenderCropsField(FlagIndex.AntennaPoint.X, FlagIndex.AntennaPoint.Y);
+                // Which heading feeds UpdateSpeeds depends on AppFlags.VirtualAntennaEnabled: when
+                // it is set the virtual antenna azimuth in radians is used, otherwise
+                // FlagIndex.Course.
+                if (AppFlags.VirtualAntennaEnabled) {
                     _MapJobJr.MapJobJr.UpdateSpeeds(_GpsHelperComun.GpsHelperComun.Speed.Value, _VirtualAntenna.VirtualAntenna.SpeedAngular, _VirtualAntenna.VirtualAntenna.ResuAzimutRad);
                 }
                 else {
-                    _MapJobJr.MapJobJr.UpdateSpeeds(_GpsHelperComun.GpsHelperComun.Speed.Value, _VirtualAntenna.VirtualAntenna.SpeedAngular, FlagIndex.ji);
+                    _MapJobJr.MapJobJr.UpdateSpeeds(_GpsHelperComun.GpsHelperComun.Speed.Value, _VirtualAntenna.VirtualAntenna.SpeedAngular, FlagIndex.Course);
                 }
-                if (SectionsState.hc) {
-                    _MapJobJr.MapJobJr.ProcessSects.UpdateSectionsPaint(SectionsState.hb);
+                if (AppFlags.SectionControlEnabled) {
+                    _MapJobJr.MapJobJr.ProcessSects.UpdateSectionsPaint(AppFlags.SectionsState);
                 }
                 else {
-                    // With sections off, 255 is passed in place of the SectionsState.hb value.
+                    // With sections off, 255 is passed in place of the AppFlags.SectionsState value.
                     _MapJobJr.MapJobJr.ProcessSects.UpdateSectionsPaint(255);
                 }
-                if (FlagState.gd) {
-                    FlagState.gd = false;
+                if (FlagState.RestartRequested) {
+                    FlagState.RestartRequested = false;
                 }
                 // The guide line is rebuilt only when the pass or segment changes. The change flag
                 // is cleared before LoadNewRect so that each change loads the new line once. The
@@ -593,7 +479,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                         break;
                     case TypesPoint.TypeCuves.Curva:
                         if ((_CurvesMat.CurvesMat.Status.ThereIsCurve && _GpsHelperComun.GpsHelperComun.Status.SignAvailable)) {
-                            _CurvesMat.CurvesMat.PointCurrent = FlagIndex.jh;
+                            _CurvesMat.CurvesMat.PointCurrent = FlagIndex.OptionsGuide;
                             if (_CurvesMat.CurvesMat.Status.ChangeSegment) {
                                 _CurvesMat.CurvesMat.Status.ChangeSegment = false;
                                 _PatronGuieLine.PatronGuieLine.LoadNewRect(_CurvesMat.CurvesMat.ThreePassWork.PointA, _CurvesMat.CurvesMat.ThreePassWork.PointB, _CurvesMat.CurvesMat.ThreePassWork.TrajectoryG, _CurvesMat.CurvesMat.ThreePassWork.TrajectoryR);
@@ -636,9 +522,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                         _LinePatron.LinePatron.DrawGuieHead();
                         break;
                 }
-                _FlagGl.FlagGl.DrawFlag(FlagIndex.ji);
-                _RenderingEngine.RenderingEngine.RenderSkyBox(FlagIndex.jf.X, FlagIndex.jf.Y);
-                _MachineGl.MachineGl.DrawMachine(FlagIndex.jh.X, FlagIndex.jh.Y, FlagIndex.jj, FlagIndex.ji);
+                _FlagGl.FlagGl.DrawFlag(FlagIndex.Course);
+                _RenderingEngine.RenderingEngine.RenderSkyBox(FlagIndex.AntennaPoint.X, FlagIndex.AntennaPoint.Y);
+                _MachineGl.MachineGl.DrawMachine(FlagIndex.OptionsGuide.X, FlagIndex.OptionsGuide.Y, FlagIndex.jj, FlagIndex.Course);
                 // From here on, the overlay is drawn in screen space. Depth testing is disabled,
                 // both matrices are reset, and the origin is moved to the top-left corner with Y
                 // pointing down. The scale factors map pixel units onto the -1 to 1 clip range.
@@ -649,9 +535,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                 OpenGLES.gl.LoadIdentity();
                 OpenGLES.gl.Translatef(-1F, 1F, 0F);
                 OpenGLES.gl.Scalef(0.0019493178F, -0.002522068F, 1F);
-                miniMap.GpsX = FlagIndex.jh.X;
-                miniMap.GpsY = FlagIndex.jh.Y;
-                miniMap.Angle = FlagIndex.ji;
+                miniMap.GpsX = FlagIndex.OptionsGuide.X;
+                miniMap.GpsY = FlagIndex.OptionsGuide.Y;
+                miniMap.Angle = FlagIndex.Course;
                 ((_OpenGLControl.OpenGLControl)(this.labelGlA)).Visible = miniMap.ToReferenceToGps;
                 ((_OpenGLControl.OpenGLControl)(this.labelGlB)).Visible = miniMap.ToReferenceToGps;
                 ((_OpenGLControl.OpenGLControl)(this.labelGlC)).Visible = miniMap.ToReferenceToGps;
@@ -686,7 +572,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         }
         System.Collections.Generic.List<_PilotHelper.PilotHelper.CubicCoeficients> coefficients = _CurvesCreate.CurvesCreate.ToCubicCoeficients(points);
         byte[] data = _PilotHelper.PilotHelper.PatronGuide.GetBezier3erCansteer(_GpsHelperComun.GpsHelperComun.Setup.LLAref.Latitude, _GpsHelperComun.GpsHelperComun.Setup.LLAref.Longitude, coefficients.ToArray());
-        _FileFuntions.FileFuntions.SaveBytesToFile(data, (AppFlags.dn + ("\\" + (_BackInfoPilot.BackInfoPilot.FileToJob + ".ln0"))));
+        _FileFuntions.FileFuntions.SaveBytesToFile(data, (AppFlags.JobFolder + ("\\" + (_BackInfoPilot.BackInfoPilot.FileToJob + ".ln0"))));
     }
     
     /// <summary>
@@ -694,7 +580,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
     /// new file.
     /// </summary>
     private void ImportOriginalPattern() {
-        string path = (AppFlags.dn + ("\\" + _BackInfoPilot.BackInfoPilot.FileToJob));
+        string path = (AppFlags.JobFolder + ("\\" + _BackInfoPilot.BackInfoPilot.FileToJob));
         TypesPoint.CPointF[] pattern = _CurvesMat.CurvesMat.Curves.Org.Pattern.ToArray();
         _CurvesCreate.CurvesCreate.SetPatternCurve(pattern, path);
         _CurvesMat.CurvesMat.ProccessFile.LoadListsFromFileParalell(_BackInfoPilot.BackInfoPilot.FileToJob);
@@ -702,7 +588,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
     
     private void SaveCanSteerLine(TypesPoint.CPointF pointA, TypesPoint.CPointF pointB) {
         byte[] data = _PilotHelper.PilotHelper.PatronGuide.GetFullLineCanSteer(_GpsHelperComun.GpsHelperComun.Setup.LLAref.Latitude, _GpsHelperComun.GpsHelperComun.Setup.LLAref.Longitude, pointA, pointB);
-        _FileFuntions.FileFuntions.SaveBytesToFile(data, (AppFlags.dn + ("\\" + (_BackInfoPilot.BackInfoPilot.FileToJob + ".ln0"))));
+        _FileFuntions.FileFuntions.SaveBytesToFile(data, (AppFlags.JobFolder + ("\\" + (_BackInfoPilot.BackInfoPilot.FileToJob + ".ln0"))));
     }
     
     /// <summary>
@@ -724,7 +610,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         }
         System.Collections.Generic.List<_PilotHelper.PilotHelper.CubicCoeficients> coefficients = _CurvesCreate.CurvesCreate.ToCubicCoeficientsWithoutSmooth(_CurvesMat.CurvesMat.Curves.Job.Pattern);
         byte[] data = _PilotHelper.PilotHelper.PatronGuide.GetBezier3erCansteer(_GpsHelperComun.GpsHelperComun.Setup.LLAref.Latitude, _GpsHelperComun.GpsHelperComun.Setup.LLAref.Longitude, coefficients.ToArray());
-        _FileFuntions.FileFuntions.SaveBytesToFile(data, (AppFlags.dn + ("\\" + (_BackInfoPilot.BackInfoPilot.FileToJob + ".ln0"))));
+        _FileFuntions.FileFuntions.SaveBytesToFile(data, (AppFlags.JobFolder + ("\\" + (_BackInfoPilot.BackInfoPilot.FileToJob + ".ln0"))));
     }
     
     private void ApplyEmptyConfig(int first, int second) {
@@ -742,7 +628,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         }
         while ((this.Closing == false)) {
             if ((this.ReportOpenCount <= 0)) {
-                if (((RuntimeFlags.io && _BackInfoPilot.BackInfoPilot.Pilot.EnableCode1))) {
+                if (((RuntimeFlags.PilotActive && _BackInfoPilot.BackInfoPilot.Pilot.EnableCode1))) {
                     this.guruCom.UpdateEvent();
                     this.auxCounter = (this.auxCounter + 1);
                     if ((this.auxCounter >= this.auxLimit)) {
@@ -764,7 +650,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                     this.fastCounter = (this.fastCounter + 1);
                     if ((this.fastCounter > this.fastLimit)) {
                         this.fastCounter = 0;
-                        if (((RuntimeFlags.ip && _GpsHelperComun.GpsHelperComun.Status.SignAvailable) 
+                        if (((RuntimeFlags.PilotEnabled && _GpsHelperComun.GpsHelperComun.Status.SignAvailable) 
                                     && _BackInfoPilot.BackInfoPilot.Pilot.EnableCode3)) {
                             // A copy of the position data is passed by ref, so UpdateGpd cannot
                             // change the nmeaCom field.
@@ -788,7 +674,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
     private void UpdateBarPanel() {
         // Assumes BarsPanelTop has at least as many entries as ListBars.
         for (int index = 0; (index < this.seedPanelTop.ListBars.Count); index = (index + 1)) {
-            ((_PanelSeedSectGl.PanelSeedSectGl)(this.seedPanelTop.ListBars[index])).Bar = _SeedCom.SeedCom.BarsPanelTop[index];
+            this.seedPanelTop.ListBars[index].Bar = _SeedCom.SeedCom.BarsPanelTop[index];
             this.seedPanelTop.UpdateBar(index);
         }
     }
@@ -803,7 +689,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
         byte[] frame = new byte[8];
         ushort mask = ((ushort)(65535));
         ushort period = ((ushort)(1000));
-        switch (AppFlags.ef) {
+        switch (AppFlags.HeadingMode) {
             case _BackInfoPilot.BackInfoPilot.SourceHeading.Compass:
                 period = ((ushort)(1000));
                 break;

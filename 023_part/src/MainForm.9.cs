@@ -740,7 +740,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.progressButton.Size = new System.Drawing.Size(163, 24);
         this.progressButton.TabIndex = 16;
         this.progressButton.Text = "progressButton";
-        this.progressButton.Click += new System.EventHandler(this.OnProgressButtonClick);
+        this.progressButton.Click += new System.EventHandler(this.OnNoopEventA);
         // 
         // seedLabelJ
         // 
@@ -845,7 +845,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.sectionButtonB.Size = new System.Drawing.Size(163, 24);
         this.sectionButtonB.TabIndex = 15;
         this.sectionButtonB.Text = "ACMedium";
-        this.sectionButtonB.Click += new System.EventHandler(this.OnSectionButtonBClick);
+        this.sectionButtonB.Click += new System.EventHandler(this.OnSectionSetupRequested);
         // 
         // sectionLabel
         // 
@@ -973,121 +973,5 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.ResumeLayout(false);
         
     }
-    /// <summary>
-    /// Each link component is constructed with this container, so the container must be created
-    /// before any of them.
-    /// </summary>
-    private System.ComponentModel.Container componentContainer = null;
-    /// <summary>
-    /// Only Tick is wired here. Enabled stays false and Interval stays at the default 100 ms until
-    /// the timer is started.
-    /// </summary>
-    private System.Windows.Forms.Timer refreshTimer;
-    private System.Windows.Forms.Label titleLabel;
-    private System.Windows.Forms.Label statusLabel;
-    private System.Windows.Forms.Label versionLabel;
-    private System.Windows.Forms.Button okButton;
-    private System.Windows.Forms.Button cancelButton;
-    private System.Windows.Forms.Panel cameraPanel;
-    private System.Windows.Forms.Label topInfoLabel;
-    private System.Windows.Forms.CheckBox manualSteerCheckBox;
-    private System.Windows.Forms.CheckBox autoSteerCheckBox;
-    private System.Windows.Forms.Panel centerPanel;
-    private System.Windows.Forms.Label seedLabelH;
-    private System.Windows.Forms.Label longitudeLabel;
-    private System.Windows.Forms.Label altitudeLabel;
-    private System.Windows.Forms.Label pitchLabel;
-    private System.Windows.Forms.Label latitudeLabel;
-    private System.Windows.Forms.Label rollLabel;
-    private System.Windows.Forms.Label headingLabel;
-    private System.Windows.Forms.Label speedLabel;
-    private System.Windows.Forms.Panel bottomPanel;
-    private System.Windows.Forms.Label sideInfoLabel;
-    private System.Windows.Forms.Label bottomInfoLabelA;
-    /// <summary>
-    /// This label is placed in sidePanel, not bottomPanel.
-    /// </summary>
-    private System.Windows.Forms.Label bottomInfoLabelB;
-    private System.Windows.Forms.Panel sidePanel;
-    private _MasterFlowRs232Com.MasterFlowRs232Com masterFlowCom;
-    private _SwicherRs232Com.SwicherRs232Com swicherCom;
-    private System.Windows.Forms.PictureBox logoPictureBox;
-    private _NmeaUbloxComSms.NmeaUbloxComSms nmeaCom;
-    private System.Windows.Forms.Panel gpsPanel;
-    private System.Windows.Forms.Button seedButtonB;
-    private System.Windows.Forms.Label seedLabelG;
-    private System.Windows.Forms.Label infoLabelE;
-    private System.Windows.Forms.Label infoLabelF;
-    private System.Windows.Forms.Label infoLabelG;
-    private System.Windows.Forms.Label infoLabelH;
-    private System.Windows.Forms.Label infoLabelA;
-    private System.Windows.Forms.Label infoLabelB;
-    private System.Windows.Forms.Label infoLabelC;
-    private System.Windows.Forms.Label infoLabelD;
-    private System.Windows.Forms.Label gpsLabelA;
-    private System.Windows.Forms.Label gpsLabelB;
-    private System.Windows.Forms.Label gpsLabelC;
-    private System.Windows.Forms.Label gpsLabelD;
-    private System.Windows.Forms.Label gpsLabelE;
-    private System.Windows.Forms.Label gpsLabelF;
-    private _ToolMonitorRunApp.ToolMonitorRunApp toolMonitor;
-    private System.Windows.Forms.Panel monitorPanel;
-    private System.Windows.Forms.Label seedLabelF;
-    private System.Windows.Forms.CheckBox enableCode3Check;
-    private System.Windows.Forms.CheckBox enableCode2Check;
-    private System.Windows.Forms.CheckBox enableCode1Check;
-    private System.Windows.Forms.Button modeButtonC;
-    private System.Windows.Forms.Button monitorButtonA;
-    private System.Windows.Forms.Label monitorLabelA;
-    private System.Windows.Forms.Label monitorLabelB;
-    private System.Windows.Forms.Label monitorLabelC;
-    private System.Windows.Forms.Panel modePanel;
-    private System.Windows.Forms.Label modeLabelA;
-    private System.Windows.Forms.Label modeLabelB;
-    private System.Windows.Forms.Button modeButtonA;
-    private System.Windows.Forms.Button modeButtonB;
-    /// <summary>
-    /// CheckStateChanged also fires when CheckState or Checked is set in code, so filtering runs on
-    /// programmatic changes too.
-    /// </summary>
-    private System.Windows.Forms.CheckBox modeCheckBox;
-    /// <summary>
-    /// Unlike most panels, this one and sectionPanel are not hidden, so both show at start. Both
-    /// are dragged through a MouseDown and MouseMove pair.
-    /// </summary>
-    private System.Windows.Forms.Panel driftPanel;
-    private System.Windows.Forms.Button progressButton;
-    private System.Windows.Forms.Label seedLabelJ;
-    private System.Windows.Forms.Label seedLabelI;
-    private System.Windows.Forms.Button seedButtonC;
-    private System.Windows.Forms.Label seedLabelE;
-    private System.Windows.Forms.Label seedLabelA;
-    private System.Windows.Forms.Button seedButtonA;
-    private System.Windows.Forms.Label driftEastLabel;
-    private System.Windows.Forms.Label driftNorthLabel;
-    private System.Windows.Forms.Label seedLabelD;
-    private System.Windows.Forms.Panel sectionPanel;
-    private System.Windows.Forms.Button sectionButtonB;
-    private System.Windows.Forms.Label sectionLabel;
-    private System.Windows.Forms.Button sectionButton;
-    private System.Windows.Forms.Label sectionLabelA;
-    private System.Windows.Forms.Label sectionLabelB;
-    /// <summary>
-    /// Each guru event carries its own EventArgs type, so a handler's signature must match that
-    /// event's type.
-    /// </summary>
-    private _GuruCom.GuruCom guruCom;
-    /// <summary>
-    /// Maximum is 30 and Minimum stays at 0, so Value must stay within 0..30. Setting 31 or -1
-    /// throws ArgumentOutOfRangeException.
-    /// </summary>
-    private System.Windows.Forms.ProgressBar progressBar;
-    private _SeedCom.SeedCom seedCom;
-    private _ControlPanelInfoTest.ControlPanelInfoTest controlPanelInfoA;
-    /// <summary>
-    /// This panel shares TabIndex 298 with controlPanelInfoC.
-    /// </summary>
-    private _ControlPanelInfoTest.ControlPanelInfoTest controlPanelInfoB;
-    private _ControlPanelInfoTest.ControlPanelInfoTest controlPanelInfoC;
     #endregion
 }

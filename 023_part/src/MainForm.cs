@@ -309,9 +309,14 @@ public sealed partial class MainForm : Form
 		_GetStringIdiomaLight.GetStringIdiomaLight.UpdateList(_BackInfoPilot.BackInfoPilot.Idioma);
 		// DirApp must be set before the CSV, tools and sound paths below, which are all built from
 		// it.
-		AppFlags.DirApp = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+		AppFlags.DirApp = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 		AppFlags.DirAppCsv = AppFlags.DirApp + StringTable.Get(-868259364);
 		AppFlags.DirAppTools = AppFlags.DirApp + StringTable.Get(-868259377);
+		// The job files, the application maps and the watched configuration files are in the
+		// program's folder too.
+		AppFlags.JobFolder = AppFlags.DirApp;
+		AppFlags.PathConfigShp = AppFlags.DirApp;
+		AppState.Paths.ConfigDirectory = AppFlags.DirApp;
 		soundStart = new _Sound.Sound(AppFlags.DirApp + StringTable.Get(-868259526));
 		soundWarning = new _Sound.Sound(AppFlags.DirApp + StringTable.Get(-868259542));
 		soundAlarm = new _Sound.Sound(AppFlags.DirApp + StringTable.Get(-868259560));
@@ -395,7 +400,7 @@ public sealed partial class MainForm : Form
 		// running flag, so it stays off after the save below and after a restart.
 		if (!AppState.KeyState.HaveKeyValid) {
 			_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot = false;
-			RuntimeFlags.Pilot_On = false;
+			RuntimeFlags.PilotEnabled = false;
 		}
 		_BackInfoPilot.BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
 		// Manual speed is reset on every start, so a manual speed left from an earlier session
@@ -468,7 +473,7 @@ public sealed partial class MainForm : Form
 	/// </summary>
 	public void UpdateGpsStatus()
 	{
-		switch (AppFlags.ReadInfoGps) {
+		switch (AppFlags.ReadInfoGpsMode) {
 		case BackInfoPilot.ModeReadInfoGps.Nmea_ublox_com_anteline:
 			_GpsHelperComun.GpsHelperComun.Status.QualityUpdate((byte)_NmeaUbloxComSms.NmeaUbloxComSms.GGA.Quality1);
 			_GpsHelperComun.GpsHelperComun.Status.NumSV = _NmeaUbloxComSms.NmeaUbloxComSms.GGA.NumSV;
@@ -553,7 +558,7 @@ public sealed partial class MainForm : Form
 		// pilot type other than the two below also skips it.
 		switch (AppFlags.HeadingMode) {
 		case BackInfoPilot.SourceHeading.CalcInSignVel:
-			_GpsHelperComun.GpsHelperComun.Heading.Update(_NmeaUbloxComSms.NmeaUbloxComSms.RMC.Cog, _GpsHelperComun.GpsHelperComun.Speed.IsUpperTo0_5Km);
+			_GpsHelperComun.GpsHelperComun.Heading.Update(_NmeaUbloxComSms.NmeaUbloxComSms.RMC.CourseOverGround, _GpsHelperComun.GpsHelperComun.Speed.IsUpperTo0_5Km);
 			break;
 		case BackInfoPilot.SourceHeading.AntBasic:
 			switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1) {
@@ -573,7 +578,7 @@ public sealed partial class MainForm : Form
 		// USA type uses the antenna offset plus roll in radians; the ISO type uses X and Y
 		// corrections in hundredths, so a raw -250 becomes -2.5. Any other pilot type leaves the
 		// position unchanged. With autosteer off, only the antenna offset is applied.
-		if (RuntimeFlags.Pilot_On) {
+		if (RuntimeFlags.PilotEnabled) {
 			switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1) {
 			case BackInfoPilot.Pilot.TypePilot.PilotUsa:
 				_GpsHelperComun.GpsHelperComun.UpdatePoint(_NmeaUbloxComSms.NmeaUbloxComSms.LlaCurrent);
@@ -637,7 +642,7 @@ public sealed partial class MainForm : Form
 			break;
 		}
 
-		if (RuntimeFlags.Pilot_On) {
+		if (RuntimeFlags.PilotEnabled) {
 			switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1) {
 			case BackInfoPilot.Pilot.TypePilot.PilotUsa:
 				_GpsHelperComun.GpsHelperComun.UpdatePoint(_GuruCom.GuruCom.Nmea2Read.LlaCurrent);

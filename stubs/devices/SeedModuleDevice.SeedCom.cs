@@ -20,6 +20,7 @@ public static partial class SeedModuleDevice
 	{
 		if (f[0] == "$PNSJB" && f.Length == 5) Job(f);
 		else if (f[0] == "$PNSYA" && f.Length == 3) SyncBlock(f);
+		else Menu(body, f);
 	}
 
 	static void Job(string[] f)

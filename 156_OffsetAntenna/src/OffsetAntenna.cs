@@ -1,0 +1,65 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using _BackInfoPilot;
+using _TeclaConfIbTdLight;
+
+namespace _Max10SeedConfMain
+{
+	/// <summary>
+	/// The antenna offset screen of the seed menu (full screen: 001 hides its own page meanwhile).
+	/// It edits BackInfoPilot.OffsetAntenaY, the antenna's offset (m) that MainForm hands to the
+	/// virtual antenna; values beyond 10 m are refused, as MainForm would cut them to 10. Only the
+	/// value in memory changes; 001 saves it on exit.
+	/// </summary>
+	public class OffsetAntenna : Form
+	{
+		private const float MaxOffset = 10f;
+
+		private readonly TeclaConfIbTdLight teclaOffset;
+
+		public OffsetAntenna(int idioma)
+		{
+			BackColor = Color.Navy;
+			FormBorderStyle = FormBorderStyle.None;
+			StartPosition = FormStartPosition.CenterScreen;
+			ClientSize = new Size(1022, 743);
+			teclaOffset = AddKey("Offset", "m", 3, 3, Offset_Click);
+			teclaOffset.Dato = BackInfoPilot.OffsetAntenaY.ToString("0.00");
+			AddKey("Exit", "", 829, 624, Exit_Click);
+		}
+
+		private TeclaConfIbTdLight AddKey(string title, string unit, int x, int y, EventHandler click)
+		{
+			TeclaConfIbTdLight key = new TeclaConfIbTdLight();
+			key.BackColor = Color.FromArgb(255, 255, 192);
+			key.Title0Text = title;
+			key.Title1Enabled = false;
+			key.UnitText = unit;
+			key.DatoY = 55;
+			key.UnitY = 72;
+			key.SetBounds(x, y, 190, 116);
+			key.Click += click;
+			Controls.Add(key);
+			return key;
+		}
+
+		private void Offset_Click(object sender, EventArgs e)
+		{
+			if (teclaOffset.EditNumber("0.00", teclaOffset.Dato))
+			{
+				float offset = Convert.ToSingle(teclaOffset.Dato);
+				if (Math.Abs(offset) <= MaxOffset)
+				{
+					BackInfoPilot.OffsetAntenaY = offset;
+				}
+			}
+			teclaOffset.Dato = BackInfoPilot.OffsetAntenaY.ToString("0.00");
+		}
+
+		private void Exit_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+	}
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using _BackInfoPilot;
+using _TeclaConfIbTdLight;
+
+namespace _Max10SeedConfReventa
+{
+	/// <summary>
+	/// The reseller seed menu, opened by 001 behind the service password: the seed map colour
+	/// ranges (031) and the module parameters (029). What the module dialog asks for (sync, check
+	/// info, feedback check) is handed back in Resu, which 001 copies into its own Resu after the
+	/// menu closes.
+	/// </summary>
+	public class Max10SeedConfReventa : Form
+	{
+		/// <summary>The requests of the last showing (cleared by Max10SeedConfReventaUpdate).</summary>
+		public static class Resu
+		{
+			public static bool SeedSyncro;
+			public static bool SeedCheckInfo;
+			public static bool SeedFeedback;
+		}
+
+		public Max10SeedConfReventa()
+		{
+			BackColor = Color.Navy;
+			ControlBox = false;
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			StartPosition = FormStartPosition.CenterScreen;
+			ClientSize = new Size(582, 122);
+			AddKey("Colors", 3, Colors_Click);
+			AddKey("Module", 196, Module_Click);
+			AddKey("Exit", 389, Exit_Click);
+		}
+
+		private void AddKey(string title, int x, EventHandler click)
+		{
+			TeclaConfIbTdLight key = new TeclaConfIbTdLight();
+			key.Name = title;
+			key.BackColor = Color.FromArgb(255, 255, 192);
+			key.Title0Text = title;
+			key.Title1Enabled = false;
+			key.SetBounds(x, 3, 190, 116);
+			key.Click += click;
+			Controls.Add(key);
+		}
+
+		/// <summary>Called by 001 before each showing; 001 has just saved the settings.</summary>
+		public void Max10SeedConfReventaUpdate()
+		{
+			Resu.SeedSyncro = false;
+			Resu.SeedCheckInfo = false;
+			Resu.SeedFeedback = false;
+		}
+
+		private void Colors_Click(object sender, EventArgs e)
+		{
+			_SeedSelectRangeColor.SeedSelectRangeColor dialog = new _SeedSelectRangeColor.SeedSelectRangeColor();
+			dialog.ShowDialog();
+			dialog.Close();
+		}
+
+		private void Module_Click(object sender, EventArgs e)
+		{
+			_SeedConfModulo.SeedConfModulo dialog = new _SeedConfModulo.SeedConfModulo(BackInfoPilot.PortModuleNumber, BackInfoPilot.PortModuleSpeed, BackInfoPilot.Idioma);
+			dialog.ShowDialog();
+			// The module dialog only ever raises its flags, so they are only raised here too.
+			Resu.SeedSyncro |= dialog.ResuSyncro;
+			Resu.SeedCheckInfo |= dialog.ResuCheckInfo;
+			Resu.SeedFeedback |= dialog.ResuFeedback;
+			dialog.Close();
+		}
+
+		private void Exit_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+	}
+}
