@@ -1,15 +1,19 @@
 #!/usr/bin/env bash
 # Starts the program with its device stand-ins (PLAN decisions 3 and 4): a virtual display when none
-# is set, the pty shim, one socat pty pair per stand-in in stubs/devices (its app end linked as
-# $RUN_DIR/<name>, e.g. stubs/bin/run/gps), then bin/Debug/net48/App.exe under Mono with the shim
-# preloaded, MONO_IOMAP=all, LANG=C.UTF-8 and a registry kept in $RUN_DIR/registry between runs.
-# Stand-ins stop when the program ends.
+# is set, the pty shim, the two small programs the program starts (stubs/wince: cam.exe into the
+# program's folder, GPS_Car.exe into the SD card folder), one socat pty pair per stand-in in
+# stubs/devices (its app end linked as $RUN_DIR/<name>, e.g. stubs/bin/run/gps; its log in
+# $RUN_DIR/<name>.log), the port settings naming those links, then bin/Debug/net48/App.exe under Mono
+# with the shim preloaded, MONO_IOMAP=all, LANG=C.UTF-8 and a registry kept in $RUN_DIR/registry
+# between runs. Stand-ins stop when the program ends.
 #   bash stubs/run.sh
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 run="${RUN_DIR:-$root/stubs/bin/run}"
+app="$root/bin/Debug/net48"
 mkdir -p "$root/stubs/bin"
 mkdir -p "$run"
+run="$(cd "$run" && pwd)"
 pids=()
 trap 'for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done' EXIT
 
@@ -21,8 +25,15 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 
 gcc -shared -fPIC -O2 -o "$root/stubs/bin/ptyshim.so" "$root/stubs/ptyshim.c" -ldl
-dotnet build "$root/stubs/devices/Devices.csproj" -nologo -v q -o "$root/stubs/bin/devices" >/dev/null
-dotnet build "$root/App.csproj" -nologo -v q >/dev/null
+# A build that fails shows its log and stops the start.
+build() { dotnet build "$@" -nologo -v q >"$run/build.log" || { cat "$run/build.log"; exit 1; }; }
+build "$root/stubs/devices/Devices.csproj" -o "$root/stubs/bin/devices"
+build "$root/App.csproj"
+# The rear camera is started from the program's folder (DirApp\cam.exe), the GPS car program from
+# the SD card (DriveSD\Tecla-GPScar\GPS_Car.exe, 001 TecCalibrateMagnet; DriveSD is set below).
+mkdir -p "$run/sd/Tecla-GPScar"
+mcs -nologo -out:"$app/cam.exe" "$root/stubs/wince/cam/Cam.cs"
+mcs -nologo -out:"$run/sd/Tecla-GPScar/GPS_Car.exe" "$root/stubs/wince/gpscar/GPS_Car.cs"
 
 # Each stand-in's arguments (see the top of its file); a stand-in not listed here gets none.
 declare -A device_args=(
@@ -39,7 +50,7 @@ for f in "$root"/stubs/devices/*Device.cs; do
 	pids+=($!)
 	for _ in $(seq 50); do [ -e "$run/$name.dev" ] && break; sleep 0.1; done
 	# shellcheck disable=SC2086
-	mono "$root/stubs/bin/devices/Devices.exe" "$name" "$run/$name.dev" ${device_args[$name]:-} &
+	mono "$root/stubs/bin/devices/Devices.exe" "$name" "$run/$name.dev" ${device_args[$name]:-} 2>"$run/$name.log" &
 	pids+=($!)
 done
 
@@ -47,16 +58,50 @@ export MONO_IOMAP=all LANG=C.UTF-8
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$run/registry}"
 
 # ---------------------------------------------------------------------------------------------
-# PORT SETTINGS: TO BE FILLED IN when the settings stores (_BackInfoPilot, 004 _BackInfoSeed) exist.
-# Port names are settings; before the program starts they must name the links made above:
-#   BackInfoPilot.PortAntenaNumber          = $run/gps          (MainForm nmeaCom, 021 GetInfoAntennaMat)
-#   BackInfoPilot.PortModuleNumber          = $run/seedmodule   (001's module dialogs, SyncArrayToModule)
-#   BackInfoSeed.Port.PortNumber            = $run/seedmodule   (SeedCom, VerifyAllSensor, FeedBackCheck;
-#                                                                registry HKU\Software\BackInfoSemi\Data)
-#   BackInfoPilot.PortModuleMFRNumber       = $run/masterflow   (MasterFlowRs232Com)
-#   BackInfoPilot.PortModuleSwicheraNumber  = $run/switch       (SwicherRs232Com)
-#   the CAN adapter's and the tool monitor's ports, as their stand-ins (stubs/can, ToolMonitorDevice) say.
-# Speeds may stay as they are (a pty ignores them). Write them into $MONO_REGISTRY_PATH here.
+# PORT SETTINGS: each program port names its stand-in's link. They are written through the
+# program's own settings stores (a missing store gets its factory values first, as the program
+# itself would), so value names and formats are theirs:
+#   BackInfoPilot (HKU\<key MainForm loads>)  PortAntenaNumber = gps, PortModuleNumber = seedmodule,
+#                                             PortModuleMFRNumber = masterflow,
+#                                             PortModuleSwicheraNumber = switch, DriveSD = $run/sd
+#   BackInfoSeed (HKU\Software\BackInfoSemi\Data, PortPortNumber) = seedmodule (SeedCom)
+#   HKU\Software\CanAdapter PortName = steering (stubs/can), HKU\Software\ToolMonitor PortName = toolmonitor
+# The storage card the licence check reads (HKLM\Software\LannoFen\ModuleCommunication
+# FileNameSDCard, stubs/licence) is an empty folder: the check runs and finds no licence.
+# Speeds stay as they are (a pty ignores them).
 # ---------------------------------------------------------------------------------------------
+mkdir -p "$run/card"
+cat >"$root/stubs/bin/ports.cs" <<'CS'
+using System;
+using System.Reflection;
+using Microsoft.Win32;
+using _BackInfoPilot;
+using _BackInfoSeed;
 
-LD_PRELOAD="$root/stubs/bin/ptyshim.so" mono "$root/bin/Debug/net48/App.exe" "$@"
+static class Ports
+{
+	static void Main(string[] a)
+	{
+		string run = a[0];
+		// MainForm keeps the pilot settings under a hidden string: ask its stand-in for the name.
+		string key = (string)Type.GetType("StringTable, App").GetMethod("Get", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { -868259438 });
+		BackInfoPilot.GetInfoFromRegistry(key, true);
+		BackInfoPilot.PortAntenaNumber = run + "/gps";
+		BackInfoPilot.PortModuleNumber = run + "/seedmodule";
+		BackInfoPilot.PortModuleMFRNumber = run + "/masterflow";
+		BackInfoPilot.PortModuleSwicheraNumber = run + "/switch";
+		BackInfoPilot.DriveSD = run + "/sd";
+		BackInfoPilot.SaveToRegistry(key);
+		BackInfoSeed.GetInfoFromRegistry(false);
+		BackInfoSeed.Port.PortNumber = run + "/seedmodule";
+		BackInfoSeed.SaveToRegistry();
+		Registry.Users.CreateSubKey(_FlexCan.FlexCanAdapter.SettingsKey).SetValue("PortName", run + "/steering");
+		Registry.Users.CreateSubKey(_ToolMonitorRunApp.ToolMonitorRunApp.SettingsKey).SetValue("PortName", run + "/toolmonitor");
+		Registry.LocalMachine.CreateSubKey(@"Software\LannoFen\ModuleCommunication").SetValue("FileNameSDCard", run + "/card/");
+	}
+}
+CS
+mcs -nologo -r:"$app/App.exe" -r:System.Windows.Forms.dll -out:"$root/stubs/bin/ports.exe" "$root/stubs/bin/ports.cs"
+MONO_PATH="$app" mono "$root/stubs/bin/ports.exe" "$run"
+
+LD_PRELOAD="$root/stubs/bin/ptyshim.so" mono "$app/App.exe" "$@"
