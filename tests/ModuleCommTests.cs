@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Threading;
 using System.Windows.Forms;
 using _MasterFlowRs232Com;
 using _SeedCom;
@@ -35,10 +36,17 @@ public class ModuleCommTests : IDisposable
 		if (device != null) device.Dispose();
 	}
 
+	// One call of `done` a tick, ticks 10 ms apart as the other tests' pumps: `done` may call the
+	// timer's handler, and unpaced that sends a request every few microseconds, faster than a slow
+	// stand-in reads, until the pty pair fills both ways and the port's Write never returns.
 	static void WaitFor(Func<bool> done)
 	{
 		var watch = Stopwatch.StartNew();
-		while (!done() && watch.ElapsedMilliseconds < 5000) Application.DoEvents();
+		while (!done() && watch.ElapsedMilliseconds < 5000)
+		{
+			Application.DoEvents();
+			Thread.Sleep(10);
+		}
 	}
 
 	// MainForm.11 settings, .12 ApplyPortState, then .4's clock (SendMsnJob) and timer (ProcessMsn,
