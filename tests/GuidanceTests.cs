@@ -118,6 +118,10 @@ public class GuidanceTests
 	{
 		NewJob("heading");
 		GpsHelperComun.Setup.LLAref = new _GnssUtils.GnssUtils.LLApointD(-25.46, -49.31, 0);
+		// an implement on the centre line, and the course of this one fix (the main window's settings
+		// average several)
+		GpsHelperComun.Setup.SetOffsetImplement(0);
+		GpsHelperComun.Setup.Degree.AverageCountMap = 1;
 		GpsHelperComun.UpdatePoint(new _GnssUtils.GnssUtils.LLApointD(-25.46 + 0.0001, -49.31, 0));
 		GpsHelperComun.Heading.Update(90f, true);
 		GpsHelperComun.Points.GetPointFull();

@@ -17,13 +17,13 @@ using static KeypadTests;
 // (OnConfigureSeedClick), its keys touched, and the dialogs it opens answered while they wait.
 public class SeedConfigMenuTests
 {
-	// Saves the ports the menu's dialogs use (it reloads "MEMORY" on every update), then opens it.
+	// Saves the ports the menu's dialogs use (it reloads them on every update), then opens it.
 	internal static Max10SeedConfMain Menu(string modulePort = "none", string antennaPort = "none", bool licensePilot = false)
 	{
-		BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+		BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, ToResetValueBackInfoPilotNew: true);
 		BackInfoPilot.PortModuleNumber = modulePort;
 		BackInfoPilot.PortAntenaNumber = antennaPort;
-		BackInfoPilot.SaveToRegistry("MEMORY");
+		BackInfoPilot.SaveToRegistry(MainWindow.PilotKey);
 		// a first load of the seed settings tells the user it takes the factory values: done here
 		BackInfoSeed.GetInfoFromRegistry(false);
 		var menu = new Max10SeedConfMain();
@@ -108,10 +108,10 @@ public class SeedConfigMenuTests
 		{
 			using (RegistryKey key = Registry.Users.CreateSubKey(_FlexCan.FlexCanAdapter.SettingsKey))
 				key.SetValue("PortName", steering.PortName);
-			BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+			BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, ToResetValueBackInfoPilotNew: true);
 			BackInfoPilot.ModesWorkSystem.Pilot = true;
 			BackInfoPilot.Pilot.TypePilot1 = BackInfoPilot.Pilot.TypePilot.PilotLightBar;
-			BackInfoPilot.SaveToRegistry("MEMORY");
+			BackInfoPilot.SaveToRegistry(MainWindow.PilotKey);
 			var menu = Menu();
 			try
 			{
@@ -150,7 +150,7 @@ public class SeedConfigMenuTests
 			Assert.True(menu.IsDisposed || !menu.Visible);
 
 			BackInfoSeed.GetInfoFromRegistry(true);
-			BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+			BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, ToResetValueBackInfoPilotNew: true);
 			Assert.Equal(75f, BackInfoSeed.Seed.SetPoint);
 			Assert.Equal(12f, BackInfoSeed.Seed.SpeedMax);
 			Assert.Equal(13, BackInfoSeed.Seed.Tolerance);
@@ -311,17 +311,17 @@ public class SeedConfigMenuTests
 	public void BackupCopiesAndRestoresTheSettingsSets()
 	{
 		string usb = Path.Combine(Path.GetTempPath(), "usb-" + Guid.NewGuid().ToString("N"));
-		BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+		BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, ToResetValueBackInfoPilotNew: true);
 		BackInfoPilot.DriveUSB = usb;
 		BackInfoPilot.AnchoLabor = 8f;
-		BackInfoPilot.SaveToRegistry("MEMORY");
+		BackInfoPilot.SaveToRegistry(MainWindow.PilotKey);
 		var menu = Menu();
 		try
 		{
 			Touch(menu, "TeclaConfIbTdLight10", On<_BackupRegistry.BackupRegistry>(f => Press(f, "Copy", "X")));
-			Assert.True(File.Exists(Path.Combine(usb, "Maxiseed 10  V5.5.0", "MEMORY.reg")));
+			Assert.True(File.Exists(Path.Combine(usb, "Maxiseed 10  V5.5.0", MainWindow.PilotKey + ".reg")));
 			BackInfoPilot.AnchoLabor = 3f;
-			BackInfoPilot.SaveToRegistry("MEMORY");
+			BackInfoPilot.SaveToRegistry(MainWindow.PilotKey);
 			Max10SeedConfMain.Resu.SyncroPilot = false;
 			Touch(menu, "TeclaConfIbTdLight10", On<_BackupRegistry.BackupRegistry>(f => Press(f, "Restore", "X")));
 			Assert.Equal(8f, BackInfoPilot.AnchoLabor);
@@ -372,9 +372,9 @@ public class SeedConfigMenuTests
 		string dir = Path.Combine(sd, "Tecla-GPScar");
 		Directory.CreateDirectory(dir);
 		Process.Start(new ProcessStartInfo("mcs", "-nologo -out:\"" + Path.Combine(dir, "GPS_Car.exe") + "\" \"" + FindStub() + "\"") { UseShellExecute = false }).WaitForExit();
-		BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+		BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, ToResetValueBackInfoPilotNew: true);
 		BackInfoPilot.DriveSD = sd;
-		BackInfoPilot.SaveToRegistry("MEMORY");
+		BackInfoPilot.SaveToRegistry(MainWindow.PilotKey);
 		var menu = Menu();
 		try
 		{
@@ -382,14 +382,14 @@ public class SeedConfigMenuTests
 			Pump(() => File.Exists(Path.Combine(dir, "GPS_Car.log")), 5000);
 			Assert.True(File.Exists(Path.Combine(dir, "GPS_Car.log")));
 			Assert.False(menu.Visible);
-			BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+			BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, ToResetValueBackInfoPilotNew: true);
 			Assert.True(BackInfoPilot.ToRunGpsCar);
 		}
 		finally
 		{
 			Shut(menu);
 			BackInfoPilot.ToRunGpsCar = false;
-			BackInfoPilot.SaveToRegistry("MEMORY");
+			BackInfoPilot.SaveToRegistry(MainWindow.PilotKey);
 			Directory.Delete(sd, true);
 		}
 	}

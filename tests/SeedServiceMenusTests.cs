@@ -30,9 +30,9 @@ public class SeedServiceMenusTests
 	{
 		using (var module = DeviceStandIn.Start("seedmodule", "count=8"))
 		{
-			BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+			BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, ToResetValueBackInfoPilotNew: true);
 			BackInfoPilot.PortModuleNumber = module.PortName;
-			BackInfoPilot.SaveToRegistry("MEMORY");
+			BackInfoPilot.SaveToRegistry(MainWindow.PilotKey);
 			var before = new BackInfoSeedToSyncro();
 			before.GetInfoFromRegistry();
 			var fabr = new _Max10SeedConfFabr.Max10SeedConfFabr();
@@ -71,9 +71,9 @@ public class SeedServiceMenusTests
 	{
 		using (var module = DeviceStandIn.Start("seedmodule", "count=8"))
 		{
-			BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+			BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, ToResetValueBackInfoPilotNew: true);
 			BackInfoPilot.PortModuleNumber = module.PortName;
-			BackInfoPilot.SaveToRegistry("MEMORY");
+			BackInfoPilot.SaveToRegistry(MainWindow.PilotKey);
 			var reventa = new _Max10SeedConfReventa.Max10SeedConfReventa();
 			_Max10SeedConfReventa.Max10SeedConfReventa.Resu.SeedSyncro = true;
 			reventa.Max10SeedConfReventaUpdate();
@@ -100,7 +100,7 @@ public class SeedServiceMenusTests
 	{
 		var sections = new _Max10SectConfMain.Max10SectConfMain();
 		_Max10SectConfMain.Max10SectConfMain.Inversion.Sections = 0;
-		_Max10SectConfMain.Max10SectConfMain.Inversion.SaveToRegistry("MEMORY");
+		_Max10SectConfMain.Max10SectConfMain.Inversion.SaveToRegistry(MainWindow.PilotKey);
 		sections.Show();
 		try
 		{
@@ -111,7 +111,7 @@ public class SeedServiceMenusTests
 					.Invoke(Field<Control>(f, "picSalida"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
 			}));
 			_Max10SectConfMain.Max10SectConfMain.Inversion.Sections = 0;
-			_Max10SectConfMain.Max10SectConfMain.Inversion.GetInfoFromRegistry("MEMORY");
+			_Max10SectConfMain.Max10SectConfMain.Inversion.GetInfoFromRegistry(MainWindow.PilotKey);
 			Assert.Equal(2, _Max10SectConfMain.Max10SectConfMain.Inversion.Sections);
 			// the next opening starts from the stored choice
 			byte shown = 0;

@@ -1039,7 +1039,7 @@ namespace _Max10SeedConfMain
             DirectoryMap = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
             // Reloaded before UpdateTeclas so the keys show the stored values, not edits left from
             // an earlier visit.
-            BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+            BackInfoPilot.GetInfoFromRegistry(StringTable.Get(-868259438), ToResetValueBackInfoPilotNew: true);
             BackInfoSeed.GetInfoFromRegistry(ToResetValueBackInfoPilotNew: true);
             backInfoSeedToSyncro.GetInfoFromRegistry();
             TalkBar1.Hide();
@@ -1295,7 +1295,7 @@ namespace _Max10SeedConfMain
             {
                 // Saved so the registry holds the values edited here before the factory dialog
                 // opens.
-                BackInfoPilot.SaveToRegistry("MEMORY");
+                BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
                 BackInfoSeed.SaveToRegistry();
                 cargarNum.Close();
                 m_Max10SeedConfFabr.Max10SeedConfFabrUpdate();
@@ -1343,7 +1343,7 @@ namespace _Max10SeedConfMain
             if (cargarNum.Resu)
             {
                 cargarNum.Close();
-                BackInfoPilot.SaveToRegistry("MEMORY");
+                BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
                 BackInfoSeed.SaveToRegistry();
                 m_Max10SeedConfReventa.Max10SeedConfReventaUpdate();
                 m_Max10SeedConfReventa.ShowDialog();
@@ -1362,7 +1362,7 @@ namespace _Max10SeedConfMain
                     Resu.SeedFeedback = true;
                 }
                 // Reloaded after the dialog so the keys show what is now stored in the registry.
-                BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+                BackInfoPilot.GetInfoFromRegistry(StringTable.Get(-868259438), ToResetValueBackInfoPilotNew: true);
                 BackInfoSeed.GetInfoFromRegistry(ToResetValueBackInfoPilotNew: true);
                 UpdateTeclas();
             }
@@ -1386,7 +1386,7 @@ namespace _Max10SeedConfMain
             GetStringIdiomaLight.UpdateList(BackInfoPilot.Idioma);
             UpdateIdioma();
             UpdateTeclas();
-            BackInfoPilot.SaveToRegistry("MEMORY");
+            BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
         }
 
         private void TecCalibrateMagnet(object sender, EventArgs e)
@@ -1405,7 +1405,7 @@ namespace _Max10SeedConfMain
                         // Any exception while checking or starting the program ends in the message
                         // in the catch below.
                         BackInfoPilot.ToRunGpsCar = true;
-                        BackInfoPilot.SaveToRegistry("MEMORY");
+                        BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
                         Close();
                     }
                     else
@@ -1481,7 +1481,7 @@ namespace _Max10SeedConfMain
         private void TecSeleccionSemilla(object sender, EventArgs e)
         {
             ShowPagina(State: false);
-            BackInfoPilot.SaveToRegistry("MEMORY");
+            BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
             SeleccionSemilla seleccionSemilla = new SeleccionSemilla();
             seleccionSemilla.ShowDialog();
             seleccionSemilla.Close();
@@ -1499,12 +1499,12 @@ namespace _Max10SeedConfMain
         {
             // Saved before the check so it runs with the current settings. Reloaded after it so
             // whatever is then in the registry replaces the in-memory copy.
-            BackInfoPilot.SaveToRegistry("MEMORY");
+            BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
             BackInfoSeed.SaveToRegistry();
             SeedCheckStates seedCheckStates = new SeedCheckStates(BackInfoPilot.PortModuleNumber, BackInfoPilot.PortModuleSpeed, (int)backInfoSeedToSyncro.cGlobalVoltajeRealimentado);
             seedCheckStates.ShowDialog();
             seedCheckStates.Close();
-            BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+            BackInfoPilot.GetInfoFromRegistry(StringTable.Get(-868259438), ToResetValueBackInfoPilotNew: true);
             BackInfoSeed.GetInfoFromRegistry(ToResetValueBackInfoPilotNew: true);
         }
 
@@ -1610,7 +1610,7 @@ namespace _Max10SeedConfMain
         private void TecPlayStop(object sender, EventArgs e)
         {
             // Only the in-memory flag changes here. It reaches the registry with the next
-            // SaveToRegistry("MEMORY"), for example when TeclaConfIbTdLight19 closes the menu.
+            // SaveToRegistry, for example when TeclaConfIbTdLight19 closes the menu.
             BackInfoPilot.PlayStopAutoEnable = !BackInfoPilot.PlayStopAutoEnable;
             if (BackInfoPilot.PlayStopAutoEnable)
             {
@@ -1627,7 +1627,7 @@ namespace _Max10SeedConfMain
             // The two lists are parallel, pairing each registry key with the label at the same
             // index. Both must keep five entries in the same order.
             List<string> list = new List<string>();
-            list.Add("MEMORY");
+            list.Add(StringTable.Get(-868259438));
             list.Add("LIGHTBAR");
             list.Add("HARDDEVICE");
             list.Add("CANSTEER");
@@ -1643,7 +1643,7 @@ namespace _Max10SeedConfMain
             backupRegistry.Close();
             // Everything is reloaded after a possible restore, and both pilot and seed sync are
             // requested.
-            BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+            BackInfoPilot.GetInfoFromRegistry(StringTable.Get(-868259438), ToResetValueBackInfoPilotNew: true);
             BackInfoSeed.GetInfoFromRegistry(ToResetValueBackInfoPilotNew: true);
             backInfoSeedToSyncro.GetInfoFromRegistry();
             Resu.SyncroPilot = true;
@@ -1663,7 +1663,7 @@ namespace _Max10SeedConfMain
                 if (Mensaje1.MostrarSiNo(BackInfoPilot.Idioma, 389, 11))
                 {
                     Resu.CreateLicense = true;
-                    BackInfoPilot.SaveToRegistry("MEMORY");
+                    BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
                     Close();
                     return;
                 }
@@ -1707,11 +1707,11 @@ namespace _Max10SeedConfMain
         {
             // Saved before and reloaded after, here with ToResetValueBackInfoPilotNew false,
             // unlike the other reloads in this form.
-            BackInfoPilot.SaveToRegistry("MEMORY");
-            PlayStop playStop = new PlayStop("MEMORY");
+            BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
+            PlayStop playStop = new PlayStop(StringTable.Get(-868259438));
             playStop.ShowDialog();
             playStop.Close();
-            BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: false);
+            BackInfoPilot.GetInfoFromRegistry(StringTable.Get(-868259438), ToResetValueBackInfoPilotNew: false);
         }
 
         private void TecSetVelocida(object sender, EventArgs e)
@@ -1755,7 +1755,7 @@ namespace _Max10SeedConfMain
                 string strText = GetStringIdiomaLight.GetString(11);
                 if (Mensaje1.MostrarSiNo(strTitle, strText))
                 {
-                    BackInfoPilot.SaveToRegistry("MEMORY");
+                    BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
                     backInfoSeedToSyncro.SaveToRegistry();
                     // Close does not end this method, so UpdateModesWork and the save below still
                     // run after it.
@@ -1802,7 +1802,7 @@ namespace _Max10SeedConfMain
             // The page is saved before Close so UpdateTitle reopens on it next time.
             NumberOfPagesPage1 = TabControl1.SelectedIndex;
             BackInfoPilot.Menu.ConfMainPage = NumberOfPagesPage1;
-            BackInfoPilot.SaveToRegistry("MEMORY");
+            BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
             BackInfoSeed.SaveToRegistry();
             // The sensibility is kept only in the struct, which MainForm reloads after the menu.
             backInfoSeedToSyncro.SaveToRegistry();

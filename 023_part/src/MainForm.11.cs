@@ -293,6 +293,7 @@ public sealed partial class MainForm : Form
         MapJobJr.PathWorks = AppFlags.JobFolder;
 
         MapJobJr.WidthWork = BackInfoPilot.AnchoLabor;
+        AppFlags.ReadyWorkWidth = BackInfoPilot.AnchoLabor > 0;
         MapJobJr.ZoomGeneral = cameraHeight;
 
         MapJobJr.ToReferenceToGps = (BackInfoPilot.ShpJobToReferenceToGps) ? true : false;

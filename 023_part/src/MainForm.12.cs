@@ -74,6 +74,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             // This must happen after the checks above and before the file name is built, because
             // the file suffix counts from 1 and not from the raw antenna type.
             num -= 4;
+            // The file is under DirApp; ApplyConfiguration, which also sets this, runs after.
+            NmeaUbloxComSms.Setup.PathWorks = AppFlags.DirApp;
             if (NmeaUbloxComSms.Sim.LoadFileForSimulator(StringTable.Get(-868269620) + Convert.ToString(num), flag))
             {
                 RuntimeFlags.SimulatorActive = true;
@@ -468,6 +470,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 this.ShowMessageById(149, 37);
             }
         }
+        this.ApplySectionBarPort(Seed);
         if ((RuntimeFlags.PilotActive) && (Seed))
         {
             try

@@ -137,8 +137,10 @@ public sealed partial class MainForm : Form {
         } else {
             bottomInfoKey.SubItemIndex = 5;
             bottomInfoKey.ContentDownLineTxt = "Secc";
-            keyInfoPanelK.Visible = true;
-            pilotView.Visible = false;
+            // A manual set point takes its dose from the dose keys (MF.4), so they replace K then;
+            // ToggleConsignaMode refreshes this after each change.
+            keyInfoPanelK.Visible = BackInfoPilotVDotNet2.VariModeConsigna != _BackInfoPilot.ModeConsigna.Manual;
+            pilotView.Visible = !keyInfoPanelK.Visible;
             quaternaryGlView.Visible = false;
         }
 
@@ -164,7 +166,16 @@ public sealed partial class MainForm : Form {
     }
 
     private void OnSectionSetupRequested(object sender, EventArgs e) {
-        ShowMessageById(25, 362);
+        // The section bar's options key: the sections menu while the sections are in use.
+        if (BackInfoPilotVDotNet2.ModesWorkSystem.SectionSeed != true) {
+            ShowMessageById(25, 362);
+            return;
+        }
+        busyCount++;
+        _Max10SectConfMain.Max10SectConfMain menu = new _Max10SectConfMain.Max10SectConfMain();
+        menu.ShowDialog();
+        menu.Close();
+        busyCount--;
     }
 
     private void OnMasterStatusChanged(object sender, EventArgs e) {

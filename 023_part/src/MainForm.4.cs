@@ -284,6 +284,7 @@ public sealed partial class MainForm : Form {
 
             // Panels get the current tick to time their own key-hold and redraw behaviour.
             keyInfoPanelJ.TimerCurrent = Environment.TickCount;
+            keyInfoPanelC.TimerCurrent = Environment.TickCount;
             keyInfoPanelE.TimerCurrent = Environment.TickCount;
             hectaresPanel.TimerCurrent = Environment.TickCount;
             densityDisplayPanel.TimerCurrent = Environment.TickCount;
@@ -689,6 +690,7 @@ public sealed partial class MainForm : Form {
             if (BackInfoPilot.ModesWorkSystem.MonitorSeed) {
                 seedCom.SendMsnJob();
             }
+            SendSectionBarState();
             if (RunFlags.PilotCheckRequest) {
                 RunFlags.PilotCheckRequest = false;
                 if (RuntimeFlags.PilotEnabled) {

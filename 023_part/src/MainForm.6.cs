@@ -196,6 +196,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	keyInfoPanelC.Name = "c_velCmpStd";
 	keyInfoPanelC.Size = new System.Drawing.Size(94, 84);
 	keyInfoPanelC.TabIndex = 268;
+	keyInfoPanelC.TimerSetMs = 2400;
 	keyInfoPanelC.TitleIconImgName0 = "p_icoBoussoleVert.bmp";
 	keyInfoPanelC.TitleIconImgName1 = "p_icoBoussoleVert.bmp";
 	keyInfoPanelC.TitleTxt0 = "STD";
@@ -1016,9 +1017,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 	seedPanelTop = new _PanelSeedTopGl.PanelSeedTopGl(true);
 	// Top = 34 places the seed panel below the 28-pixel status bar.
 	seedPanelTop.Top = 34;
+	seedPanelTop.PlayTrigger += new System.EventHandler(OnStartRequested);
+	seedPanelTop.StopTrigger += new System.EventHandler(OnStopRequested);
 	mainGlView.Controls.Add(seedPanelTop);
 	seedSectPanelGl = new _PanelSeedSectGl.PanelSeedSectGl(true);
 	mainGlView.Controls.Add(seedSectPanelGl);
+	CreateSectionBar();
 	simpleInfoAn.BkgndImgName = "p_itemBkgnd.bmp";
 	// These two hidden keys sit at y = 119, 67 wide at x = 597 and 665. The one showing the Pp5
 	// icon lowers speed and the one showing Pp1 raises it.

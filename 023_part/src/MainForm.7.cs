@@ -491,7 +491,7 @@ public sealed partial class MainForm : Form
                 // all stay unchanged. The value is saved only after it has been parsed.
                 _BackInfoPilot.BackInfoPilot.Pilot.AjusteLineaGuia = Convert.ToSingle(cargarNum.ResuValue);
                 statusLabelGl.Text = _BackInfoPilot.BackInfoPilot.Pilot.AjusteLineaGuia.ToString(StringTable.Get(-868258262));
-                _BackInfoPilot.BackInfoPilot.SaveToRegistry(StringTable.Get(-868256233));
+                _BackInfoPilot.BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
             }
             catch
             {

@@ -67,7 +67,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
             this.ApplyPortState(false, false, false);
             switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1) {
                 case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CANSteer:
-                    this.pilotCanSteerConf.PilotConfCanSteerUpdate("CanSteerCfgMapeo.ini", _BackInfoPilot.BackInfoPilot.Idioma);
+                    this.pilotCanSteerConf.PilotConfCanSteerUpdate(StringTable.Get(-868259446), _BackInfoPilot.BackInfoPilot.Idioma);
                     this.pilotCanSteerConf.ShowDialog();
                     if (RuntimeFlags.PilotEnabled) {
                         // The CAN steer unit reports antenna height in millimetres, so it is
@@ -76,7 +76,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
                     }
                     break;
                 case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.SMSSteer:
-                    this.canSteerSmsConf.ConfCanSteerSmsUpdate("PilotConfSmsMapeo.ini", _BackInfoPilot.BackInfoPilot.Idioma);
+                    this.canSteerSmsConf.ConfCanSteerSmsUpdate(StringTable.Get(-868259359), _BackInfoPilot.BackInfoPilot.Idioma);
                     this.canSteerSmsConf.ShowDialog();
                     break;
             }
@@ -85,8 +85,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
             RunFlags.ey = this.pilotCanSteerConf.ResuDemoMode;
             // Both configurations are reloaded from their files after either dialog, so the stored
             // values match whatever was saved.
-            _BackInfoCanSteer.BackInfoCanSteer.GetInfoFromRegistry("CanSteerCfgMapeo.ini", true);
-            _BackInfoSteerSms.BackInfoSteerSms.GetInfoFromRegistry("PilotConfSmsMapeo.ini", true);
+            _BackInfoCanSteer.BackInfoCanSteer.GetInfoFromRegistry(StringTable.Get(-868259446), true);
+            _BackInfoSteerSms.BackInfoSteerSms.GetInfoFromRegistry(StringTable.Get(-868259359), true);
             RunFlags.PilotCheckRequest = true;
             this.ApplyPortState(true, true, true);
             if (RunFlags.ey) {

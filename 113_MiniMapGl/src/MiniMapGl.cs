@@ -20,6 +20,11 @@ namespace _MiniMapGl
 		public Point PositionMachine;
 		public bool ToReferenceToGps;
 
+		public MiniMapGl()
+		{
+			_RenderingEngine.RenderingEngine.MiniMapCenterDosis = GetCenterDosis;
+		}
+
 		public float ZoomAllScreenStd
 		{
 			get { return ShpAppJr.ZoomAllScreenStd; }

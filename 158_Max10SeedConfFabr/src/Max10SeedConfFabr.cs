@@ -43,7 +43,7 @@ namespace _Max10SeedConfFabr
 		/// <summary>Called by 001 before each showing; 001 has just saved the settings.</summary>
 		public void Max10SeedConfFabrUpdate()
 		{
-			BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
+			BackInfoPilot.GetInfoFromRegistry(StringTable.Get(-868259438), ToResetValueBackInfoPilotNew: true);
 		}
 
 		private void Address_Click(object sender, EventArgs e)

@@ -10,11 +10,11 @@ namespace _Max10SectConfMain
 	/// <summary>
 	/// The sections menu: the inversion of each section output and of the regulator output (032
 	/// SelectModeWorkSect). Its result is kept in the settings (Inversion, saved under the same
-	/// registry key as BackInfoPilot, "MEMORY") and read back on the next opening.
+	/// registry key as BackInfoPilot, the main window's) and read back on the next opening.
 	/// </summary>
 	public class Max10SectConfMain : Form
 	{
-		public const string RegKey = "MEMORY";
+		public static readonly string RegKey = StringTable.Get(-868259438);
 
 		/// <summary>Section inversion: bit i = section i+1 inverted; Regulator = regulator inverted.</summary>
 		public static class Inversion

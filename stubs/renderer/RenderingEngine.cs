@@ -151,9 +151,15 @@ namespace _RenderingEngine
         // changes nothing here.
         public static void SetFontDpi(int dpiX, int dpiY) { }
 
-        // The real engine reads the prescription dose under the minimap centre from its map
-        // texture; with no map texture here the dose is left as the caller set it.
-        public static void GetMiniMapCenterDosis(ref float dosis) { }
+        // The real engine reads the prescription dose under the minimap centre from the map texture
+        // the minimap drew; here the minimap answers it (MiniMapGl sets the source). With no
+        // minimap the dose is left as the caller set it.
+        public static Func<float> MiniMapCenterDosis;
+
+        public static void GetMiniMapCenterDosis(ref float dosis)
+        {
+            if (MiniMapCenterDosis != null) dosis = MiniMapCenterDosis();
+        }
 
         public static void RenderCropsField(float x, float y) { }
 

@@ -30,6 +30,9 @@ public sealed class MainWindow : IDisposable
 		// MainForm(), up to the licence check
 		Call("InitializeComponent");
 		Call("InitializeControls");
+		// from the factory settings: the menus' tests and the window share this key (PilotKey), and
+		// what one test saves there (ports of stand-ins now gone, modes) must not reach the next
+		Microsoft.Win32.Registry.Users.DeleteSubKeyTree(PilotKey, false);
 		BackInfoPilot.GetInfoFromRegistry(Text(-868259438), true);
 		// a terminal started before: its seed settings are in the registry (a first start says so
 		// in a modal message)
@@ -39,6 +42,10 @@ public sealed class MainWindow : IDisposable
 		BackInfoPilot.VersionAppMain = 11100u;
 		_BackInfoCanSteer.BackInfoCanSteer.GetInfoFromRegistry(Text(-868259446), false);
 		_BackInfoSteerSms.BackInfoSteerSms.GetInfoFromRegistry(Text(-868259359), false);
+		// the seed module's settings (a struct: loaded into a copy, stored back)
+		object seedToSyncro = typeof(MainForm).GetField("backInfoSeedToSyncro", Any).GetValue(Form);
+		seedToSyncro.GetType().GetMethod("GetInfoFromRegistry").Invoke(seedToSyncro, null);
+		Set("backInfoSeedToSyncro", seedToSyncro);
 		_BackInfoShpApp.BackInfoShpApp.GetInfoFromRegistry();
 		_GetStringIdiomaLight.GetStringIdiomaLight.UpdateList(BackInfoPilot.Idioma);
 		AppFlags.DirApp = Path.GetDirectoryName(typeof(MainForm).Assembly.Location);
@@ -66,6 +73,9 @@ public sealed class MainWindow : IDisposable
 		Get<Timer>("refreshTimer").Enabled = false;
 		Form.Show();
 	}
+
+	// the key the main window (and the menus it opens) keeps BackInfoPilot under
+	public static readonly string PilotKey = Text(-868259438);
 
 	// the program's hidden strings (stubs/strings), as the constructor asks for them
 	static string Text(int id)
@@ -105,5 +115,6 @@ public sealed class MainWindow : IDisposable
 	{
 		Call("ApplyPortState", false, false, false);
 		Form.Dispose();
+		Microsoft.Win32.Registry.Users.DeleteSubKeyTree(PilotKey, false);
 	}
 }
