@@ -48,6 +48,13 @@ namespace _FlexCan
 					c.Port.Open();
 					channels[channelNumber] = c;
 				}
+				else if (c.Port.PortName != GetPortName())
+				{
+					// the setting names another port: the bus follows it, for every user
+					try { c.Port.Close(); } catch (Exception) { }
+					c.Port = new SerialPort(GetPortName(), 115200);
+					c.Port.Open();
+				}
 				c.Users.Add(this);
 				channel = c;
 			}
