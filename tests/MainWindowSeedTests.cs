@@ -232,6 +232,8 @@ public class MainWindowSeedTests
 			Ticks(w, 30);
 			KeypadTests.Pump(() => module.Received.Length > 1, 3000);
 			Assert.StartsWith("$PLCTES,10,0,", module.Received.Last());
+			// the module's answers keep the link up (a bar left without answers says so)
+			KeypadTests.Pump(() => !bar.StatusRs232.Fail, 3000);
 			Assert.False(bar.StatusRs232.Fail);
 			bool shown = false;
 			KeypadTests.WhileModal<_Max10SectConfMain.Max10SectConfMain>(f => { shown = true; KeypadTests.Click(f.Controls["Exit"]); }, () => KeypadTests.Click(bar.pictureBoxOptions));
