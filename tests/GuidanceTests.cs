@@ -118,10 +118,11 @@ public class GuidanceTests
 	{
 		NewJob("heading");
 		GpsHelperComun.Setup.LLAref = new _GnssUtils.GnssUtils.LLApointD(-25.46, -49.31, 0);
-		// an implement on the centre line, and the course of this one fix (the main window's settings
-		// average several)
+		// an implement on the centre line, and the course of this one fix at any speed (the main
+		// window's settings may average several and skip slow ones)
 		GpsHelperComun.Setup.SetOffsetImplement(0);
 		GpsHelperComun.Setup.Degree.AverageCountMap = 1;
+		GpsHelperComun.Setup.Degree.EnableWithSpeed = false;
 		GpsHelperComun.UpdatePoint(new _GnssUtils.GnssUtils.LLApointD(-25.46 + 0.0001, -49.31, 0));
 		GpsHelperComun.Heading.Update(90f, true);
 		GpsHelperComun.Points.GetPointFull();
