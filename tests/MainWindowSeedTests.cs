@@ -207,6 +207,53 @@ public class MainWindowSeedTests
 		finally { stored.SaveToRegistry(); _GpsHelperComun.GpsHelperComun.Speed.Value = 0f; }
 	}
 
+	// J30: the module requests the menu leaves run from the refresh timer, each after a drawn frame:
+	// the settings go to the module, the harness is scanned, the sensors verified, feedback checked.
+	[Fact]
+	public void J30_ModuleDialogsRunFromTheRefreshTimer()
+	{
+		using (var seed = DeviceStandIn.Start("seedmodule", "count=8"))
+		using (var w = Window(() =>
+		{
+			BackInfoSeed.Port.PortNumber = BackInfoPilot.PortModuleNumber = seed.PortName;
+			BackInfoSeed.Feedback.EnableCheck = true;
+		}))
+		{
+			SeedFlags.SyncModulePending = SeedScanState.ScanPending = SensorCheckFlags.VerifyPending = FeedbackTimers.CheckPending = true;
+			KeypadTests.Pump(() =>
+			{
+				DisplayUpdater.hz();   // the render thread's frame
+				Ticks(w, 1);
+				return !(SeedFlags.SyncModulePending || SeedScanState.ScanPending || SensorCheckFlags.VerifyPending || FeedbackTimers.CheckPending);
+			}, 30000);
+			Assert.False(SeedFlags.SyncModulePending || SeedScanState.ScanPending || SensorCheckFlags.VerifyPending || FeedbackTimers.CheckPending);
+			Assert.True(SeedScanState.HarnessWithSensors && SeedScanState.BusVerified && !SeedScanState.ScanFailed);
+			// in that order: settings block, scan request, verify, feedback check
+			var first = new[] { "$PNSEE", "$PNSRQ", "PGCountSensors", "$PNSJB" }.Select(h => Array.FindIndex(seed.Received, l => l.StartsWith(h))).ToArray();
+			Assert.True(first[0] >= 0 && first.Zip(first.Skip(1), (x, y) => x < y).All(b => b), string.Join(",", first));
+		}
+	}
+
+	// A scan that finds no module says so and holds the sensor and feedback checks back.
+	[Fact]
+	public void J30_FailedScanHoldsTheChecksBack()
+	{
+		using (var w = Window(() => { BackInfoSeed.Port.PortNumber = "/nonexistent/port"; BackInfoSeed.Feedback.EnableCheck = true; }))
+		{
+			SeedScanState.ScanPending = SensorCheckFlags.VerifyPending = FeedbackTimers.CheckPending = true;
+			bool told = false;
+			try
+			{
+				KeypadTests.WhileModal<CMensajesFP.CMensajeOK>(m => { told = true; KeypadTests.Press(m, "OK"); },
+					() => KeypadTests.Pump(() => { DisplayUpdater.hz(); Ticks(w, 1); return !SeedScanState.ScanPending; }, 10000));
+				for (int i = 0; i < 20; i++) { DisplayUpdater.hz(); Ticks(w, 1); }
+				Assert.True(told && SeedScanState.ScanFailed);
+				Assert.True(SensorCheckFlags.VerifyPending && FeedbackTimers.CheckPending);
+			}
+			finally { SeedScanState.ScanFailed = SensorCheckFlags.VerifyPending = FeedbackTimers.CheckPending = false; }
+		}
+	}
+
 	// J34 (and J23's +/- keys): the section bar sends the work state to the section module, the
 	// plus key held as the regulator's up key; its options key opens the sections menu.
 	[Fact]

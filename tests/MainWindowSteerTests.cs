@@ -251,6 +251,27 @@ public class MainWindowSteerTests : IDisposable
 		}
 	}
 
+	// J19 without the pilot: the key moves the AB line under the machine by its distance to it.
+	[Fact]
+	public void J19LineShiftWithoutPilot()
+	{
+		using (var gps = Gps())
+		using (var w = new MainWindow(() => { BackInfoPilot.PortAntenaNumber = gps.PortName; BackInfoPilot.ModesWorkSystem.Pilot = false; }))
+		{
+			AppFlags.JobOpen = true;
+			BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.AB;
+			_LinePatron.LinePatron.LoadPatronFromTwoPoint(false, new TypesPoint.CPointF(0, 0), new TypesPoint.CPointF(0, 100));
+			Tick(w, () => GpsHelperComun.Status.SignAvailable);
+			// the machine 2.5 m right of the line, as the GPS block measured it
+			_PatronGuieLine.PatronGuieLine.DistanciaBar = 2.5;
+			w.Click("SendGuideDisable");
+			Assert.Equal(2.5f, WorkSession.SessionState.DriftEast, 3);
+			Assert.Equal(0f, WorkSession.SessionState.DriftNorth, 3);
+			Assert.Equal(2.5f, _LinePatron.LinePatron.GetPointAFromCurrent().X, 3);
+			Assert.Equal(0, w.Get<int>("busyCount"));
+		}
+	}
+
 	[Fact]
 	public void J28J29SteeringMessagesAreShownLoggedAndReported()
 	{
@@ -272,6 +293,16 @@ public class MainWindowSteerTests : IDisposable
 			// J29: the seed buffer (page 1) brings the controller's set point, hundredths of km/h
 			Tick(w, () => SteerStatus.Data.SpeedSetPoint == 800, 3000);
 			Assert.Equal(800, SteerStatus.Data.SpeedSetPoint);
+			// the mode panel's report lists it too
+			int reported = -1;
+			Modal<_ReportInfo.ReportInfo>(() => w.Click("ShowMessageReport"), f => { reported = f.ListReport.Items.Count; KeypadTests.Press(f, "OK"); });
+			Assert.Equal(1, reported);
+			// a tap on the message strip shows the other list's message
+			var strip = w.Get<_ZalratixMsnListGl.ZalratixMsnListGl>("msnListGl");
+			KeypadTests.Click(strip);
+			Assert.Equal(0, strip.ListMsnIndex);
+			Assert.NotEmpty(strip.Text);
+			Assert.Equal(strip.ListMsn[0].MsnTxtCurrent, strip.Text);
 			// the report lists it; DEL clears the log
 			int listed = -1;
 			Modal<_ReportInfoMax7.ReportInfoMax7>(() => w.Click("OnReportClick"), f => { listed = f.ListReport.Items.Count; KeypadTests.Press(f, "DEL"); });
