@@ -1,9 +1,5 @@
 using System;
-using System.Drawing;
-using System.Globalization;
-using System.IO.Ports;
 using System.Windows.Forms;
-using _FuncionesRS232;
 
 namespace _GetVersionModuloForm
 {
@@ -13,125 +9,54 @@ namespace _GetVersionModuloForm
 	/// With ShowVersion the window stays open on the result until its key is pressed; otherwise
 	/// it closes as soon as the answer or the timeout comes.
 	/// </summary>
-	public class GetVersionModuloForm : Form
+	public class GetVersionModuloForm : ModuloForm
 	{
 		public bool ResuOK;
 		public _MicroSoport.Version ResuVersion = new _MicroSoport.Version();
 
 		private const int MaxRequests = 6;
 
-		private System.ComponentModel.IContainer components;
-		private SerialPort serialPortModule;
-		private Timer timerVersion;
 		private Label labelVersion;
-		private _TeclaFPSimple.TeclaFPSimple teclaExit;
 		private bool showVersion;
 		private string textTimeOut;
 		private int ticks;
 		private int requests;
 		private bool finished;
 		// Written by the port's thread, read by the timer.
-		private string receiveBuffer = string.Empty;
-		private volatile string lastVersionLine;
+		private volatile string[] lastVersion;
 
 		public GetVersionModuloForm(string PortModuleNumber, int PortModuleSpeed, int idioma, bool ShowVersion)
 		{
-			InitializeComponent();
+			labelVersion = NewLabel();
 			showVersion = ShowVersion;
 			textTimeOut = _GetStringIdioma.GetStringIdioma.GetString(idioma, 316);
 			Text = _GetStringIdioma.GetStringIdioma.GetString(idioma, 317);
-			serialPortModule.PortName = PortModuleNumber;
-			serialPortModule.BaudRate = PortModuleSpeed;
-			try
-			{
-				serialPortModule.Open();
-				serialPortModule.DiscardInBuffer();
-				serialPortModule.DiscardOutBuffer();
-			}
-			catch
+			if (!Abrir(labelVersion, PortModuleNumber, PortModuleSpeed))
 			{
 				// Left closed: no request goes out and the read ends by timeout.
 				labelVersion.Text = "No Comm";
 			}
-			timerVersion.Enabled = true;
 		}
 
-		private void InitializeComponent()
+		protected override void Linea(string[] fields)
 		{
-			components = new System.ComponentModel.Container();
-			serialPortModule = new SerialPort(components);
-			timerVersion = new Timer(components);
-			labelVersion = new Label();
-			teclaExit = new _TeclaFPSimple.TeclaFPSimple();
-			serialPortModule.DataReceived += SerialPortModule_DataReceived;
-			timerVersion.Interval = 100;
-			timerVersion.Tick += TimerVersion_Tick;
-			labelVersion.BackColor = Color.White;
-			labelVersion.Font = new Font("Tahoma", 14f, FontStyle.Bold);
-			labelVersion.SetBounds(3, 6, 314, 60);
-			labelVersion.TextAlign = ContentAlignment.MiddleCenter;
-			teclaExit.BackColor = Color.FromArgb(255, 255, 192);
-			teclaExit.Name = "Exit";
-			teclaExit.SetBounds(323, 6, 60, 60);
-			teclaExit.Click += TeclaExit_Click;
-			BackColor = Color.Navy;
-			ClientSize = new Size(386, 72);
-			ControlBox = false;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterScreen;
-			Controls.Add(labelVersion);
-			Controls.Add(teclaExit);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
+			if (fields.Length > 4 && fields[1] == "VER")
 			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void SerialPortModule_DataReceived(object sender, SerialDataReceivedEventArgs e)
-		{
-			try
-			{
-				byte[] data = new byte[serialPortModule.BytesToRead];
-				serialPortModule.Read(data, 0, data.Length);
-				receiveBuffer += System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
-				string[] lines = receiveBuffer.Split('\n');
-				receiveBuffer = lines[lines.Length - 1];
-				for (int i = 0; i < lines.Length - 1; i++)
-				{
-					if (CFuncionesRS232.ChecksumNMEAExtract(lines[i]) != byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(lines[i]), NumberStyles.HexNumber))
-					{
-						continue;
-					}
-					string[] fields = lines[i].Split(',');
-					if (fields.Length > 4 && fields[1] == "VER")
-					{
-						lastVersionLine = lines[i];
-					}
-				}
-			}
-			catch
-			{
-				// A broken line is dropped; the next request asks again.
+				lastVersion = fields;
 			}
 		}
 
-		private void TimerVersion_Tick(object sender, EventArgs e)
+		protected override void TimerModule_Tick(object sender, EventArgs e)
 		{
 			if (finished)
 			{
 				return;
 			}
-			string line = lastVersionLine;
-			if (line != null)
+			string[] fields = lastVersion;
+			if (fields != null)
 			{
 				try
 				{
-					string[] fields = line.Split(',');
 					ResuVersion.Number = fields[2];
 					ResuVersion.Clock = (_MicroSoport.TClock)int.Parse(fields[3]);
 					ResuOK = true;
@@ -141,7 +66,7 @@ namespace _GetVersionModuloForm
 				}
 				catch
 				{
-					lastVersionLine = null;
+					lastVersion = null;
 				}
 			}
 			ticks++;
@@ -156,36 +81,18 @@ namespace _GetVersionModuloForm
 				return;
 			}
 			requests++;
-			if (serialPortModule.IsOpen)
-			{
-				string frame = "$PNSVR*";
-				serialPortModule.Write(frame + CFuncionesRS232.ChecksumNMEAGenerar(frame) + "\r\n");
-			}
+			Send("$PNSVR*");
 		}
 
 		/// <summary>Stops reading; the window closes now unless it is to show the result.</summary>
 		private void End()
 		{
 			finished = true;
-			if (serialPortModule.IsOpen)
-			{
-				serialPortModule.Close();
-			}
+			ClosePort();
 			if (!showVersion)
 			{
-				timerVersion.Enabled = false;
-				Close();
+				Cerrar();
 			}
-		}
-
-		private void TeclaExit_Click(object sender, EventArgs e)
-		{
-			timerVersion.Enabled = false;
-			if (serialPortModule.IsOpen)
-			{
-				serialPortModule.Close();
-			}
-			Close();
 		}
 	}
 }

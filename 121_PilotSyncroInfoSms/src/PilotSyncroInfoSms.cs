@@ -1,8 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 using _GetStringIdioma;
 using _GuruCom;
 
@@ -14,37 +10,17 @@ namespace _PilotSyncroInfoSms
 	/// controller answers it with the same 8 bytes. The caller wires guruCom1.EventCcFFC0Pxx to
 	/// pilotCom1_EventCcFFC0P00 and reads ResuOk after the dialog closes.
 	/// </summary>
-	public class PilotSyncroInfoSms : Form
+	public class PilotSyncroInfoSms : ModuleDialog
 	{
-		// Rounds before giving up (one every 300 ms).
-		private const int MaxRounds = 20;
-
-		public bool ResuOk;
-
 		public List<ItemPgn> ListPgns = new List<ItemPgn>();
 
-		public GuruCom guruCom1;
-
-		private IContainer components;
-
-		private Timer updateTimer;
-
-		private Timer sendTimer;
-
-		private ProgressBar progressBar;
-
-		private Button closeButton;
-
-		private int rounds;
-
 		public PilotSyncroInfoSms(int id, int idioma, string FileFilter)
+			: base(300, 10, true, true)
 		{
-			InitializeComponent();
 			Text = GetStringIdioma.GetString(idioma, id);
 			GuruCom.Setup.AdaptToSms = true;
 			guruCom1.OpenPort(1, 128, FileFilter);
-			updateTimer.Enabled = true;
-			sendTimer.Enabled = true;
+			Start();
 		}
 
 		public class ItemPgn
@@ -75,7 +51,8 @@ namespace _PilotSyncroInfoSms
 			}
 		}
 
-		private void SendTimer_Tick(object sender, EventArgs e)
+		// A round every 300 ms, 20 at the most.
+		protected override void SendTick()
 		{
 			int total = 0, confirmed = 0;
 			foreach (ItemPgn pgn in ListPgns)
@@ -86,31 +63,17 @@ namespace _PilotSyncroInfoSms
 					if (page.Confirmed) confirmed++;
 				}
 			}
-			progressBar.Maximum = Math.Max(total, 1);
-			progressBar.Value = confirmed;
-			if (confirmed == total)
+			NextRound(total, confirmed, delegate
 			{
-				Finish(true);
-				return;
-			}
-			if (++rounds > MaxRounds)
-			{
-				Finish(false);
-				return;
-			}
-			foreach (ItemPgn pgn in ListPgns)
-			{
-				foreach (ItemPage page in pgn.ListPages)
+				foreach (ItemPgn pgn in ListPgns)
 				{
-					if (!page.Confirmed) guruCom1.flexCAN.WriteFrame(pgn.Pgn, 8, page.Data);
+					foreach (ItemPage page in pgn.ListPages)
+					{
+						if (!page.Confirmed) guruCom1.flexCAN.WriteFrame(pgn.Pgn, 8, page.Data);
+					}
+					guruCom1.flexCAN.WriteFrame(pgn.Pgn, 255);
 				}
-				guruCom1.flexCAN.WriteFrame(pgn.Pgn, 255);
-			}
-		}
-
-		private void UpdateTimer_Tick(object sender, EventArgs e)
-		{
-			guruCom1.UpdateEvent();
+			});
 		}
 
 		/// <summary>A page read back: confirmed when it equals the page written.</summary>
@@ -121,64 +84,9 @@ namespace _PilotSyncroInfoSms
 				if (pgn.Pgn != GuruCom.PGN_SMS_CONFIG) continue;
 				foreach (ItemPage page in pgn.ListPages)
 				{
-					if (page.Page != e.Buffer[0] || e.Buffer.Length != page.Data.Length) continue;
-					bool same = true;
-					for (int i = 0; i < page.Data.Length; i++) same &= page.Data[i] == e.Buffer[i];
-					if (same) page.Confirmed = true;
+					if (page.Page == e.Buffer[0] && SameBytes(page.Data, e.Buffer)) page.Confirmed = true;
 				}
 			}
-		}
-
-		private void Finish(bool ok)
-		{
-			updateTimer.Enabled = false;
-			sendTimer.Enabled = false;
-			ResuOk = ok;
-			guruCom1.ClosePort(1);
-			Close();
-		}
-
-		private void CloseButton_Click(object sender, EventArgs e)
-		{
-			Finish(false);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			components = new Container();
-			guruCom1 = new GuruCom(components);
-			updateTimer = new Timer(components);
-			sendTimer = new Timer(components);
-			progressBar = new ProgressBar();
-			closeButton = new Button();
-			SuspendLayout();
-			updateTimer.Interval = 10;
-			updateTimer.Tick += new EventHandler(UpdateTimer_Tick);
-			sendTimer.Interval = 300;
-			sendTimer.Tick += new EventHandler(SendTimer_Tick);
-			progressBar.Location = new Point(3, 3);
-			progressBar.Size = new Size(287, 69);
-			closeButton.BackColor = Color.FromArgb(255, 255, 192);
-			closeButton.Location = new Point(296, 3);
-			closeButton.Size = new Size(70, 70);
-			closeButton.Text = "X";
-			closeButton.Click += new EventHandler(CloseButton_Click);
-			BackColor = Color.Navy;
-			ClientSize = new Size(372, 77);
-			ControlBox = false;
-			StartPosition = FormStartPosition.CenterScreen;
-			Controls.Add(progressBar);
-			Controls.Add(closeButton);
-			ResumeLayout(false);
 		}
 	}
 }

@@ -1,11 +1,11 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
 using _FuncionesRS232;
+using _GuruCom;
 
 namespace _SyncArrayToModule
 {
@@ -17,35 +17,27 @@ namespace _SyncArrayToModule
 	/// A block is sent again when no good acknowledgement comes in 1 s; after 3 tries the dialog
 	/// closes with ResuOk false.
 	/// </summary>
-	public class SyncArrayToModule : Form
+	public class SyncArrayToModule : ModuleDialog
 	{
 		private const int BlockSize = 16;
 
-		private const int Tries = 3;
-
-		public bool ResuOk;
-
-		private IContainer components;
-
 		private SerialPort serialPort1;
-
-		private Timer sendTimer;
-
-		private ProgressBar progressBar;
 
 		private Label textLabel;
 
 		private readonly byte[] data;
 
-		private int block, tries, ticks;
-
 		private string frameBack = string.Empty;
 
-		private volatile bool acknowledged;
-
 		public SyncArrayToModule(string port, int baud, int idioma, string title, string text, byte[] data)
+			: base(50, 0, false, true)
 		{
-			InitializeComponent();
+			serialPort1 = new SerialPort(components);
+			textLabel = new Label();
+			textLabel.ForeColor = Color.White;
+			textLabel.SetBounds(3, 3, 366, 30);
+			Controls.Add(textLabel);
+			progressBar.SetBounds(3, 36, 366, 38);
 			Text = title;
 			textLabel.Text = text;
 			this.data = data ?? new byte[0];
@@ -61,7 +53,7 @@ namespace _SyncArrayToModule
 				// No port: the dialog closes on its first tick with ResuOk false.
 				tries = Tries;
 			}
-			sendTimer.Enabled = true;
+			Start();
 		}
 
 		private int Blocks
@@ -76,32 +68,15 @@ namespace _SyncArrayToModule
 			return b;
 		}
 
-		private void SendTimer_Tick(object sender, EventArgs e)
+		protected override void SendTick()
 		{
 			Receive();
-			if (acknowledged)
+			NextBlock(Blocks, delegate
 			{
-				acknowledged = false;
-				block++;
-				tries = 0;
-				ticks = 0;
-				progressBar.Value = Math.Min(block, progressBar.Maximum);
-			}
-			if (block >= Blocks)
-			{
-				Finish(true);
-				return;
-			}
-			if (ticks-- > 0) return;
-			if (tries++ >= Tries)
-			{
-				Finish(false);
-				return;
-			}
-			StringBuilder body = new StringBuilder("$PNSYA," + block.ToString("X2") + ",");
-			foreach (byte b in Block(block)) body.Append(b.ToString("X2"));
-			serialPort1.Write(body + CFuncionesRS232.ChecksumNMEAGenerar(body.ToString()) + "\r\n");
-			ticks = 1000 / sendTimer.Interval;
+				StringBuilder body = new StringBuilder("$PNSYA," + block.ToString("X2") + ",");
+				foreach (byte b in Block(block)) body.Append(b.ToString("X2"));
+				serialPort1.Write(body + CFuncionesRS232.ChecksumNMEAGenerar(body.ToString()) + "\r\n");
+			});
 		}
 
 		// Polled from the timer: the answer is awaited only between the blocks this dialog sends.
@@ -129,43 +104,10 @@ namespace _SyncArrayToModule
 			}
 		}
 
-		private void Finish(bool ok)
+		protected override void Finish(bool ok)
 		{
-			sendTimer.Enabled = false;
-			ResuOk = ok;
 			if (serialPort1.IsOpen) serialPort1.Close();
-			Close();
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			components = new Container();
-			serialPort1 = new SerialPort(components);
-			sendTimer = new Timer(components);
-			progressBar = new ProgressBar();
-			textLabel = new Label();
-			SuspendLayout();
-			sendTimer.Interval = 50;
-			sendTimer.Tick += new EventHandler(SendTimer_Tick);
-			textLabel.ForeColor = Color.White;
-			textLabel.SetBounds(3, 3, 366, 30);
-			progressBar.SetBounds(3, 36, 366, 38);
-			BackColor = Color.Navy;
-			ClientSize = new Size(372, 77);
-			ControlBox = false;
-			StartPosition = FormStartPosition.CenterScreen;
-			Controls.Add(textLabel);
-			Controls.Add(progressBar);
-			ResumeLayout(false);
+			base.Finish(ok);
 		}
 	}
 }

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using System.IO.Ports;
-using System.Text;
 using _FuncionesRS232;
 using _SeedHelperClass.SeedHelperClass;
 
@@ -19,7 +17,7 @@ namespace _SeedCom
 	/// 5 speed input, 6 seed test, 7 fertiliser test. Sensors are numbered 1..64: below
 	/// Setup.FertiOneNumStart they count seed, from it fertiliser 1, from FertiTwoNumStart fertiliser 2.
 	/// </summary>
-	public class SeedCom : Component
+	public class SeedCom : ComponenteRS232
 	{
 		public const int MaxSensors = 64;
 
@@ -29,10 +27,6 @@ namespace _SeedCom
 
 		// The bars of the top panel, in the order of the seed sensors in use.
 		public static CBar[] BarsPanelTop = NewBars();
-
-		public SerialPort serialPort1;
-
-		private IContainer components = null;
 
 		// Sensor numbers (0-based) of the seed sensors in use, bar by bar.
 		private static int[] usedSeed = new int[0];
@@ -45,15 +39,12 @@ namespace _SeedCom
 
 		private static float rangeUp, rangeDown;
 
-		public SeedCom()
+		public SeedCom() : base(19200)
 		{
-			InitializeComponent();
 		}
 
-		public SeedCom(IContainer container)
+		public SeedCom(IContainer container) : base(container, 19200)
 		{
-			container.Add(this);
-			InitializeComponent();
 		}
 
 		public static class Setup
@@ -86,7 +77,6 @@ namespace _SeedCom
 		{
 			public static bool FrameNew, IsDeviceConected, IsDeviceConectedAux;
 			public static string FrameString = string.Empty;
-			public static string FrameBack = string.Empty;
 			public static int CountErroresChecksum;
 		}
 
@@ -130,37 +120,19 @@ namespace _SeedCom
 			serialPort1.Write(body + CFuncionesRS232.ChecksumNMEAGenerar(body) + "\r\n");
 		}
 
-		private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
+		protected override void ChecksumErroneo()
 		{
-			try
+			Rs232.CountErroresChecksum++;
+		}
+
+		protected override void Linea(string line)
+		{
+			string[] f = line.Split(',');
+			if (f.Length > 2 && f[0] == "$PNSMN" && f[1] == "JOB")
 			{
-				int length = serialPort1.BytesToRead;
-				byte[] buffer = new byte[length];
-				serialPort1.Read(buffer, 0, length);
-				// Bytes may arrive mid-line: the last piece is kept for the next read.
-				Rs232.FrameBack += Encoding.UTF8.GetString(buffer, 0, buffer.Length);
-				string[] lines = Rs232.FrameBack.Split('\n');
-				Rs232.FrameBack = lines[lines.Length - 1];
-				for (int i = 0; i < lines.Length - 1; i++)
-				{
-					string line = lines[i].TrimEnd('\r');
-					if (line.IndexOf('*') < 0 || CFuncionesRS232.ChecksumNMEAExtract(line) != byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(line), NumberStyles.HexNumber))
-					{
-						Rs232.CountErroresChecksum++;
-						continue;
-					}
-					string[] f = line.Split(',');
-					if (f.Length > 2 && f[0] == "$PNSMN" && f[1] == "JOB")
-					{
-						Rs232.FrameString = line;
-						Rs232.FrameNew = true;
-						Rs232.IsDeviceConectedAux = true;
-					}
-				}
-			}
-			catch (Exception)
-			{
-				Rs232.FrameBack = string.Empty;
+				Rs232.FrameString = line;
+				Rs232.FrameNew = true;
+				Rs232.IsDeviceConectedAux = true;
 			}
 		}
 
@@ -310,23 +282,6 @@ namespace _SeedCom
 			CBar[] bars = new CBar[MaxSensors];
 			for (int i = 0; i < bars.Length; i++) bars[i] = new CBar(i);
 			return bars;
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			components = new Container();
-			serialPort1 = new SerialPort(components);
-			serialPort1.BaudRate = 19200;
-			serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
 		}
 	}
 }

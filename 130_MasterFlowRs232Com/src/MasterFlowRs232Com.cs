@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using System.IO.Ports;
-using System.Text;
 using _FuncionesRS232;
 
 namespace _MasterFlowRs232Com
@@ -15,7 +13,7 @@ namespace _MasterFlowRs232Com
 	/// keeps the frames; ProcessMsn27_01/02 decode them on the main window's timer, and a change of
 	/// the master switch raises ChangeMaster there.
 	/// </summary>
-	public class MasterFlowRs232Com : Component
+	public class MasterFlowRs232Com : ComponenteRS232
 	{
 		private const int PollTicks = 10;
 
@@ -23,23 +21,16 @@ namespace _MasterFlowRs232Com
 
 		public bool EnableUseMaster;
 
-		public SerialPort serialPort1;
-
 		public event EventHandler ChangeMaster;
-
-		private IContainer components = null;
 
 		private int ticks;
 
-		public MasterFlowRs232Com()
+		public MasterFlowRs232Com() : base(9600)
 		{
-			InitializeComponent();
 		}
 
-		public MasterFlowRs232Com(IContainer container)
+		public MasterFlowRs232Com(IContainer container) : base(container, 9600)
 		{
-			container.Add(this);
-			InitializeComponent();
 		}
 
 		public static class Status
@@ -54,7 +45,6 @@ namespace _MasterFlowRs232Com
 		{
 			public static bool Frame_27_01_New, Frame_27_02_New;
 			public static string Frame_27_01 = string.Empty, Frame_27_02 = string.Empty;
-			public static string FrameBack = string.Empty;
 			public static int CountErroresChecksum;
 		}
 
@@ -84,59 +74,25 @@ namespace _MasterFlowRs232Com
 			Status.Flow = int.Parse(f[4], NumberStyles.HexNumber) / 10f;
 		}
 
-		private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
+		protected override void ChecksumErroneo()
 		{
-			try
-			{
-				byte[] buffer = new byte[serialPort1.BytesToRead];
-				serialPort1.Read(buffer, 0, buffer.Length);
-				// Bytes may arrive mid-line: the last piece is kept for the next read.
-				Rs232.FrameBack += Encoding.UTF8.GetString(buffer);
-				string[] lines = Rs232.FrameBack.Split('\n');
-				Rs232.FrameBack = lines[lines.Length - 1];
-				for (int i = 0; i < lines.Length - 1; i++)
-				{
-					string line = lines[i].TrimEnd('\r');
-					if (line.IndexOf('*') < 0 || CFuncionesRS232.ChecksumNMEAExtract(line) != byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(line), NumberStyles.HexNumber))
-					{
-						Rs232.CountErroresChecksum++;
-						continue;
-					}
-					string[] f = line.Split('*')[0].Split(',');
-					if (f.Length < 5 || f[1] != "27") continue;
-					if (f[2] == "01")
-					{
-						Rs232.Frame_27_01 = line.Split('*')[0];
-						Rs232.Frame_27_01_New = true;
-					}
-					else if (f[2] == "02")
-					{
-						Rs232.Frame_27_02 = line.Split('*')[0];
-						Rs232.Frame_27_02_New = true;
-					}
-				}
-			}
-			catch (Exception)
-			{
-				Rs232.FrameBack = string.Empty;
-			}
+			Rs232.CountErroresChecksum++;
 		}
 
-		protected override void Dispose(bool disposing)
+		protected override void Linea(string line)
 		{
-			if (disposing && components != null)
+			string[] f = line.Split('*')[0].Split(',');
+			if (f.Length < 5 || f[1] != "27") return;
+			if (f[2] == "01")
 			{
-				components.Dispose();
+				Rs232.Frame_27_01 = line.Split('*')[0];
+				Rs232.Frame_27_01_New = true;
 			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			components = new Container();
-			serialPort1 = new SerialPort(components);
-			serialPort1.BaudRate = 9600;
-			serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
+			else if (f[2] == "02")
+			{
+				Rs232.Frame_27_02 = line.Split('*')[0];
+				Rs232.Frame_27_02_New = true;
+			}
 		}
 	}
 }

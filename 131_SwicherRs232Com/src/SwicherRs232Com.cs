@@ -1,8 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Globalization;
-using System.IO.Ports;
-using System.Text;
 using _FuncionesRS232;
 
 namespace _SwicherRs232Com
@@ -14,27 +11,20 @@ namespace _SwicherRs232Com
 	/// timer and raises ChangeMaster when the master switch changes and ChangePressure when the
 	/// plus or minus key changes.
 	/// </summary>
-	public class SwicherRs232Com : Component
+	public class SwicherRs232Com : ComponenteRS232
 	{
 		public static bool EnableModulo;
-
-		public SerialPort serialPort1;
 
 		public event EventHandler ChangeMaster;
 
 		public event EventHandler ChangePressure;
 
-		private IContainer components = null;
-
-		public SwicherRs232Com()
+		public SwicherRs232Com() : base(9600)
 		{
-			InitializeComponent();
 		}
 
-		public SwicherRs232Com(IContainer container)
+		public SwicherRs232Com(IContainer container) : base(container, 9600)
 		{
-			container.Add(this);
-			InitializeComponent();
 		}
 
 		public static class Status
@@ -46,7 +36,6 @@ namespace _SwicherRs232Com
 		{
 			public static bool Frame_28_01_New;
 			public static string Frame_28_01 = string.Empty;
-			public static string FrameBack = string.Empty;
 			public static int CountErroresChecksum;
 		}
 
@@ -63,53 +52,19 @@ namespace _SwicherRs232Com
 			if (pressureChanged && ChangePressure != null) ChangePressure(this, EventArgs.Empty);
 		}
 
-		private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
+		protected override void ChecksumErroneo()
 		{
-			try
-			{
-				byte[] buffer = new byte[serialPort1.BytesToRead];
-				serialPort1.Read(buffer, 0, buffer.Length);
-				// Bytes may arrive mid-line: the last piece is kept for the next read.
-				Rs232.FrameBack += Encoding.UTF8.GetString(buffer);
-				string[] lines = Rs232.FrameBack.Split('\n');
-				Rs232.FrameBack = lines[lines.Length - 1];
-				for (int i = 0; i < lines.Length - 1; i++)
-				{
-					string line = lines[i].TrimEnd('\r');
-					if (line.IndexOf('*') < 0 || CFuncionesRS232.ChecksumNMEAExtract(line) != byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(line), NumberStyles.HexNumber))
-					{
-						Rs232.CountErroresChecksum++;
-						continue;
-					}
-					string[] f = line.Split('*')[0].Split(',');
-					if (f.Length >= 6 && f[1] == "28" && f[2] == "01")
-					{
-						Rs232.Frame_28_01 = line.Split('*')[0];
-						Rs232.Frame_28_01_New = true;
-					}
-				}
-			}
-			catch (Exception)
-			{
-				Rs232.FrameBack = string.Empty;
-			}
+			Rs232.CountErroresChecksum++;
 		}
 
-		protected override void Dispose(bool disposing)
+		protected override void Linea(string line)
 		{
-			if (disposing && components != null)
+			string[] f = line.Split('*')[0].Split(',');
+			if (f.Length >= 6 && f[1] == "28" && f[2] == "01")
 			{
-				components.Dispose();
+				Rs232.Frame_28_01 = line.Split('*')[0];
+				Rs232.Frame_28_01_New = true;
 			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			components = new Container();
-			serialPort1 = new SerialPort(components);
-			serialPort1.BaudRate = 9600;
-			serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
 		}
 	}
 }

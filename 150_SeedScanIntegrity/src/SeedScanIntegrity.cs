@@ -1,9 +1,7 @@
 using System;
-using System.Drawing;
 using System.Globalization;
-using System.IO.Ports;
 using System.Windows.Forms;
-using _FuncionesRS232;
+using _GetVersionModuloForm;
 
 namespace _SeedScanIntegrity
 {
@@ -18,7 +16,7 @@ namespace _SeedScanIntegrity
 	///                        the other from bar 1 (a bar without sensor before a fitted one means
 	///                        the bus is broken there).
 	/// </summary>
-	public class SeedScanIntegrity : Form
+	public class SeedScanIntegrity : ModuloForm
 	{
 		public bool ResuArnesConSensores;
 		public bool ResuVerificadoBus;
@@ -28,121 +26,51 @@ namespace _SeedScanIntegrity
 		// A poll every 200 ms (2 timer ticks); ten polls cover the 64 bars, the rest is margin.
 		private const int MaxPolls = 20;
 
-		private System.ComponentModel.IContainer components;
-		private SerialPort serialPortModule;
-		private Timer timerScan;
 		private Label labelScan;
-		private _TeclaFPSimple.TeclaFPSimple teclaExit;
 		private readonly bool[] reported = new bool[Bars];
 		private readonly bool[] fitted = new bool[Bars];
-		// Written by the port's thread, read by the timer.
-		private string receiveBuffer = string.Empty;
 		private int ticks;
 		private int polls;
 
 		public SeedScanIntegrity(string PortModuleNumber, int PortModuleSpeed)
 		{
-			InitializeComponent();
-			serialPortModule.PortName = PortModuleNumber;
-			serialPortModule.BaudRate = PortModuleSpeed;
-			try
-			{
-				serialPortModule.Open();
-				serialPortModule.DiscardInBuffer();
-				serialPortModule.DiscardOutBuffer();
-			}
-			catch
+			labelScan = NewLabel();
+			if (!Abrir(labelScan, PortModuleNumber, PortModuleSpeed))
 			{
 				// Left closed: nothing answers and the scan ends with every result false.
 				labelScan.Text = "No Comm";
 			}
-			timerScan.Enabled = true;
 		}
 
-		private void InitializeComponent()
+		// Written by the port's thread, read by the timer.
+		protected override void Linea(string[] fields)
 		{
-			components = new System.ComponentModel.Container();
-			serialPortModule = new SerialPort(components);
-			timerScan = new Timer(components);
-			labelScan = new Label();
-			teclaExit = new _TeclaFPSimple.TeclaFPSimple();
-			serialPortModule.DataReceived += SerialPortModule_DataReceived;
-			timerScan.Interval = 100;
-			timerScan.Tick += TimerScan_Tick;
-			labelScan.BackColor = Color.White;
-			labelScan.Font = new Font("Tahoma", 14f, FontStyle.Bold);
-			labelScan.SetBounds(3, 6, 314, 60);
-			labelScan.TextAlign = ContentAlignment.MiddleCenter;
-			teclaExit.BackColor = Color.FromArgb(255, 255, 192);
-			teclaExit.Name = "Exit";
-			teclaExit.SetBounds(323, 6, 60, 60);
-			teclaExit.Click += TeclaExit_Click;
-			BackColor = Color.Navy;
-			ClientSize = new Size(386, 72);
-			ControlBox = false;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterScreen;
-			Controls.Add(labelScan);
-			Controls.Add(teclaExit);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
+			if (fields.Length < 4 || fields[1] != "STAT" || fields[2] != "OK")
 			{
-				components.Dispose();
+				return;
 			}
-			base.Dispose(disposing);
-		}
-
-		private void SerialPortModule_DataReceived(object sender, SerialDataReceivedEventArgs e)
-		{
-			try
+			lock (reported)
 			{
-				byte[] data = new byte[serialPortModule.BytesToRead];
-				serialPortModule.Read(data, 0, data.Length);
-				receiveBuffer += System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
-				string[] lines = receiveBuffer.Split('\n');
-				receiveBuffer = lines[lines.Length - 1];
-				for (int i = 0; i < lines.Length - 1; i++)
+				ResuComunicacionNodo = true;
+				for (int f = 3; f < fields.Length; f++)
 				{
-					if (CFuncionesRS232.ChecksumNMEAExtract(lines[i]) != byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(lines[i]), NumberStyles.HexNumber))
+					// A record is 8 hex digits: bar, desired receptor, emitter, receptor.
+					if (fields[f].Length != 8)
 					{
 						continue;
 					}
-					string[] fields = lines[i].Split(',');
-					if (fields.Length < 4 || fields[1] != "STAT" || fields[2] != "OK")
+					int bar = int.Parse(fields[f].Substring(0, 2), NumberStyles.HexNumber);
+					if (bar >= Bars)
 					{
 						continue;
 					}
-					lock (reported)
-					{
-						ResuComunicacionNodo = true;
-						for (int f = 3; f < fields.Length; f++)
-						{
-							// A record is 8 hex digits: bar, desired receptor, emitter, receptor.
-							if (fields[f].Length != 8)
-							{
-								continue;
-							}
-							int bar = int.Parse(fields[f].Substring(0, 2), NumberStyles.HexNumber);
-							if (bar >= Bars)
-							{
-								continue;
-							}
-							reported[bar] = true;
-							fitted[bar] = int.Parse(fields[f].Substring(4, 2), NumberStyles.HexNumber) > 0;
-						}
-					}
+					reported[bar] = true;
+					fitted[bar] = int.Parse(fields[f].Substring(4, 2), NumberStyles.HexNumber) > 0;
 				}
 			}
-			catch
-			{
-				// A broken line is dropped; the next poll brings its bars again.
-			}
 		}
 
-		private void TimerScan_Tick(object sender, EventArgs e)
+		protected override void TimerModule_Tick(object sender, EventArgs e)
 		{
 			ticks++;
 			int count = 0;
@@ -166,17 +94,9 @@ namespace _SeedScanIntegrity
 			}
 		}
 
-		private void Send(string body)
-		{
-			if (serialPortModule.IsOpen)
-			{
-				serialPortModule.Write(body + CFuncionesRS232.ChecksumNMEAGenerar(body) + "\r\n");
-			}
-		}
-
 		private void Finish()
 		{
-			timerScan.Enabled = false;
+			timerModule.Enabled = false;
 			lock (reported)
 			{
 				int last = -1;
@@ -195,14 +115,10 @@ namespace _SeedScanIntegrity
 				ResuVerificadoBus = all && together;
 			}
 			Send("$PNSRQ,0,0");
-			if (serialPortModule.IsOpen)
-			{
-				serialPortModule.Close();
-			}
-			Close();
+			Cerrar();
 		}
 
-		private void TeclaExit_Click(object sender, EventArgs e)
+		protected override void TeclaExit_Click(object sender, EventArgs e)
 		{
 			Finish();
 		}

@@ -1,8 +1,5 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
 using _BackInfoPilot;
-using _TeclaConfIbTdLight;
 
 namespace _Max10SeedConfFabr
 {
@@ -12,32 +9,15 @@ namespace _Max10SeedConfFabr
 	/// parameters (029), the sensor enable/connection tiles (SeedConfSensors, built on 006) and
 	/// the sensor information viewer (003).
 	/// </summary>
-	public class Max10SeedConfFabr : Form
+	public class Max10SeedConfFabr : ServiceMenu
 	{
 		public Max10SeedConfFabr()
 		{
-			BackColor = Color.Navy;
-			ControlBox = false;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterScreen;
-			ClientSize = new Size(968, 122);
-			AddKey("Address", 3, Address_Click);
-			AddKey("Module", 196, Module_Click);
-			AddKey("Sensors", 389, Sensors_Click);
-			AddKey("Info", 582, Info_Click);
-			AddKey("Exit", 775, Exit_Click);
-		}
-
-		private void AddKey(string title, int x, EventHandler click)
-		{
-			TeclaConfIbTdLight key = new TeclaConfIbTdLight();
-			key.Name = title;
-			key.BackColor = Color.FromArgb(255, 255, 192);
-			key.Title0Text = title;
-			key.Title1Enabled = false;
-			key.SetBounds(x, 3, 190, 116);
-			key.Click += click;
-			Controls.Add(key);
+			AddKey("Address", Address_Click);
+			AddKey("Module", Module_Click);
+			AddKey("Sensors", Sensors_Click);
+			AddKey("Info", Info_Click);
+			AddKey("Exit", Exit_Click);
 		}
 
 		/// <summary>Called by 001 before each showing; 001 has just saved the settings.</summary>
@@ -72,11 +52,6 @@ namespace _Max10SeedConfFabr
 			_SeedConfInfoSensor.InfoSensor dialog = new _SeedConfInfoSensor.InfoSensor(BackInfoPilot.PortModuleNumber, BackInfoPilot.PortModuleSpeed, BackInfoPilot.Idioma);
 			dialog.ShowDialog();
 			dialog.Close();
-		}
-
-		private void Exit_Click(object sender, EventArgs e)
-		{
-			Close();
 		}
 	}
 }

@@ -1,8 +1,6 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
 using _BackInfoPilot;
-using _TeclaConfIbTdLight;
+using _Max10SeedConfFabr;
 
 namespace _Max10SeedConfReventa
 {
@@ -12,7 +10,7 @@ namespace _Max10SeedConfReventa
 	/// info, feedback check) is handed back in Resu, which 001 copies into its own Resu after the
 	/// menu closes.
 	/// </summary>
-	public class Max10SeedConfReventa : Form
+	public class Max10SeedConfReventa : ServiceMenu
 	{
 		/// <summary>The requests of the last showing (cleared by Max10SeedConfReventaUpdate).</summary>
 		public static class Resu
@@ -24,26 +22,9 @@ namespace _Max10SeedConfReventa
 
 		public Max10SeedConfReventa()
 		{
-			BackColor = Color.Navy;
-			ControlBox = false;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterScreen;
-			ClientSize = new Size(582, 122);
-			AddKey("Colors", 3, Colors_Click);
-			AddKey("Module", 196, Module_Click);
-			AddKey("Exit", 389, Exit_Click);
-		}
-
-		private void AddKey(string title, int x, EventHandler click)
-		{
-			TeclaConfIbTdLight key = new TeclaConfIbTdLight();
-			key.Name = title;
-			key.BackColor = Color.FromArgb(255, 255, 192);
-			key.Title0Text = title;
-			key.Title1Enabled = false;
-			key.SetBounds(x, 3, 190, 116);
-			key.Click += click;
-			Controls.Add(key);
+			AddKey("Colors", Colors_Click);
+			AddKey("Module", Module_Click);
+			AddKey("Exit", Exit_Click);
 		}
 
 		/// <summary>Called by 001 before each showing; 001 has just saved the settings.</summary>
@@ -70,11 +51,6 @@ namespace _Max10SeedConfReventa
 			Resu.SeedCheckInfo |= dialog.ResuCheckInfo;
 			Resu.SeedFeedback |= dialog.ResuFeedback;
 			dialog.Close();
-		}
-
-		private void Exit_Click(object sender, EventArgs e)
-		{
-			Close();
 		}
 	}
 }

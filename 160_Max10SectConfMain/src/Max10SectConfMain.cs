@@ -1,9 +1,7 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
 using Microsoft.Win32;
 using _BackInfoPilot;
-using _TeclaConfIbTdLight;
+using _Max10SeedConfFabr;
 
 namespace _Max10SectConfMain
 {
@@ -12,7 +10,7 @@ namespace _Max10SectConfMain
 	/// SelectModeWorkSect). Its result is kept in the settings (Inversion, saved under the same
 	/// registry key as BackInfoPilot, the main window's) and read back on the next opening.
 	/// </summary>
-	public class Max10SectConfMain : Form
+	public class Max10SectConfMain : ServiceMenu
 	{
 		public static readonly string RegKey = StringTable.Get(-868259438);
 
@@ -44,25 +42,8 @@ namespace _Max10SectConfMain
 
 		public Max10SectConfMain()
 		{
-			BackColor = Color.Navy;
-			ControlBox = false;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterScreen;
-			ClientSize = new Size(389, 122);
-			AddKey("Invert", 3, Invert_Click);
-			AddKey("Exit", 196, Exit_Click);
-		}
-
-		private void AddKey(string title, int x, EventHandler click)
-		{
-			TeclaConfIbTdLight key = new TeclaConfIbTdLight();
-			key.Name = title;
-			key.BackColor = Color.FromArgb(255, 255, 192);
-			key.Title0Text = title;
-			key.Title1Enabled = false;
-			key.SetBounds(x, 3, 190, 116);
-			key.Click += click;
-			Controls.Add(key);
+			AddKey("Invert", Invert_Click);
+			AddKey("Exit", Exit_Click);
 		}
 
 		private void Invert_Click(object sender, EventArgs e)
@@ -75,11 +56,6 @@ namespace _Max10SectConfMain
 			Inversion.Regulator = dialog.ResuInvertRegulator;
 			dialog.Close();
 			Inversion.SaveToRegistry(RegKey);
-		}
-
-		private void Exit_Click(object sender, EventArgs e)
-		{
-			Close();
 		}
 	}
 }

@@ -19,7 +19,7 @@ public static partial class SeedModuleDevice
 	static partial void Extra(string body, string[] f)
 	{
 		if (f[0] == "$PNSJB" && f.Length == 5) Job(f);
-		else if (f[0] == "$PNSYA" && f.Length == 3) SyncBlock(f);
+		else if (f[0] == "$PNSYA" && f.Length == 3) Block(f, syncBlocks);
 		else Menu(body, f);
 	}
 
@@ -41,7 +41,9 @@ public static partial class SeedModuleDevice
 		Send(text + ",00");
 	}
 
-	static void SyncBlock(string[] f)
+	// A block of one of the module's memories ($PNSYA here, $PNSEE in the .Menu file): kept, and
+	// answered with its head, ACK, its number, its length and the XOR of its bytes.
+	static void Block(string[] f, Dictionary<int, byte[]> blocks)
 	{
 		int block = int.Parse(f[1], NumberStyles.HexNumber);
 		var bytes = new byte[f[2].Length / 2];
@@ -51,7 +53,7 @@ public static partial class SeedModuleDevice
 			bytes[i] = byte.Parse(f[2].Substring(2 * i, 2), NumberStyles.HexNumber);
 			x ^= bytes[i];
 		}
-		syncBlocks[block] = bytes;
-		Send("$PNSYA,ACK," + block.ToString("X2") + "," + bytes.Length.ToString("X2") + "," + x.ToString("X2") + ",00");
+		blocks[block] = bytes;
+		Send(f[0] + ",ACK," + block.ToString("X2") + "," + bytes.Length.ToString("X2") + "," + x.ToString("X2") + ",00");
 	}
 }
