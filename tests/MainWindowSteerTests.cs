@@ -297,11 +297,11 @@ public class MainWindowSteerTests : IDisposable
 			int reported = -1;
 			Modal<_ReportInfo.ReportInfo>(() => w.Click("ShowMessageReport"), f => { reported = f.ListReport.Items.Count; KeypadTests.Press(f, "OK"); });
 			Assert.Equal(1, reported);
-			// a tap on the message strip shows the other list's message
+			// a tap on the message strip shows the other list
 			var strip = w.Get<_ZalratixMsnListGl.ZalratixMsnListGl>("msnListGl");
 			KeypadTests.Click(strip);
 			Assert.Equal(0, strip.ListMsnIndex);
-			Assert.NotEmpty(strip.Text);
+			Assert.Equal(strip.ListMsn[0].BackColor, strip.BackColor);
 			Assert.Equal(strip.ListMsn[0].MsnTxtCurrent, strip.Text);
 			// the report lists it; DEL clears the log
 			int listed = -1;
