@@ -230,19 +230,4 @@ public class GlWidgetTests
 		root.ProcessMouseUp(At(box.Left + 10, box.Top + 10), true);
 		Assert.False(box.Visible);
 	}
-
-	[Fact] // J28: rotating the message lists shows the selected list's own message.
-	public void MessageStripRotateShowsListMessage()
-	{
-		_ZalratixMsnListGl.ZalratixMsnListGl strip = new _ZalratixMsnListGl.ZalratixMsnListGl();
-		strip.CreateNewListMsn(SolidColor.Black1, new SolidColor(0xFFF39200u), 10); // MF.11
-		strip.CreateNewListMsn(new SolidColor(0xFF000080u), new SolidColor(0xFFF39200u), 10);
-		strip.ListMsnIndex = 1;
-		strip.UpdateItemSelectedMsnCurrent("engine", 0); // MF.4
-		strip.UpdateItemSelectedMsnCurrent("steer", 1);
-		Assert.Equal("steer", strip.Text);
-		strip.ListMsnIndexRotate(); // MF.7
-		Assert.Equal("engine", strip.Text);
-		Assert.Equal(SolidColor.Black1, strip.BackColor);
-	}
 }

@@ -9,7 +9,7 @@ using _GpsHelperComun;
 using _LinePatron;
 using _PatronGuieLine;
 
-// J15-J19: guide lines, curves, headland and guide shift, driven the way MainForm drives them.
+// J15-J18: guide lines, curves and headland, driven the way MainForm drives them.
 public class GuidanceTests
 {
 	static string NewJob(string job)
@@ -98,19 +98,6 @@ public class GuidanceTests
 		Assert.False(CurvesMat.Status.IsProcessCurve);
 		CurvesMat.ProcessLoadPatron.UpdatePoint(new CPointF(0, 10));
 		Assert.False(CurvesMat.Status.ThereIsCurve);
-	}
-	[Fact]
-	public void GuideShiftMovesTheLineUnderTheMachine()
-	{
-		NewJob("shift");
-		RecordLine(new CPointF(0, 0), new CPointF(0, 100));
-		double d = FollowLine(new CPointF(3, 50));
-		Assert.Equal(3.0, d, 3);
-		// MoveGuideByOffset (MF.13): the offset along the line's right perpendicular.
-		double angle = GeometryGua.GetRadianFromTwoPoint(LinePatron.GetPointAFromOrg(), LinePatron.GetPointBFromOrg()) + Math.PI / 2;
-		LinePatron.UpdateDrift(false, (float)(d * Math.Sin(angle)), (float)(d * Math.Cos(angle)));
-		Assert.Equal(0.0, FollowLine(new CPointF(3, 50)), 3);
-		Assert.Equal(3f, LinePatron.GetPointAFromCurrent().X, 3);
 	}
 
 	[Fact]

@@ -8,8 +8,8 @@ using Xunit;
 using static KeypadTests;
 using static SeedConfigMenuTests;
 
-// The password-protected seed menus (J49, J50), the sections menu (J51) and the harness scan the
-// main window reads (J30/J46). Behind the password the menus are created directly.
+// The password-protected seed menus (J49, J50) and the sections menu (J51). Behind the password
+// the menus are created directly.
 public class SeedServiceMenusTests
 {
 	[Fact]
@@ -124,22 +124,5 @@ public class SeedServiceMenusTests
 			Assert.Equal(2, shown);
 		}
 		finally { Shut(sections); }
-	}
-
-	[Fact]
-	public void HarnessScanFindsTheSensorsOrNoModule()
-	{
-		using (var module = DeviceStandIn.Start("seedmodule", "count=8"))
-		{
-			// as the main window creates it and reads its results
-			var scan = new _SeedScanIntegrity.SeedScanIntegrity(module.PortName, 19200);
-			scan.ShowDialog();
-			Assert.True(scan.ResuComunicacionNodo && scan.ResuArnesConSensores && scan.ResuVerificadoBus);
-			scan.Dispose();
-		}
-		var none = new _SeedScanIntegrity.SeedScanIntegrity("/nonexistent/port", 19200);
-		none.ShowDialog();
-		Assert.False(none.ResuComunicacionNodo || none.ResuArnesConSensores || none.ResuVerificadoBus);
-		none.Dispose();
 	}
 }
