@@ -48,11 +48,6 @@ namespace _FuncionesRS232
         // Where the piece of a line that has not ended waits for the next read.
         private string resto = string.Empty;
 
-        protected ComponenteRS232(int baudRate)
-        {
-            InitializeComponent(baudRate);
-        }
-
         protected ComponenteRS232(IContainer container, int baudRate)
         {
             container.Add(this);
@@ -61,11 +56,6 @@ namespace _FuncionesRS232
 
         // A complete line whose checksum is right.
         protected abstract void Linea(string line);
-
-        // A complete line without '*' or with a wrong checksum.
-        protected virtual void ChecksumErroneo()
-        {
-        }
 
         private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -76,10 +66,6 @@ namespace _FuncionesRS232
                     if (CLineasRS232.ChecksumValido(line))
                     {
                         Linea(line);
-                    }
-                    else
-                    {
-                        ChecksumErroneo();
                     }
                 }
             }

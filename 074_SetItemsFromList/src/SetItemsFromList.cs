@@ -14,13 +14,11 @@ namespace _SetItemsFromList
 		public bool[] ResuItemsSelected;
 		public bool ResuCreateLicense;
 
-		private int idioma;
 		private bool[] allowed;
 		private Button[] buttons;
 
 		public SetItemsFromList(int idioma, string title, string[] items, bool[] selected, bool[] licensed, int itemWidth, int itemHeight, float fontSize)
 		{
-			this.idioma = idioma;
 			allowed = (bool[])licensed.Clone();
 			ResuItemsSelected = (bool[])selected.Clone();
 			Text = title;

@@ -36,7 +36,7 @@ namespace _GuruCom
 		public FlexCan flexCAN;
 		private IContainer components = null;
 
-		public event EventHandler<MyEventArgsBuffer> EventCcFFC0P00, EventCcFFC0P01, EventCcFFC0P02, EventCcFFC0P03,
+		public event EventHandler<MyEventArgsBuffer> EventCcFFC0P01, EventCcFFC0P02, EventCcFFC0P03,
 			EventCcFFC0P04, EventCcFFC0P05, EventCcFFC0P06, EventCcFFC0P07, EventCcFFC0P08, EventCcFFC0P09,
 			EventCcFFC0P0A, EventCcFFC0P0B, EventCcFFC0P0C, EventCcFFC0P0D, EventCcFFC0P0E, EventCcFFC0P0F,
 			EventCcFFC0P10, EventCcFFC0P11;
@@ -52,11 +52,6 @@ namespace _GuruCom
 		private readonly Dictionary<int, int> fastPacketFill = new Dictionary<int, int>();
 		private AGS.AGS_STEERING_ENGAGE_STATE_E lastEngageState = (AGS.AGS_STEERING_ENGAGE_STATE_E)255;
 		private byte fastPacketSequence;
-
-		public GuruCom()
-		{
-			this.InitializeComponent();
-		}
 
 		public GuruCom(IContainer container)
 		{
@@ -162,7 +157,6 @@ namespace _GuruCom
 			EventHandler<MyEventArgsBuffer> handler = null;
 			switch (data[0])
 			{
-				case 0x00: handler = this.EventCcFFC0P00; break;
 				case 0x01: handler = this.EventCcFFC0P01; break;
 				case 0x02: handler = this.EventCcFFC0P02; break;
 				case 0x03: handler = this.EventCcFFC0P03; break;

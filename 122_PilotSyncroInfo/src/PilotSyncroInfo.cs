@@ -29,10 +29,6 @@ namespace _PilotSyncroInfo
 		{
 			public uint Pgn;
 
-			public int Page;
-
-			public int SubPage;
-
 			public byte[] Data;
 
 			public bool Confirmed;
@@ -42,12 +38,11 @@ namespace _PilotSyncroInfo
 			{
 			}
 
+			// page and subPage only name the frame at the call: a frame is confirmed by its bytes.
 			// The caller reuses one buffer for every frame, so it is copied here.
 			public ItemParameter(uint pgn, int page, int subPage, byte[] data)
 			{
 				Pgn = pgn;
-				Page = page;
-				SubPage = subPage;
 				Data = (byte[])data.Clone();
 			}
 		}

@@ -17,8 +17,6 @@ namespace _PilotConfCanSteer
 
 		private string iniFile;
 
-		private int idioma;
-
 		private byte demoModeAtOpen;
 
 		private Button demoButton;
@@ -33,7 +31,6 @@ namespace _PilotConfCanSteer
 		public void PilotConfCanSteerUpdate(string iniFile, int idioma)
 		{
 			this.iniFile = iniFile;
-			this.idioma = idioma;
 			BackInfoCanSteer.GetInfoFromRegistry(iniFile, false);
 			demoModeAtOpen = BackInfoCanSteer.DemoMode;
 			ResuDemoMode = false;

@@ -83,15 +83,9 @@ namespace _SyncArrayToModule
 		private void Receive()
 		{
 			if (!serialPort1.IsOpen || serialPort1.BytesToRead == 0) return;
-			byte[] buffer = new byte[serialPort1.BytesToRead];
-			serialPort1.Read(buffer, 0, buffer.Length);
-			frameBack += Encoding.UTF8.GetString(buffer);
-			string[] lines = frameBack.Split('\n');
-			frameBack = lines[lines.Length - 1];
-			for (int i = 0; i < lines.Length - 1; i++)
+			foreach (string line in CLineasRS232.Recibidas(serialPort1, ref frameBack))
 			{
-				string line = lines[i].TrimEnd('\r');
-				if (line.IndexOf('*') < 0 || CFuncionesRS232.ChecksumNMEAExtract(line) != byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(line), NumberStyles.HexNumber)) continue;
+				if (!CLineasRS232.ChecksumValido(line)) continue;
 				string[] f = line.Split(',');
 				if (f.Length < 6 || f[0] != "$PNSYA" || f[1] != "ACK" || block >= Blocks) continue;
 				byte[] sent = Block(block);

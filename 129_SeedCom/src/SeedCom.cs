@@ -39,10 +39,6 @@ namespace _SeedCom
 
 		private static float rangeUp, rangeDown;
 
-		public SeedCom() : base(19200)
-		{
-		}
-
 		public SeedCom(IContainer container) : base(container, 19200)
 		{
 		}
@@ -77,7 +73,6 @@ namespace _SeedCom
 		{
 			public static bool FrameNew, IsDeviceConected, IsDeviceConectedAux;
 			public static string FrameString = string.Empty;
-			public static int CountErroresChecksum;
 		}
 
 		public static class Status
@@ -118,11 +113,6 @@ namespace _SeedCom
 			string body = string.Format(CultureInfo.InvariantCulture, "$PNSJB,{0},{1},{2:X8},{3:X8}",
 				(int)Math.Round(Speed * 10f), (int)Math.Round(Setup.SetPoint * 10f), Setup.SensorEnable[0], Setup.SensorEnable[1]);
 			serialPort1.Write(body + CFuncionesRS232.ChecksumNMEAGenerar(body) + "\r\n");
-		}
-
-		protected override void ChecksumErroneo()
-		{
-			Rs232.CountErroresChecksum++;
 		}
 
 		protected override void Linea(string line)

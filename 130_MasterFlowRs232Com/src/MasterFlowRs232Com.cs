@@ -25,10 +25,6 @@ namespace _MasterFlowRs232Com
 
 		private int ticks;
 
-		public MasterFlowRs232Com() : base(9600)
-		{
-		}
-
 		public MasterFlowRs232Com(IContainer container) : base(container, 9600)
 		{
 		}
@@ -45,7 +41,6 @@ namespace _MasterFlowRs232Com
 		{
 			public static bool Frame_27_01_New, Frame_27_02_New;
 			public static string Frame_27_01 = string.Empty, Frame_27_02 = string.Empty;
-			public static int CountErroresChecksum;
 		}
 
 		public void TramaVccBoard()
@@ -72,11 +67,6 @@ namespace _MasterFlowRs232Com
 			string[] f = Rs232.Frame_27_02.Split(',');
 			Status.VccBoard = int.Parse(f[3], NumberStyles.HexNumber) / 1000f;
 			Status.Flow = int.Parse(f[4], NumberStyles.HexNumber) / 10f;
-		}
-
-		protected override void ChecksumErroneo()
-		{
-			Rs232.CountErroresChecksum++;
 		}
 
 		protected override void Linea(string line)

@@ -19,10 +19,6 @@ namespace _SwicherRs232Com
 
 		public event EventHandler ChangePressure;
 
-		public SwicherRs232Com() : base(9600)
-		{
-		}
-
 		public SwicherRs232Com(IContainer container) : base(container, 9600)
 		{
 		}
@@ -36,7 +32,6 @@ namespace _SwicherRs232Com
 		{
 			public static bool Frame_28_01_New;
 			public static string Frame_28_01 = string.Empty;
-			public static int CountErroresChecksum;
 		}
 
 		public void ProcessMsn28_01()
@@ -50,11 +45,6 @@ namespace _SwicherRs232Com
 			Status.Minus = minus;
 			if (masterChanged && ChangeMaster != null) ChangeMaster(this, EventArgs.Empty);
 			if (pressureChanged && ChangePressure != null) ChangePressure(this, EventArgs.Empty);
-		}
-
-		protected override void ChecksumErroneo()
-		{
-			Rs232.CountErroresChecksum++;
 		}
 
 		protected override void Linea(string line)

@@ -17,11 +17,6 @@ namespace _ToolMonitorRunApp
 
 		public bool EnableModule;
 
-		public ToolMonitorRunApp() : base(9600)
-		{
-			PortFromSettings();
-		}
-
 		public ToolMonitorRunApp(IContainer container) : base(container, 9600)
 		{
 			PortFromSettings();

@@ -1,14 +1,12 @@
 // Stands in for the section and flow-regulator module on its port (010 ControlCorteSections,
 // "$PLCTES" lines). It keeps the module's state (play, sections on, speed, set point, modes, tank,
-// totals, valve faults) from what the terminal sends and answers from it.
+// totals) from what the terminal sends and answers from it. Its valves never fail.
 // Arguments (key=value, all optional):
 //   width=<m>      working width of one section in metres (default 1)
-//   fail=<hex>     sections whose valve is in fault, bit i = section i+1 (default none): a faulty
-//                  valve that is switched on latches a section fault until command 16
 // Requests end in CR. Most carry `*HH`; 16, 18 and 20 carry the two checksum digits straight after
 // the body, with no '*' (DeviceLine.Checksum covers the body either way). Bad lines are ignored.
 //   $PLCTES,10,<G>,<speed>,<l/ha>,<H>*   state: G bit 0 play; H bit i section i on. Answered RMC
-//                                        and GGA (and FAIL while a fault is latched)
+//                                        and GGA
 //   $PLCTES,42,<power>,<H>,<G>,<speed>,<l/ha>*   regulator test, G: b0 up, b1 down, b2 play,
 //                                        b3 regulator auto. Answered SYNCRO
 //   $PLCTES,44,<power>,<G>,S?,..(8),*    section test, S0 off, S1/S2 on. Answered SYNCRO
@@ -16,7 +14,7 @@
 //   $PLCTES,36<tank l>*                  answered RMC
 //   $PLCTES,12,<type>* / $PLCTES,20      clear the totals: answered GGA
 //   $PLCTES,18                           clear the parallel job (no totals kept: no answer)
-//   $PLCTES,16                           reset the faults: answered FAIL
+//   $PLCTES,16                           reset the faults: answered FAIL (none)
 // Answers (fields 1 and 2 = kind, PLCTES; a last empty field before '*', as the terminal needs):
 //   RMC    <G hex: b0 play, b1 regulator auto, b2 sections auto, b3/b4/b5 regulator/section/master
 //          fault>,<l/min>,<l/ha applied>,<tank l hex>
@@ -36,7 +34,6 @@ public static class SectionModuleDevice
 
 	static Stream port;
 	static float width = 1;
-	static int failMask;
 	static bool play;
 	static int sectionsOn;
 	static float speed, setPoint;
@@ -44,7 +41,6 @@ public static class SectionModuleDevice
 	static double tank;
 	static double ha, litres, hours;
 	static DateTime lastState = DateTime.MinValue;
-	static int sectionFault;
 	// regulator test: the flow follows the valve output (l/ha per unit of output)
 	static float flow, termI;
 
@@ -55,7 +51,6 @@ public static class SectionModuleDevice
 		{
 			string[] kv = a.Split(new[] { '=' }, 2);
 			if (kv[0] == "width") width = float.Parse(kv[1], Inv);
-			if (kv[0] == "fail") failMask = int.Parse(kv[1], NumberStyles.HexNumber);
 		}
 		DeviceLine.ReadLines(port, Request);
 	}
@@ -86,7 +81,6 @@ public static class SectionModuleDevice
 			State(int.Parse(f[2]), float.Parse(f[3], Inv), float.Parse(f[4], Inv), int.Parse(f[5]));
 			SendRmc();
 			SendGga();
-			if (sectionFault != 0) SendFail();
 		}
 		else if (cmd == "42")
 		{
@@ -124,7 +118,6 @@ public static class SectionModuleDevice
 		}
 		else if (cmd == "16")
 		{
-			sectionFault = 0;
 			SendFail();
 		}
 	}
@@ -148,7 +141,6 @@ public static class SectionModuleDevice
 		sectionsOn = h & 0x7F;
 		speed = kmh;
 		setPoint = lha;
-		if (play) sectionFault |= sectionsOn & failMask;
 	}
 
 	static float OpenWidth()
@@ -198,8 +190,7 @@ public static class SectionModuleDevice
 
 	static void SendRmc()
 	{
-		int g = Modes() | (sectionFault != 0 ? 0x10 : 0);
-		Send("RMC", g.ToString("X2") + "," + F(PerMinute(AppliedRate())) + "," + F(AppliedRate()) + "," + ((int)tank).ToString("X"));
+		Send("RMC", Modes().ToString("X2") + "," + F(PerMinute(AppliedRate())) + "," + F(AppliedRate()) + "," + ((int)tank).ToString("X"));
 	}
 
 	static void SendGga()
@@ -209,7 +200,7 @@ public static class SectionModuleDevice
 
 	static void SendFail()
 	{
-		Send("FAIL", sectionFault.ToString("X2") + ",00,00,00");
+		Send("FAIL", "00,00,00,00");
 	}
 
 	static string F(float v)

@@ -16,8 +16,6 @@ namespace _RenderingEngine
         public Color C2;
         public bool Vertical;
 
-        public GradientColor() { }
-
         public GradientColor(Color c1, Color c2, bool vertical)
         {
             C1 = c1;

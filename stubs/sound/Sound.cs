@@ -5,12 +5,10 @@ namespace _Sound
 {
     public class Sound
     {
-        public readonly string FileName;
         public int PlayCount;
 
         public Sound(string fileName)
         {
-            FileName = fileName;
         }
 
         public void Play()
