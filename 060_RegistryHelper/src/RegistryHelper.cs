@@ -32,6 +32,26 @@ namespace _RegistryHelper
 		// name read by LoadFields the same for every one of them. Nested static classes add their
 		// name as a prefix ("Pilot.TypePilot1"). Target is null for static fields, or the boxed struct.
 
+		/// <summary>
+		/// Writes a store under its key in HKEY_USERS (created if missing). A key that can't be
+		/// written says so in a message naming the key and the store.
+		/// </summary>
+		internal static void SaveStore(string SubKeyName, Type Store, object Target)
+		{
+			try
+			{
+				RegistryKey rk = Registry.Users.CreateSubKey(SubKeyName);
+				SaveFields(rk, Store, Target, "");
+				rk.Close();
+			}
+			catch
+			{
+				CMensajesFP.CMensajeOK Msg = new CMensajesFP.CMensajeOK("Error guardando configuración en " + SubKeyName, Store.Name);
+				Msg.ShowDialog();
+				Msg.Dispose();
+			}
+		}
+
 		internal static void SaveFields(RegistryKey rk, Type Store, object Target, string Prefix)
 		{
 			foreach (FieldInfo f in Fields(Store, Target))

@@ -457,19 +457,7 @@ namespace _BackInfoPilot
 
 		public static void SaveToRegistry(string SubKeyName)
 		{
-			try
-			{
-				RegistryKey rk = Registry.Users;
-				rk = rk.CreateSubKey(SubKeyName);
-				RegistryHelper.SaveFields(rk, typeof(BackInfoPilot), null, "");
-				rk.Close();
-			}
-			catch
-			{
-				CMensajesFP.CMensajeOK Msg = new CMensajesFP.CMensajeOK("Error guardando configuración en " + SubKeyName, "BackInfoPilot");
-				Msg.ShowDialog();
-				Msg.Dispose();
-			}
+			RegistryHelper.SaveStore(SubKeyName, typeof(BackInfoPilot), null);
 		}
 
 		//--------------------------------------------------

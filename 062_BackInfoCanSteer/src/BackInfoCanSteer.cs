@@ -93,19 +93,7 @@ namespace _BackInfoCanSteer
 
 		public static void SaveToRegistry(string SubKeyName)
 		{
-			try
-			{
-				RegistryKey rk = Registry.Users;
-				rk = rk.CreateSubKey(SubKeyName);
-				RegistryHelper.SaveFields(rk, typeof(BackInfoCanSteer), null, "");
-				rk.Close();
-			}
-			catch
-			{
-				CMensajesFP.CMensajeOK Msg = new CMensajesFP.CMensajeOK("Error guardando configuración en " + SubKeyName, "BackInfoCanSteer");
-				Msg.ShowDialog();
-				Msg.Dispose();
-			}
+			RegistryHelper.SaveStore(SubKeyName, typeof(BackInfoCanSteer), null);
 		}
 
 		public static void ValoresFabrica()

@@ -40,19 +40,7 @@ namespace _BackInfoShpApp
 
 		public static void SaveToRegistry()
 		{
-			try
-			{
-				RegistryKey rk = Registry.Users;
-				rk = rk.CreateSubKey(SubKeyName);
-				RegistryHelper.SaveFields(rk, typeof(BackInfoShpApp), null, "");
-				rk.Close();
-			}
-			catch
-			{
-				CMensajesFP.CMensajeOK Msg = new CMensajesFP.CMensajeOK("Error guardando configuración en " + SubKeyName, "BackInfoShpApp");
-				Msg.ShowDialog();
-				Msg.Dispose();
-			}
+			RegistryHelper.SaveStore(SubKeyName, typeof(BackInfoShpApp), null);
 		}
 
 		public static void ValoresFabrica()

@@ -69,19 +69,7 @@ namespace _BackInfoSeedToSyncro
 
 		public void SaveToRegistry()
 		{
-			try
-			{
-				RegistryKey rk = Registry.Users;
-				rk = rk.CreateSubKey(SubKeyName);
-				RegistryHelper.SaveFields(rk, typeof(BackInfoSeedToSyncro), this, "");
-				rk.Close();
-			}
-			catch
-			{
-				CMensajesFP.CMensajeOK Msg = new CMensajesFP.CMensajeOK("Error guardando configuración en " + SubKeyName, "BackInfoSeedToSyncro");
-				Msg.ShowDialog();
-				Msg.Dispose();
-			}
+			RegistryHelper.SaveStore(SubKeyName, typeof(BackInfoSeedToSyncro), this);
 		}
 
 		public void ValoresFabrica()

@@ -24,18 +24,19 @@ namespace _Max10SeedConfMain
 			FormBorderStyle = FormBorderStyle.None;
 			StartPosition = FormStartPosition.CenterScreen;
 			ClientSize = new Size(1022, 743);
-			teclaRows = AddKey("Rows", "cm", 3, 3, Rows_Click);
-			teclaCount = AddKey("Sections", "", 196, 3, Count_Click);
+			teclaRows = AddKey(this, "Rows", "cm", 3, 3, Rows_Click);
+			teclaCount = AddKey(this, "Sections", "", 196, 3, Count_Click);
 			for (int i = 0; i < teclaLength.Length; i++)
 			{
-				teclaLength[i] = AddKey("S" + (i + 1).ToString(), "m", 3 + (i % 5) * 193, 122 + (i / 5) * 119, Length_Click);
+				teclaLength[i] = AddKey(this, "S" + (i + 1).ToString(), "m", 3 + (i % 5) * 193, 122 + (i / 5) * 119, Length_Click);
 				teclaLength[i].Tag = i;
 			}
-			AddKey("Exit", "", 829, 624, Exit_Click);
+			AddKey(this, "Exit", "", 829, 624, Exit_Click);
 			UpdateTeclas();
 		}
 
-		private TeclaConfIbTdLight AddKey(string title, string unit, int x, int y, EventHandler click)
+		// A 190x116 key of the full-screen pages of the seed menu (this one and OffsetAntenna).
+		internal static TeclaConfIbTdLight AddKey(Control screen, string title, string unit, int x, int y, EventHandler click)
 		{
 			TeclaConfIbTdLight key = new TeclaConfIbTdLight();
 			key.BackColor = Color.FromArgb(255, 255, 192);
@@ -46,7 +47,7 @@ namespace _Max10SeedConfMain
 			key.UnitY = 72;
 			key.SetBounds(x, y, 190, 116);
 			key.Click += click;
-			Controls.Add(key);
+			screen.Controls.Add(key);
 			return key;
 		}
 

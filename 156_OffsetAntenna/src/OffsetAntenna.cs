@@ -24,24 +24,9 @@ namespace _Max10SeedConfMain
 			FormBorderStyle = FormBorderStyle.None;
 			StartPosition = FormStartPosition.CenterScreen;
 			ClientSize = new Size(1022, 743);
-			teclaOffset = AddKey("Offset", "m", 3, 3, Offset_Click);
+			teclaOffset = PantallaTool.AddKey(this, "Offset", "m", 3, 3, Offset_Click);
 			teclaOffset.Dato = BackInfoPilot.OffsetAntenaY.ToString("0.00");
-			AddKey("Exit", "", 829, 624, Exit_Click);
-		}
-
-		private TeclaConfIbTdLight AddKey(string title, string unit, int x, int y, EventHandler click)
-		{
-			TeclaConfIbTdLight key = new TeclaConfIbTdLight();
-			key.BackColor = Color.FromArgb(255, 255, 192);
-			key.Title0Text = title;
-			key.Title1Enabled = false;
-			key.UnitText = unit;
-			key.DatoY = 55;
-			key.UnitY = 72;
-			key.SetBounds(x, y, 190, 116);
-			key.Click += click;
-			Controls.Add(key);
-			return key;
+			PantallaTool.AddKey(this, "Exit", "", 829, 624, Exit_Click);
 		}
 
 		private void Offset_Click(object sender, EventArgs e)
