@@ -26,10 +26,6 @@ public class MainWindowSteerTests : IDisposable
 		foreach (string k in Keys)
 			using (RegistryKey key = Registry.Users.OpenSubKey(k))
 				saved[k] = key == null ? null : key.GetValueNames().ToDictionary(n => n, n => key.GetValue(n));
-		// the installed files whose absence closes the program, and the steering message texts
-		Install("configDr.ini", "");
-		Install("config1.ini", "");
-		Install("Pro/LogError_AGC_MESSAGE_STE.txt", string.Join("\n", Enumerable.Range(0, 64).Select(i => i + "\tmsg" + i + "\tmsg" + i)));
 	}
 
 	static readonly string Dir = Path.GetDirectoryName(typeof(MainForm).Assembly.Location);
@@ -276,14 +272,15 @@ public class MainWindowSteerTests : IDisposable
 	public void J28J29SteeringMessagesAreShownLoggedAndReported()
 	{
 		using (var steering = DeviceStandIn.Start("steering"))
-		using (var w = new MainWindow(Pilot(steering, BackInfoPilot.Pilot.TypePilot.CANSteer)))
+		using (var w = new MainWindow(() => { Pilot(steering, BackInfoPilot.Pilot.TypePilot.CANSteer)(); BackInfoPilot.Pilot.EnableNumberInMsn = true; }))
 		{
 			Linked(w);
 			var guru = w.Get<GuruCom>("guruCom");
 			// engage without a guide line: the controller answers steering message 1
 			guru.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 19, 255, 255, uint.MaxValue);
 			Tick(w, () => HeaderMessage.Showing, 3000);
-			Assert.Equal("msg1", w.Get<_LabelGl.LabelGl>("headerLabelGl").Text);
+			// the shipped table (023_part/data/Pro) has a line, with no text, for every number
+			Assert.Equal("1: ", w.Get<_LabelGl.LabelGl>("headerLabelGl").Text);
 			Assert.Empty(ReportBuffer.Messages);   // the log is off
 			w.Get<CheckBox>("modeCheckBox").Checked = true;
 			w.Click("OnMessageFilterChanged");

@@ -18,9 +18,6 @@ public class MainWindowWorkTests : IDisposable
 	public MainWindowWorkTests()
 	{
 		Directory.CreateDirectory(dir);
-		// the configuration files whose absence closes the program
-		File.WriteAllText(Path.Combine(dir, "configDr.ini"), "");
-		File.WriteAllText(Path.Combine(dir, "config1.ini"), "");
 		GuidanceFlags.MappingRunning = GuidanceFlags.WorkRunning = GuidanceFlags.df = false;
 		AppFlags.JobOpen = AppFlags.StartRequested = AppFlags.SavePending = false;
 		_MapJobJr.MapJobJr.LimitCapacityReached = false;
@@ -42,7 +39,6 @@ public class MainWindowWorkTests : IDisposable
 		{
 			BackInfoPilot.ValoresFabrica();
 			AppFlags.JobFolder = dir;
-			AppState.Paths.ConfigDirectory = dir;
 			if (settings != null) settings();
 		});
 		Fix();
@@ -149,6 +145,18 @@ public class MainWindowWorkTests : IDisposable
 		TickUntil(() => AreaRate.HectaresPerHour == 0f, 3000);
 		Assert.Equal(0f, AreaRate.HectaresPerHour);
 		Assert.Equal(4.5f, AreaRate.StartHectares);
+	}
+
+	// The configuration files shipped next to the program (023_part/data): the refresh timer's slow
+	// block saves and closes the window once either is missing four runs in a row.
+	[Fact]
+	public void ShippedConfigurationFilesKeepTheWindowOpen()
+	{
+		Open(() => BackInfoPilot.ModesWorkSystem.Pilot = true);
+		bool closing = false;
+		Answer<CMensajesFP.CMensajeOK>(f => { closing = true; KeypadTests.Press(f, "OK"); }, () => Ticks(5 * w.Get<int>("colorPhase")));
+		Assert.False(closing);
+		Assert.False(w.Form.IsDisposed);
 	}
 
 	[Fact]
