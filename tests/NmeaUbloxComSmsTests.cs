@@ -99,6 +99,38 @@ public class NmeaUbloxComSmsTests
 		}
 	}
 
+	// A receiver that kept sending while the port was closed (MainForm closes it while a dialog is
+	// open): on reopening, the input queue is full and refills as fast as it is read, so its count
+	// stays the same; the sentences after the backlog are still read.
+	[Fact]
+	public void SentencesAfterABacklogFromAClosedPortAreRead()
+	{
+		using (var pty = new PtyPair())
+		{
+			NmeaUbloxComSms nmeaCom;
+			using (Form window = Open(pty, out nmeaCom))
+			{
+				nmeaCom.serialPort1.Close();
+				NmeaUbloxComSms.Rs232.FrameGGAString = null;
+				string old = "$GPGGA,000000.00,2527.57714,S,04919.03818,W,4,12,0.8,934.0,M,2.1,M,,*55\r\n";
+				string last = "$GPGGA,123519.00,2527.57714,S,04919.03818,W,4,12,0.8,934.0,M,2.1,M,,*58\r\n";
+				// more than the closed port's queue and the line's buffers take: the writer waits
+				var writer = new Thread(() =>
+				{
+					try { for (int i = 0; i < 800; i++) pty.Write(old); pty.Write(last); }
+					catch (IOException) { } // the pair closed on a writer left waiting
+				}) { IsBackground = true };
+				writer.Start();
+				Thread.Sleep(500);
+				nmeaCom.serialPort1.Open();
+				nmeaCom.serialPort1.DiscardInBuffer();
+				Until(() => (NmeaUbloxComSms.Rs232.FrameGGAString ?? "").StartsWith("$GPGGA,123519"), 5000);
+				nmeaCom.serialPort1.Close();
+				Assert.StartsWith("$GPGGA,123519", NmeaUbloxComSms.Rs232.FrameGGAString);
+			}
+		}
+	}
+
 	[Fact]
 	public void GgaWithoutFixClearsTheFix()
 	{

@@ -3,7 +3,10 @@
 // own fields, and the fields of the program's objects they hold, e.g. a communication component or an
 // embedded control, up to three levels) and raises each port's existing DataReceived handlers through
 // SerialPort's internal OnDataReceived, once per arrival, on its own thread as .NET raises the event on
-// a worker thread. Program.Main calls Start(); tests start it themselves (tests/Helpers/DeviceStandIn.cs).
+// a worker thread. A port that holds unread bytes is served again, as Windows raises the event again
+// while data waits: at once when the count changed, else every RetryMs (the handler may have left the
+// bytes for a whole frame, or read them all while the line refilled its full input queue to the same
+// count). Program.Main calls Start(); tests start it themselves (tests/Helpers/DeviceStandIn.cs).
 // A form is seen once it is shown (Application.OpenForms).
 using System;
 using System.Collections.Generic;
@@ -15,12 +18,14 @@ using System.Windows.Forms;
 
 public static class SerialDataPump
 {
-	const int PollMs = 10, Depth = 3;
+	const int PollMs = 10, Depth = 3, RetryMs = 100;
 
 	static Thread thread;
 	static readonly Dictionary<Type, FieldInfo[]> fieldsOf = new Dictionary<Type, FieldInfo[]>();
-	// bytes waiting in the port after its handler last ran; -1 = raise again (the handler took some)
-	static readonly ConditionalWeakTable<SerialPort, StrongBox<int>> waiting = new ConditionalWeakTable<SerialPort, StrongBox<int>>();
+	// per port: the bytes waiting after its handler last ran (-1 = raise again: the handler took
+	// some) and when it ran
+	sealed class Served { public int Waiting, Tick; }
+	static readonly ConditionalWeakTable<SerialPort, Served> served = new ConditionalWeakTable<SerialPort, Served>();
 	static MethodInfo onDataReceived;
 
 	public static void Start()
@@ -47,13 +52,14 @@ public static class SerialDataPump
 			{
 				try
 				{
-					StrongBox<int> last = waiting.GetOrCreateValue(port);
+					Served last = served.GetOrCreateValue(port);
 					int n = port.IsOpen ? port.BytesToRead : 0;
-					if (n == 0) { last.Value = 0; continue; }
-					if (n == last.Value) continue;
+					if (n == 0) { last.Waiting = 0; continue; }
+					if (n == last.Waiting && Environment.TickCount - last.Tick < RetryMs) continue;
 					onDataReceived.Invoke(port, chars);
+					last.Tick = Environment.TickCount;
 					int m = port.IsOpen ? port.BytesToRead : 0;
-					last.Value = m > 0 && m < n ? -1 : m;
+					last.Waiting = m > 0 && m < n ? -1 : m;
 				}
 				catch (Exception e)
 				{
