@@ -215,7 +215,7 @@ public class GlWidgetTests
 		Assert.True(shown);
 		Assert.Equal(1, answer);
 		Assert.False(box.Visible); // MF.13's wait on Visible ends at once
-		Assert.Equal(0, root.Controls.GetChildIndex(box)); // shown on top
+		Assert.Equal(root.Controls.Count - 1, root.Controls.GetChildIndex(box)); // shown on top
 	}
 
 	[Fact] // A notice returns at once and a tap on it closes it.

@@ -208,6 +208,15 @@ public class MainWindowWorkTests : IDisposable
 		}
 	}
 
+	// A tap at (x, y) on the form, as WinForms delivers it: MouseDown, Click, MouseUp.
+	void Tap(int x, int y)
+	{
+		var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+		w.Call("OnMapMouseDown", w.Form, e);
+		w.Call("HandleClickEvent", w.Form, e);
+		w.Call("HandleMouseUpCamera", w.Form, e);
+	}
+
 	static void Raise(object control, string method)
 	{
 		control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
@@ -478,10 +487,11 @@ public class MainWindowWorkTests : IDisposable
 	{
 		Open();
 		BackInfoPilot.Zoom = 100;
-		w.Click("OnZoomInClick");
+		// taps on the zoom keys (c_Pp5 at 947, 268, c_Pp1 at 877, 268), which lie on their frame
+		Tap(980, 290);
 		Assert.Equal(Math.Min(100 * BackInfoPilot.ZoomMulti, BackInfoPilot.ZoomMin), BackInfoPilot.Zoom, 3);
 		Assert.Equal((float)BackInfoPilot.Zoom, _MapJobJr.MapJobJr.ZoomGeneral);
-		w.Click("OnZoomOutClick");
+		Tap(910, 290);
 		Assert.Equal(100.0, BackInfoPilot.Zoom, 3);
 		float pitch = BackInfoPilot.Rendering.CameraVertAngleConst;
 		// a drag on the map (where no key is) turns the camera; reset puts it back

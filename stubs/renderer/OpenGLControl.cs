@@ -56,8 +56,8 @@ namespace _OpenGLControl
         }
 
         /// <summary>
-        /// Paints this control at the origin of g and then its visible children, index 0 last (on
-        /// top), each clipped to its parent.
+        /// Paints this control at the origin of g and then its visible children in the order they
+        /// were added (a later one over an earlier one), each clipped to its parent.
         /// </summary>
         public void PaintTree(Graphics g)
         {
@@ -65,7 +65,7 @@ namespace _OpenGLControl
             GraphicsState state = g.Save();
             g.IntersectClip(new Rectangle(0, 0, Width, Height));
             OnPaint(new PaintEventArgs(g, new Rectangle(0, 0, Width, Height)));
-            for (int i = Controls.Count - 1; i >= 0; i--)
+            for (int i = 0; i < Controls.Count; i++)
             {
                 OpenGLControl child = Controls[i] as OpenGLControl;
                 if (child == null || !child.Visible)
@@ -77,6 +77,13 @@ namespace _OpenGLControl
             }
             g.Restore(state);
             target = null;
+        }
+
+        /// <summary>On top of its siblings: drawn last and hit first (the last index, as drawn here).</summary>
+        public new void BringToFront()
+        {
+            if (Parent != null)
+                Parent.Controls.SetChildIndex(this, Parent.Controls.Count - 1);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -272,10 +279,11 @@ namespace _OpenGLControl
 
         #region input: the form's mouse events routed to the child under the pointer
 
-        // The child (at any depth) under p, p in this control's coordinates; the topmost wins.
+        // The child (at any depth) under p, p in this control's coordinates; the topmost (the last
+        // added) wins.
         private OpenGLControl HitChild(Point p)
         {
-            for (int i = 0; i < Controls.Count; i++)
+            for (int i = Controls.Count - 1; i >= 0; i--)
             {
                 OpenGLControl c = Controls[i] as OpenGLControl;
                 if (c == null || !c.Visible || !c.Bounds.Contains(p))
