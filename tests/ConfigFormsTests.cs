@@ -224,7 +224,7 @@ public class ConfigFormsTests
 		Assert.True(BackInfoPilot.EnableInfoFabricante);
 		Assert.True(BackInfoPilot.PanelsEnable.LogTest);
 		Assert.False(BackInfoPilot.PanelsEnable.SimulatorSteer);
-		Assert.False(BackInfoPilot.EnableKeyOtherConf);
+		Assert.True(BackInfoPilot.EnableKeyOtherConf);
 	}
 
 	static void Mouse(Control control, string handler)

@@ -66,22 +66,23 @@ public class MainWindowSeedTests
 		}
 	}
 
-	// J10: a toggle of the other configuration is kept after the window reloads its settings.
+	// J10: a toggle of the other configuration is kept after the window reloads its settings. Its
+	// key shows on the factory settings until the dialog's own toggle hides it.
 	[Fact]
 	public void J10_OtherConfigurationToggleIsSaved()
 	{
 		using (var w = Window())
 		{
-			bool shown = BackInfoPilot.EnableKeyOtherConf;
+			Assert.True(w.Get<Button>("okButton").Visible);
 			KeypadTests.WhileModal<_OtherConfPilot.OtherConfPilot>(f =>
 			{
 				KeypadTests.Click(f.Controls["EnableKeyOtherConf"]);
 				KeypadTests.Press(f, "OK");
 			}, () => w.Click("OnNewJobClick"));
-			Assert.Equal(!shown, BackInfoPilot.EnableKeyOtherConf);
-			Assert.Equal(!shown, w.Get<Button>("okButton").Visible);
+			Assert.False(BackInfoPilot.EnableKeyOtherConf);
+			Assert.False(w.Get<Button>("okButton").Visible);
 			BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, true);
-			Assert.Equal(!shown, BackInfoPilot.EnableKeyOtherConf);
+			Assert.False(BackInfoPilot.EnableKeyOtherConf);
 		}
 	}
 

@@ -83,7 +83,6 @@ public class MainWindowSteerTests : IDisposable
 				key.SetValue("PortName", steering.PortName);
 			BackInfoPilot.ModesWorkSystem.Pilot = true;
 			BackInfoPilot.Pilot.TypePilot1 = type;
-			BackInfoPilot.Pilot.EnableCode1 = true;
 			if (gps != null) BackInfoPilot.PortAntenaNumber = gps.PortName;
 		};
 	}
@@ -139,6 +138,36 @@ public class MainWindowSteerTests : IDisposable
 			w.Click("OnSendCommandClick");
 			Tick(w, () => gps.Received.Length > 1, 2000);
 			Assert.Equal(new[] { "PSAM,0", "str-868269720" }, gps.Received);
+		}
+	}
+
+	// The steering link as the running program keeps it: on the factory settings its aux thread
+	// polls the controller, and the refresh timer's watchdog sees the controller's traffic.
+	[Fact]
+	public void AuxThreadPollsTheControllerOnFactorySettings()
+	{
+		using (var steering = DeviceStandIn.Start("steering"))
+		using (var w = new MainWindow(Pilot(steering, BackInfoPilot.Pilot.TypePilot.CANSteer)))
+		{
+			var aux = new Thread((ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), w.Form, "RunAuxThreadLoop"));
+			w.Set("BackgroundThread", aux);
+			aux.Start();
+			try
+			{
+				var watch = System.Diagnostics.Stopwatch.StartNew();
+				while (!GuruCom.Status.ThereIsCommPilot && watch.ElapsedMilliseconds < 8000)
+				{
+					w.Call("OnRefreshTimerTick", w.Form, EventArgs.Empty);
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+				Assert.True(GuruCom.Status.ThereIsCommPilot);
+			}
+			finally
+			{
+				w.Set("Closing", true);
+				aux.Join();
+			}
 		}
 	}
 

@@ -139,12 +139,22 @@ public class MainWindowWorkTests : IDisposable
 		area.ItemIndex = 1;
 		var info = w.Get<_SeriInfoPilot.SeriInfo>("infoStore");
 		info.MainInfoCompu.LoteMap.Hectareas = 4.5f;
+		// an hour of work before the reset
 		AreaRate.HectaresPerHour = 3f;
+		AreaRate.ElapsedMs = 3600000;
 		_MapJobJr.MapJobJr.Hectareas = 45000f;
 		Hold(area, 3000);
 		TickUntil(() => AreaRate.HectaresPerHour == 0f, 3000);
 		Assert.Equal(0f, AreaRate.HectaresPerHour);
 		Assert.Equal(4.5f, AreaRate.StartHectares);
+		// 0.1 ha in the 36 s worked since: 10 ha/h, on item 1
+		GuidanceFlags.MappingRunning = true;
+		_MapJobJr.MapJobJr.Hectareas = 46000f;
+		AreaRate.LastTick = Environment.TickCount - 36000;
+		w.Call("UpdateAreaMeasure");
+		w.Call("RefreshPanels", true);
+		Assert.InRange(AreaRate.HectaresPerHour, 9.9f, 10f);
+		Assert.Equal(AreaRate.HectaresPerHour.ToString("### ##0.0"), area.Text);
 	}
 
 	// The configuration files shipped next to the program (023_part/data): the refresh timer's slow
@@ -237,6 +247,9 @@ public class MainWindowWorkTests : IDisposable
 		// a new job, then the first one opened again, with a range
 		Assert.True(manage(f => Button(f, "btnJobNew")));
 		Assert.Equal("Map1", BackInfoPilot.FileToJob);
+		// the job key shows it from the next refresh
+		Ticks(1);
+		Assert.Equal("Map1", w.Get<_KeyMultiInfoGl.KeyMultiInfoGl>("keyInfoPanelC").Text);
 		Assert.True(manage(f =>
 		{
 			((ListBox)f.Controls.Find("lstJobs", true)[0]).SelectedItem = "Map0";

@@ -164,18 +164,22 @@ public class SeedConfigMenuTests
 	}
 
 	[Fact]
-	public void SeedPickerClosesWithoutChangingTheSeed()
+	public void SeedPickerClosesWithoutChangingTheSeedOrThePilotSettings()
 	{
-		var menu = Menu();
+		var menu = Menu(modulePort: "seedport");
 		try
 		{
 			BackInfoSeed.Seed.TypeSeed = 3;
 			BackInfoSeed.SaveToRegistry();
+			BackInfoPilot.AnchoLabor = 6.5f;
 			// the seed keys carry the seed numbers in hidden strings (their Tags): only the end key is touched
 			Touch(menu, "TeclaConfIbTdLight18", On<SeleccionSemilla>(f => Click(Field<Control>(f, "teclaFin"))));
 			BackInfoSeed.GetInfoFromRegistry(true);
 			Assert.Equal(3, BackInfoSeed.Seed.TypeSeed);
 			Assert.True(Field<Control>(menu, "TabControl1").Visible);
+			// the picker reads the pilot settings where the program keeps them
+			Assert.Equal(6.5f, BackInfoPilot.AnchoLabor);
+			Assert.Equal("seedport", BackInfoPilot.PortModuleNumber);
 		}
 		finally { Shut(menu); }
 	}

@@ -66,6 +66,35 @@ public class SeedServiceMenusTests
 		}
 	}
 
+	// Behind the password (the test answers the keypad as an accepted entry would, as no password
+	// is known): a sensor switched in the factory menu stays switched through the seed menu's exit.
+	[Fact]
+	public void FactoryMenuEditSurvivesTheSeedMenusExit()
+	{
+		var menu = Menu();
+		try
+		{
+			var before = new BackInfoSeedToSyncro();
+			before.GetInfoFromRegistry();
+			Touch(menu, "TeclaConfIbTd_Seed",
+				On<_CargarNum.CargarNum>(f => { f.Resu = true; f.Close(); }),
+				On<_Max10SeedConfFabr.Max10SeedConfFabr>(fabr =>
+				{
+					Touch(fabr, "Sensors", On<_Max10SeedConfFabr.SeedConfSensors>(f =>
+					{
+						Click(f.Controls.OfType<_BarSeedConfConect.BarSeedConfConect>().ElementAt(2));
+						Press(f, "Exit");
+					}));
+					Touch(fabr, "Exit");
+				}));
+			Touch(menu, "TeclaConfIbTdLight19");
+			var after = new BackInfoSeedToSyncro();
+			after.GetInfoFromRegistry();
+			Assert.Equal(before.lSetEnable0 ^ 4u, after.lSetEnable0);
+		}
+		finally { Shut(menu); }
+	}
+
 	[Fact]
 	public void ResellerMenuHandsBackWhatTheModuleDialogAsks()
 	{

@@ -1300,6 +1300,8 @@ namespace _Max10SeedConfMain
                 cargarNum.Close();
                 m_Max10SeedConfFabr.Max10SeedConfFabrUpdate();
                 m_Max10SeedConfFabr.ShowDialog();
+                // The factory menu saves the module settings: the copy kept here is read again.
+                backInfoSeedToSyncro.GetInfoFromRegistry();
                 UpdateTeclas();
             }
             else
@@ -1347,6 +1349,7 @@ namespace _Max10SeedConfMain
                 BackInfoSeed.SaveToRegistry();
                 m_Max10SeedConfReventa.Max10SeedConfReventaUpdate();
                 m_Max10SeedConfReventa.ShowDialog();
+                backInfoSeedToSyncro.GetInfoFromRegistry();
                 // Flags are only copied when raised, so requests already pending here are never
                 // cleared by the sub-dialog.
                 if (Max10SeedConfReventa.Resu.SeedSyncro)

@@ -52,7 +52,7 @@ namespace _Max10SeedConfMain
             InitializeComponent();
             // Runs after InitializeComponent so the final Width and Height are used for centring.
             base.Location = new Point((Screen.PrimaryScreen.Bounds.Width - base.Width) / 2, (Screen.PrimaryScreen.Bounds.Height - base.Height) / 2);
-            BackInfoPilot.GetInfoFromRegistry(StringTable.av(-276050975), true);
+            BackInfoPilot.GetInfoFromRegistry(StringTable.Get(-868259438), true);
             // Both settings loads must run before ApplyIdioma, which reads BackInfoPilot.Idioma.
             BackInfoSeed.GetInfoFromRegistry(true);
             ApplyIdioma();

@@ -91,12 +91,12 @@ public sealed partial class MainForm : Form
                 break;
             case 2: keyInfoPanelE.Text = GpsHelperComun.Speed.Average.Value.ToString("### ##0.0"); break;
         }
-        // Item 0 shows the hectares worked on the lot map; any other index shows
-        // VirtualAntenna.ia.
+        // Item 0 shows the hectares worked on the lot map; any other index shows the hectares per
+        // hour since the meter was last reset.
         if (hectaresPanel.ItemIndex == 0)
             hectaresPanel.Text = infoStore.MainInfoCompu.LoteMap.Hectareas.ToString("### ##0.0");
         else
-            hectaresPanel.Text = VirtualAntenna.ia.ToString("### ##0.0");
+            hectaresPanel.Text = AreaRate.HectaresPerHour.ToString("### ##0.0");
         switch (keyInfoPanelG.ItemIndex) {
             case 0:
                 // Tiempo carries hours with a fractional part; the fraction is turned into

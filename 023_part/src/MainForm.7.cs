@@ -30,6 +30,7 @@ public sealed partial class MainForm : Form
         // The baseline is the current map area, so the rate counts only hectares worked after this
         // reset.
         AreaRate.StartHectares = infoStore.MainInfoCompu.LoteMap.Hectareas;
+        AreaRate.ElapsedMs = 0;
         AreaRate.LastTick = Environment.TickCount;
         ShowMessageById(58, 482);
     }

@@ -200,9 +200,11 @@ public static class DisplayUpdater
 		frameDrawn = false;
 	}
 
+	// A dialog's changes (a job, the modes) reach the keys: the refresh timer redraws them too.
 	public static void RefreshAll()
 	{
 		frameDrawn = false;
+		AppFlags.RefreshColorsPending = true;
 	}
 
 	public static void hz()

@@ -579,7 +579,8 @@ namespace _BackInfoPilot
 			PlayStopExternEnable = false;
 
 			EnableInfoFabricante = false;
-			EnableKeyOtherConf = false;
+			// The key that opens the other settings shows until that dialog's own toggle hides it.
+			EnableKeyOtherConf = true;
 			EnableKeyTestSensor = false;
 			EnablePanelCorteVirtualInfoTest = false;
 			EnableInfoThread = false;
@@ -615,9 +616,11 @@ namespace _BackInfoPilot
 
 			Pilot.TypePilot1 = Pilot.TypePilot.None;
 			Pilot.AjusteLineaGuia = 0f;
-			Pilot.EnableCode1 = false;
-			Pilot.EnableCode2 = false;
-			Pilot.EnableCode3 = false;
+			// The aux thread polls the steering controller (1) and sends it the fast GPS frames (2)
+			// and the position data (3) only with these on.
+			Pilot.EnableCode1 = true;
+			Pilot.EnableCode2 = true;
+			Pilot.EnableCode3 = true;
 			Pilot.EnableInfoDriftLine = false;
 			Pilot.EnableInfoFactory = false;
 			Pilot.EnableLogMsnFFF8P30 = false;

@@ -33,12 +33,9 @@ namespace _VirtualAntenna
         public static float ResuAzimutGrade;
         // Turn rate of ResuAzimutRad in rad/s, times FactorAjustmentSpeedAngular.
         public static float SpeedAngular;
-        // Speed of the point in km/h.
-        public static float ia;
 
         static CPointF lastAntenna;
         static bool haveAntenna;
-        static int lastTick;
         static readonly List<float> azimuths = new List<float>();
         static readonly List<float> rates = new List<float>();
         static float lastAzimuth;
@@ -51,7 +48,6 @@ namespace _VirtualAntenna
             azimuths.Clear();
             rates.Clear();
             SpeedAngular = 0;
-            ia = 0;
         }
 
         /// <summary>
@@ -60,12 +56,10 @@ namespace _VirtualAntenna
         /// </summary>
         public static void UpdatePoint(CPointF antenna, bool reverse)
         {
-            int tick = Environment.TickCount;
             if (!haveAntenna)
             {
                 lastAntenna = antenna;
                 haveAntenna = true;
-                lastTick = tick;
                 return;
             }
             // The first move (at least 0.2 m) gives the course the point starts behind.
@@ -74,19 +68,13 @@ namespace _VirtualAntenna
                 return;
             }
             float course = GeometryGua.GetRadianFromTwoPoint(lastAntenna, antenna);
-            CPointF old = ResuPoint;
             // Once placed, a point behind is pulled along the line joining it to the antenna.
             bool trail = Setup.OffsetVertical > 0 && Status.IsValid;
             float azimuth = trail ? GeometryGua.GetRadianFromTwoPoint(ResuPoint, antenna) : course;
             ResuPoint = GeometryGua.GetNewPointOrgRadLong(antenna, azimuth, -Setup.OffsetVertical);
-            if (Status.IsValid && tick != lastTick)
-            {
-                ia = (float)(GeometryGua.GetDistanceTwoAbsPointF(old, ResuPoint) / ((tick - lastTick) / 1000.0) * 3.6);
-            }
             ResuAzimutRad = Average(azimuths, azimuth, Setup.ResuAzimutRadAverageCount);
             ResuAzimutGrade = (float)((ResuAzimutRad * 180.0 / Math.PI + 360.0) % 360.0);
             lastAntenna = antenna;
-            lastTick = tick;
             Status.IsValid = true;
         }
 
