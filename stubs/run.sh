@@ -3,9 +3,12 @@
 # is set, the pty shim, the two small programs the program starts (stubs/wince: cam.exe into the
 # program's folder, GPS_Car.exe into the SD card folder), one socat pty pair per stand-in in
 # stubs/devices (its app end linked as $RUN_DIR/<name>, e.g. stubs/bin/run/gps; its log in
-# $RUN_DIR/<name>.log), the port settings naming those links, then bin/Debug/net48/App.exe under Mono
-# with the shim preloaded, MONO_IOMAP=all, LANG=C.UTF-8 and a registry kept in $RUN_DIR/registry
-# between runs. Stand-ins stop when the program ends.
+# $RUN_DIR/<name>.log), the port settings naming those links (the module port names the section
+# module when the stored settings have the sections mode on, else the seed module), then
+# bin/Debug/net48/App.exe under Mono, in $RUN_DIR, with the shim preloaded, MONO_IOMAP=all,
+# LANG=C.UTF-8 and a registry kept in $RUN_DIR/registry between runs. The licence service tool (022)
+# opens its ports by name (COM1-COM4) in the working directory: $RUN_DIR/COM2 links to the licence
+# programmer. Stand-ins and that link go when the program ends.
 #   bash stubs/run.sh
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
@@ -15,7 +18,7 @@ mkdir -p "$root/stubs/bin"
 mkdir -p "$run"
 run="$(cd "$run" && pwd)"
 pids=()
-trap 'for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done' EXIT
+trap 'for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done; rm -f "$run/COM2"' EXIT
 
 if [ -z "${DISPLAY:-}" ]; then
 	Xvfb :98 -screen 0 1024x768x24 -nolisten tcp >/dev/null 2>&1 &
@@ -61,7 +64,9 @@ export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$run/registry}"
 # PORT SETTINGS: each program port names its stand-in's link. They are written through the
 # program's own settings stores (a missing store gets its factory values first, as the program
 # itself would), so value names and formats are theirs:
-#   BackInfoPilot (HKU\<key MainForm loads>)  PortAntenaNumber = gps, PortModuleNumber = seedmodule,
+#   BackInfoPilot (HKU\<key MainForm loads>)  PortAntenaNumber = gps, PortModuleNumber = seedmodule
+#                                             (sectionmodule with ModesWorkSystem.SectionSeed on:
+#                                             the section bar, 010, talks on that port),
 #                                             PortModuleMFRNumber = masterflow,
 #                                             PortModuleSwicheraNumber = switch, DriveSD = $run/sd
 #   BackInfoSeed (HKU\Software\BackInfoSemi\Data, PortPortNumber) = seedmodule (SeedCom)
@@ -87,7 +92,7 @@ static class Ports
 		string key = (string)Type.GetType("StringTable, App").GetMethod("Get", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { -868259438 });
 		BackInfoPilot.GetInfoFromRegistry(key, true);
 		BackInfoPilot.PortAntenaNumber = run + "/gps";
-		BackInfoPilot.PortModuleNumber = run + "/seedmodule";
+		BackInfoPilot.PortModuleNumber = run + (BackInfoPilot.ModesWorkSystem.SectionSeed ? "/sectionmodule" : "/seedmodule");
 		BackInfoPilot.PortModuleMFRNumber = run + "/masterflow";
 		BackInfoPilot.PortModuleSwicheraNumber = run + "/switch";
 		BackInfoPilot.DriveSD = run + "/sd";
@@ -104,4 +109,6 @@ CS
 mcs -nologo -r:"$app/App.exe" -r:System.Windows.Forms.dll -out:"$root/stubs/bin/ports.exe" "$root/stubs/bin/ports.cs"
 MONO_PATH="$app" mono "$root/stubs/bin/ports.exe" "$run"
 
+ln -sfn "$run/licenceprogrammer" "$run/COM2"
+cd "$run"
 LD_PRELOAD="$root/stubs/bin/ptyshim.so" mono "$app/App.exe" "$@"

@@ -110,7 +110,8 @@ public class LicenceTests : IDisposable
 						KeypadTests.Click(Field<Button>(tool, "btLiAccept"))));
 				Assert.False(File.Exists(@"\SDCard\MapeadorLic.dat"));
 
-				// the serial exchange on COM2 (a link to the stand-in, as the start script makes)
+				// the serial exchange on COM2: a link to the stand-in in the working directory, as the start
+				// script makes in its run folder
 				Directory.SetCurrentDirectory(sd);
 				System.Diagnostics.Process.Start("ln", "-s " + programmer.PortName + " COM2").WaitForExit();
 				Field<ComboBox>(tool, "comboSerialPort").SelectedIndex = 1;
