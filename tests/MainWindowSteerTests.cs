@@ -99,6 +99,15 @@ public class MainWindowSteerTests : IDisposable
 		Assert.True(GuruCom.Status.ThereIsCommPilot);
 	}
 
+	// A job open on its AB line (J15), the controller linked and the GPS fixed.
+	static void OnTheJobsLine(MainWindow w)
+	{
+		AppFlags.JobOpen = true;
+		_LinePatron.LinePatron.LoadPatronFromTwoPoint(false, new TypesPoint.CPointF(0, 0), new TypesPoint.CPointF(0, 100));
+		Linked(w);
+		Tick(w, () => GpsHelperComun.Status.SignAvailable);
+	}
+
 	// Answers the modal dialog of type T that `show` opens; gives it back once it has closed.
 	static T Modal<T>(Action show, Action<T> answer = null) where T : Form
 	{
@@ -154,13 +163,7 @@ public class MainWindowSteerTests : IDisposable
 			aux.Start();
 			try
 			{
-				var watch = System.Diagnostics.Stopwatch.StartNew();
-				while (!GuruCom.Status.ThereIsCommPilot && watch.ElapsedMilliseconds < 8000)
-				{
-					w.Call("OnRefreshTimerTick", w.Form, EventArgs.Empty);
-					Application.DoEvents();
-					Thread.Sleep(10);
-				}
+				KeypadTests.Pump(() => { w.Call("OnRefreshTimerTick", w.Form, EventArgs.Empty); return GuruCom.Status.ThereIsCommPilot; }, 8000);
 				Assert.True(GuruCom.Status.ThereIsCommPilot);
 			}
 			finally
@@ -213,12 +216,8 @@ public class MainWindowSteerTests : IDisposable
 		using (var gps = Gps())
 		using (var w = new MainWindow(Pilot(steering, BackInfoPilot.Pilot.TypePilot.CANSteer, gps)))
 		{
-			AppFlags.JobOpen = true;
-			// the job's AB line (J15)
-			_LinePatron.LinePatron.LoadPatronFromTwoPoint(false, new TypesPoint.CPointF(0, 0), new TypesPoint.CPointF(0, 100));
+			OnTheJobsLine(w);
 			var key = w.Get<_KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl>("simpleInfoAd");
-			Linked(w);
-			Tick(w, () => GpsHelperComun.Status.SignAvailable);
 			// point B of the guide line (J15), then the engage key
 			w.Get<GuruCom>("guruCom").flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 1, 255, 255, uint.MaxValue);
 			w.Click("OnAutoGuideCommandTick");
@@ -256,11 +255,7 @@ public class MainWindowSteerTests : IDisposable
 		using (var gps = Gps())
 		using (var w = new MainWindow(Pilot(steering, BackInfoPilot.Pilot.TypePilot.CANSteer, gps)))
 		{
-			AppFlags.JobOpen = true;
-			// the job's AB line (J15)
-			_LinePatron.LinePatron.LoadPatronFromTwoPoint(false, new TypesPoint.CPointF(0, 0), new TypesPoint.CPointF(0, 100));
-			Linked(w);
-			Tick(w, () => GpsHelperComun.Status.SignAvailable);
+			OnTheJobsLine(w);
 			BackInfoPilot.Pilot.AjusteLineaGuia = 0.10f;
 			w.Click("IncreaseGuideAdjust");
 			Assert.Equal(0.15f, BackInfoPilot.Pilot.AjusteLineaGuia, 3);
