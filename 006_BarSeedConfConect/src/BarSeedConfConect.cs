@@ -36,6 +36,7 @@ namespace _BarSeedConfConect
             
             g_bm_double_buffer = new Bitmap(this.Width,this.Height);
             g_gr_double_buffer = Graphics.FromImage(g_bm_double_buffer);
+            this.Disposed += (s, ev) => { g_gr_double_buffer.Dispose(); g_bm_double_buffer.Dispose(); };
             CalculateInternalDates();
             DrawInfo();
         }
@@ -347,8 +348,12 @@ namespace _BarSeedConfConect
         /// </summary>
         private void BarSeedConfConect_Resize(object sender, EventArgs e)
         {
+            Bitmap bmOld = g_bm_double_buffer;
+            Graphics grOld = g_gr_double_buffer;
             g_bm_double_buffer = new Bitmap(this.Width, this.Height);
             g_gr_double_buffer = Graphics.FromImage(g_bm_double_buffer);
+            grOld.Dispose();
+            bmOld.Dispose();
             CalculateInternalDates();
             DrawInfo();
         }
