@@ -88,8 +88,12 @@ namespace _BarSeedStates
         {
             // A new buffer matching the new size replaces the old one. Positions are then
             // recomputed from the new Width and Height before redrawing.
+            Bitmap oldBuffer = backBuffer;
+            Graphics oldGraphics = backGraphics;
             backBuffer = new Bitmap(this.Width, this.Height);
             backGraphics = Graphics.FromImage(backBuffer);
+            if (oldGraphics != null) oldGraphics.Dispose();
+            if (oldBuffer != null) oldBuffer.Dispose();
             FSetPositionBars();
             DrawInfo();
         }
