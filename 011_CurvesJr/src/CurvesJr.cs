@@ -72,6 +72,7 @@ namespace _CurvesJr
         static int parallelBase = 0;
         static int segmentIndexA = 0;
         static int segmentIndexB = 0;
+        static int segmentPass = 0;
         static double grados;
 
         static List<CPointF> listPointsReference = new List<CPointF>();
@@ -1377,6 +1378,11 @@ namespace _CurvesJr
                             // The middle vertex is placed at half the chord length along the chord
                             // heading, which is the midpoint of points i and i+2.
                             Pa = GeometryGua.GetNewPointOrgRadLong(listPointsBefore[i], RadNew, (float)(D / 2.0));
+                            if (Pa.X == listPointsBefore[i + 1].X && Pa.Y == listPointsBefore[i + 1].Y)
+                            {
+                                i++;
+                                continue;
+                            }
                             listPointsBefore[i + 1] = Pa;
                             i = 0;
 
@@ -1422,6 +1428,11 @@ namespace _CurvesJr
                             RadNew = GeometryGua.GetRadianFromTwoPoint(listPointsAfter[i], listPointsAfter[i + 2]);
 
                             Pa = GeometryGua.GetNewPointOrgRadLong(listPointsAfter[i], RadNew, (float)(D / 2.0));
+                            if (Pa.X == listPointsAfter[i + 1].X && Pa.Y == listPointsAfter[i + 1].Y)
+                            {
+                                i++;
+                                continue;
+                            }
                             listPointsAfter[i + 1] = Pa;
                             i = 0;
                         }
@@ -1715,8 +1726,9 @@ static public void CheckChangeSegemntAndThreeParallel()
                 // SetSegment runs only when the nearest index pair changes. This keeps
                 // NewChangeOfSegment from being raised on every position update while the machine
                 // stays on the same segment.
-                if (segmentIndexA != SgBefore.IndexA || segmentIndexB != SgBefore.IndexB)
+                if (segmentIndexA != SgBefore.IndexA || segmentIndexB != SgBefore.IndexB || segmentPass != parallelIndex + 1)
                 {
+                    segmentPass = parallelIndex + 1;
                     segmentIndexA = SgBefore.IndexA;
                     segmentIndexB = SgBefore.IndexB;
                     SetSegment(listPointsBefore[SgBefore.IndexA], listPointsBefore[SgBefore.IndexB]);
@@ -1728,8 +1740,9 @@ static public void CheckChangeSegemntAndThreeParallel()
             {
 
                 ParallelForEnd = ParallelSide.Current;
-                if (segmentIndexA != SgCurrent.IndexA || segmentIndexB != SgCurrent.IndexB)
+                if (segmentIndexA != SgCurrent.IndexA || segmentIndexB != SgCurrent.IndexB || segmentPass != parallelIndex)
                 {
+                    segmentPass = parallelIndex;
                     segmentIndexA = SgCurrent.IndexA;
                     segmentIndexB = SgCurrent.IndexB;
                     SetSegment(listPointsCurrent[SgCurrent.IndexA], listPointsCurrent[SgCurrent.IndexB]);
@@ -1739,8 +1752,9 @@ static public void CheckChangeSegemntAndThreeParallel()
             {
 
                 ParallelForEnd = ParallelSide.After;
-                if (segmentIndexA != SgAfter.IndexA || segmentIndexB != SgAfter.IndexB)
+                if (segmentIndexA != SgAfter.IndexA || segmentIndexB != SgAfter.IndexB || segmentPass != parallelIndex - 1)
                 {
+                    segmentPass = parallelIndex - 1;
                     segmentIndexA = SgAfter.IndexA;
                     segmentIndexB = SgAfter.IndexB;
                     SetSegment(listPointsAfter[SgAfter.IndexA], listPointsAfter[SgAfter.IndexB]);
@@ -1767,9 +1781,6 @@ static public void CheckChangeSegemntAndThreeParallel()
                             // the after side lowers it. ParallelGuieAbsolute therefore counts
                             // passes with the before side positive.
                             parallelIndex++;
-                            // The lists rotate, so the same index pair now names a segment of
-                            // another pass: forget it, so the segment is set again.
-                            segmentIndexA = -1;
 
                             // The order of these steps matters. The old current list becomes the
                             // after list, then the old before list becomes current, and only then
@@ -1812,7 +1823,6 @@ static public void CheckChangeSegemntAndThreeParallel()
                         {
                             ParallelGuie = 0;
                             parallelIndex--;
-                            segmentIndexA = -1;
 
                             // This mirrors the Before case: the old current list becomes the
                             // before list, and the after list becomes current.
