@@ -58,7 +58,7 @@ public TypeMsn(_RenderingEngine.GradientColor backColor,_RenderingEngine.Gradien
 		{
 
 
-			RenderText(FontFamily, FontBold, 0, FontSize, TextAlign, 0, 0, Width, Height, Text, ForeColor);
+			RenderText(FontFamily, FontBold, 0, FontSize, TextAlign, 0, 0, Width, Height, Text, listMsnIndex >= 0 && listMsnIndex < ListMsn.Count ? ListMsn[listMsnIndex].ForeColor : ForeColor);
 		}
      }
     
@@ -68,11 +68,14 @@ public TypeMsn(_RenderingEngine.GradientColor backColor,_RenderingEngine.Gradien
         get { return listMsnIndex; }
         set
         {
-            // Any value is stored, but the background changes only when the index names an
+            // Any value is stored, but the background and text change only when the index names an
             // existing list.
             listMsnIndex = value;
-            if (listMsnIndex < ListMsn.Count)
+            if (listMsnIndex >= 0 && listMsnIndex < ListMsn.Count)
+            {
                 BackColor = ListMsn[listMsnIndex].BackColor;
+                Text = ListMsn[listMsnIndex].MsnTxtCurrent;
+            }
         }
     }
 
@@ -86,7 +89,7 @@ public TypeMsn(_RenderingEngine.GradientColor backColor,_RenderingEngine.Gradien
 	
     public void UpdateItemSelectedMsnCurrent(string msn)
     {
-		if (listMsnIndex < ListMsn.Count)
+		if (listMsnIndex >= 0 && listMsnIndex < ListMsn.Count)
 		{
 			ListMsn[listMsnIndex].MsnTxtCurrent = msn;
 			Text = msn;
