@@ -48,10 +48,10 @@ namespace _KeyIconTextGl
 
             if (IconImgName != null && IconImgName != string.Empty)
             {
-                // The icon is drawn centred on x, not starting at it, so half its width falls left
-                // of the computed pair start.
+                // The icon is drawn centred half its width right of x, so it starts at the computed
+                // pair start.
                 RenderImage(IconImgName,
-                    x, Height / 2,
+                    x + sIcon.Width / 2, Height / 2,
                     _RenderingEngine.Align.HCenter | _RenderingEngine.Align.VCenter);
 
             }
