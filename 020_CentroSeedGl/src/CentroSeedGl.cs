@@ -30,6 +30,10 @@ namespace _CentroSeedGl
 
         public Bitmap ImageBack0;
 
+        private GradientColor _titleBkgndColor;
+
+        private GradientColor _titleIconColor;
+
         public CentroSeedGl()
         {
             this.SuspendLayout();
@@ -134,7 +138,7 @@ namespace _CentroSeedGl
                 string backImgName = CTitle.BkgndImgName;
                 if (backImgName != null && backImgName != string.Empty)
                 {
-                    this.RenderImage(backImgName, (float)0, (float)0, Align.TopLeft, Flip.None, CTitle.BkgndColor);
+                    this.RenderImage(backImgName, (float)0, (float)0, Align.TopLeft, Flip.None, this._titleBkgndColor ?? CTitle.BkgndColor);
                 }
 
                 // Draw icon
@@ -146,7 +150,7 @@ namespace _CentroSeedGl
                     // added to keep its left edge at the margin.
                     this.RenderImage(iconImgName,
                         CTitle.IconImgLeftMargin + (float)imageSize.Width / 2, (float)titleH / 2, 
-                        Align.MiddleCenter, Flip.None, CTitle.IconColor);
+                        Align.MiddleCenter, Flip.None, this._titleIconColor ?? CTitle.IconColor);
                 }
                 string strTitle = this.GetTitleTxt();
                 
@@ -499,28 +503,34 @@ namespace _CentroSeedGl
                 {
                     // The title background picks green, black or red by how far realVal strays
                     // from baseVal relative to the two tolerances.
-                    CTitle.BkgndColor.SetbyPercent(realVal, baseVal, safePercentTolerance, maxPercentTolerance,
+                    if (this._titleBkgndColor == null)
+                    {
+                        this._titleBkgndColor = new GradientColor(HorzGradientColor.Black1);
+                    }
+                    this._titleBkgndColor.SetbyPercent(realVal, baseVal, safePercentTolerance, maxPercentTolerance,
                         SolidColor.Green,
                         HorzGradientColor.Black1,
                         VertGradientColor.Red2);
 
                     // On the green background the text and icon turn dark to stay readable; any
                     // other result keeps them white.
-                    if (CTitle.BkgndColor.Equals(SolidColor.Green))
+                    if (this._titleBkgndColor.Equals(SolidColor.Green))
                     {
                         this.TitleTxtColor = SolidColor.Black1;
-                        CTitle.IconColor = SolidColor.Black2;
+                        this._titleIconColor = SolidColor.Black2;
                     }
                     else
                     {
                         this.TitleTxtColor = SolidColor.White;
-                        CTitle.IconColor = SolidColor.White;
+                        this._titleIconColor = SolidColor.White;
                     }
                 }
                 else
                 {
                     // With monitoring off, the title goes back to the same colours the constructor
                     // sets.
+                    this._titleBkgndColor = null;
+                    this._titleIconColor = null;
                     CTitle.BkgndColor.Set(HorzGradientColor.Black1);
                     this.TitleTxtColor = SolidColor.White;
                     CTitle.IconColor = SolidColor.Orange1;
@@ -529,6 +539,8 @@ namespace _CentroSeedGl
             else
             {
                 this.ItemIndex = 0;
+                this._titleBkgndColor = null;
+                this._titleIconColor = null;
                 CTitle.BkgndColor.Set(HorzGradientColor.Black1);
                 this.TitleTxtColor = SolidColor.White;
                 CTitle.IconColor = SolidColor.Orange1;
