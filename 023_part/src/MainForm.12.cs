@@ -44,6 +44,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.miniMap.Visible = (false);
         AppFlags.StatusDataCan = false;
         MachineGl.SectionsToUse = false;
+        AppFlags.SectionControlEnabled = false;
         MapJobJr.Setup.SectionsToUse = false;
         MapJobJr.ProcessSects.ModeAuto = false;
         RuntimeFlags.RenderingPilot = false;
