@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using _GnssUtils;
 using _PilotHelper;
 using TypesPoint;
@@ -77,6 +79,25 @@ public class PilotHelperTests
 		finally
 		{
 			File.Delete(file);
+		}
+	}
+
+	// A Spanish terminal writes its decimals with a comma; the records are the same. A coefficient
+	// whose nine decimals round up to a whole number carries into the integer word.
+	[Fact]
+	public void CurveRecordsUnderACommaCultureCarryARoundedUpFraction()
+	{
+		var segment = new PilotHelper.CubicCoeficients { XLinear = 1, XConstant = 2.9999999999, YLinear = 1 };
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+		try
+		{
+			byte[] records = PilotHelper.PatronGuide.GetBezier3erCansteer(Lat0, Lon0, new[] { segment });
+			Assert.Equal(3.0, Coefficient(records, 98), 6);
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentCulture = culture;
 		}
 	}
 }

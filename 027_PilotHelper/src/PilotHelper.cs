@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using _CanonicLine;
 using _FileFuntions;
@@ -199,9 +200,10 @@ namespace _PilotHelper
 
 				// Seven decimals are used here, while converter uses nine, so line coefficients
 				// keep less precision than curve coefficients.
-				var string_1 = aux_a.ToString("0.0000000");
+				var string_1 = aux_a.ToString("0.0000000", CultureInfo.InvariantCulture);
 				var parts = string_1.Split(new[] { '.' });
-				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + parts[1]) * 4.2110812E+09f);
+				AuxFloats.IntegerPart = ((uint)double.Parse(parts[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
+				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + parts[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.IntegerPart);
 				Array.Copy(PacAux2, 0, PackAux, 74, 4);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.FractionPart);
@@ -221,9 +223,10 @@ namespace _PilotHelper
 					AuxFloats.IntegerPart |= 1u;
 				}
 
-				string_1 = aux_b.ToString("0.0000000");
+				string_1 = aux_b.ToString("0.0000000", CultureInfo.InvariantCulture);
 				string[] aux_splits = string_1.Split(new[] { '.' });
-				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + aux_splits[1]) * 4.2110812E+09f);
+				AuxFloats.IntegerPart = ((uint)double.Parse(aux_splits[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
+				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + aux_splits[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.IntegerPart);
 				Array.Copy(PacAux2, 0, PackAux, 82, 4);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.FractionPart);
@@ -243,9 +246,10 @@ namespace _PilotHelper
 					AuxFloats.IntegerPart |= 1u;
 				}
 
-				string_1 = aux_c.ToString("0.0000000");
+				string_1 = aux_c.ToString("0.0000000", CultureInfo.InvariantCulture);
 				var parts2 = string_1.Split(new[] { '.' });
-				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + parts2[1]) * 4.2110812E+09f);
+				AuxFloats.IntegerPart = ((uint)double.Parse(parts2[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
+				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + parts2[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.IntegerPart);
 				Array.Copy(PacAux2, 0, PackAux, 90, 4);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.FractionPart);
@@ -327,15 +331,15 @@ namespace _PilotHelper
 
 				double aux = Math.Abs(value);
 				// Nine decimals leave room for the single-precision product to stay below
-				// uint.MaxValue, since 0.999999999 * 4.211e9 is still under 2^32. The split
-				// assumes '.' is the decimal separator under the current culture; with a comma
-				// separator, parts[1] does not exist.
-				var string_1 = aux.ToString("0.000000000");
+				// uint.MaxValue, since 0.999999999 * 4.211e9 is still under 2^32. The text is
+				// formatted and parsed with the invariant culture, so '.' is always the separator.
+				var string_1 = aux.ToString("0.000000000", CultureInfo.InvariantCulture);
 				var parts = string_1.Split(new[] { '.' });
+				AuxFloats.IntegerPart = ((uint)double.Parse(parts[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
 				// The fraction comes from the text form of the absolute value, so only the decimal
 				// digits are scaled, by about 4.211e9. For example, 2.25 gives the integer word (2
 				// << 2) | 1 = 9 and a fraction word of 0.25 * 4.2110812e9, about 1052770304.
-				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + parts[1]) * 4.2110812E+09f);
+				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + parts[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
 
 				var PacAux2 = new byte[ 0x04];
 				PacAux2 = BitConverter.GetBytes(AuxFloats.IntegerPart);
@@ -570,7 +574,7 @@ namespace _PilotHelper
 			bool first = true;
 
 			IsValid = true;
-			if (IsValidFunction(GeneralCoeficients) == false)
+			if (Status.ErrorBufferNull || Status.ErrorSizeWrong || IsValidFunction(GeneralCoeficients) == false)
 			{
 				IsValid = false;
 				return null;
@@ -619,7 +623,7 @@ namespace _PilotHelper
 			bool first = true;
 
 			IsValid = true;
-			if (IsValidFunction(GeneralCoeficients) == false)
+			if (Status.ErrorBufferNull || Status.ErrorSizeWrong || IsValidFunction(GeneralCoeficients) == false)
 			{
 				IsValid = false;
 				return null;
@@ -692,9 +696,13 @@ namespace _PilotHelper
 			double last_y = 0;
 			bool first_in = true;
 
-			// The buffer is loaded before the check. If loading fails, the check runs on whatever
-			// GeneralCoeficients held before.
+			// The buffer is loaded before the check. If loading fails, the buffer is reported
+			// as invalid.
 			CalcCubicCoeficientsFromBuffer(BuffFull);
+			if (Status.ErrorBufferNull || Status.ErrorSizeWrong)
+			{
+				return false;
+			}
 			foreach (CubicCoeficients coef in GeneralCoeficients)
 			{
 				List<CPointD> points = CalcPointsFromCoeficients(coef, 2, first: true);
