@@ -55,6 +55,10 @@ namespace _ResetPower
             m_Mensaje = new CMensajesFP.Mensaje();
             m_MaxResetSend = 3;
             m_SerialData = string.Empty ;
+            ReceiverState.SentenceReceived = false;
+            ReceiverState.LastSentence = null;
+            ReceiverState.TimeoutCount = 0;
+            ReceiverState.TimedOut = false;
             InitializeComponent();
             // Centers the form on the primary screen. This needs the size set by
             // InitializeComponent, so it must come after that call.
@@ -480,8 +484,8 @@ namespace _ResetPower
                         {
                             // Only the last matching sentence in a chunk is kept. Earlier ones are
                             // overwritten before the timer reads them.
-                            ReceiverState.SentenceReceived  = true;
                             ReceiverState.LastSentence = dataArraySplitted[i];
+                            ReceiverState.SentenceReceived  = true;
                         }
                     }
                     else
@@ -714,8 +718,8 @@ namespace _ResetPower
         #endregion
         #region State
         /// <summary>
-        /// The fields are static, so their values outlive one dialog and carry over into the next
-        /// one opened. MaxRetries and IsArmed are never read in this class.
+        /// The fields are static; the constructor resets the reply state for each dialog opened.
+        /// MaxRetries and IsArmed are never read in this class.
         /// </summary>
         private struct ReceiverState
         {
@@ -724,7 +728,7 @@ namespace _ResetPower
             public static string LastSentence;
             public static int MaxRetries = 3;
             public static bool IsArmed = true;
-            public static bool SentenceReceived = false;
+            public static volatile bool SentenceReceived = false;
             public static int TimeoutCount = 0;
             public static bool TimedOut = false;
         }
