@@ -129,9 +129,12 @@ public class ConfigFormsTests
 				// 100 on the 8 MHz clock is stored as 100 / 4.096 counts
 				WhileModal<_CargarNum.CargarNum>(f => Press(f, "1", "0", "0", "OK"), () => Click(Field<Control>(form, "teclaTimerInterSensor")));
 				WhileModal<_CargarNum.CargarNum>(f => Press(f, "9", "OK"), () => Click(Field<Control>(form, "teclaCountSensorForTest")));
-				// a byte value out of range is refused with a message and not stored
+				// a byte value out of range is refused with a message and not stored: 300, or a fail
+				// time of 13 s (260 counts of 0.05 s)
 				WhileModal<CMensajesFP.CMensajeOK>(m => m.Close(), () =>
 					WhileModal<_CargarNum.CargarNum>(f => Press(f, "3", "0", "0", "OK"), () => Click(Field<Control>(form, "teclaUmbralComparador"))));
+				WhileModal<CMensajesFP.CMensajeOK>(m => m.Close(), () =>
+					WhileModal<_CargarNum.CargarNum>(f => Press(f, "1", "3", "OK"), () => Click(Field<Control>(form, "teclaGlobalTimeForFail"))));
 				Click(Field<Control>(form, "teclaSensibilityMode"));
 				Assert.True(form.ResuSyncro && form.ResuCheckInfo && form.ResuFeedback);
 				Click(Field<Control>(form, "teclaAtras"));
@@ -144,6 +147,7 @@ public class ConfigFormsTests
 		Assert.Equal(24, stored.iTimerInterSensor);
 		Assert.Equal(9, stored.cCountSensorForTest);
 		Assert.Equal(128, stored.cUmbralComparador);
+		Assert.Equal(49, stored.cGlobalTimeForFail);
 		Assert.Equal(1, stored.cSensibilityMode);
 	}
 

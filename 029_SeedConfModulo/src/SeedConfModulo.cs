@@ -300,7 +300,7 @@ namespace _SeedConfModulo
 				try
 				{
 					float f = Convert.ToSingle(this.teclaGlobalTimeForFail.Dato);
-					this.backInfo.cGlobalTimeForFail = (byte)((float)(f / 0.05f));
+					this.backInfo.cGlobalTimeForFail = checked((byte)((float)(f / 0.05f)));
 					this.ResuSyncro = true;
 					this.ResuCheckInfo = true;
 				}
