@@ -8,7 +8,7 @@ using Xunit;
 // MONO_REGISTRY_PATH of the run.
 public class BackInfoStoresTests
 {
-	const string SteerKey = "PilotConfSmsMapeo.ini"; // the key MainForm.8 loads after the steer dialog
+	const string SteerKey = "PilotConfSmsMapeo.ini"; // the key MainForm.Steering loads after the steer dialog
 
 	[Fact]
 	public void SeedSettingsStartFromFactoryAndComeBackAfterSave()
@@ -45,7 +45,7 @@ public class BackInfoStoresTests
 		Assert.Equal(1000, BackInfoSteerSms.ToolConfig1.Width_ui16);
 		Assert.Equal(45, BackInfoSteerSms.EngageConfig1.MaxAngle_i8);
 
-		// the working width goes in cm (MainForm.13); the Stanley and heading gains are two pages
+		// the working width goes in cm (MainForm.ModuleEvents); the Stanley and heading gains are two pages
 		BackInfoSteerSms.ToolConfig1.Width_ui16 = 1250;
 		BackInfoSteerSms.StanleyConfig1.DistanceErrorGain_ui16 = 110;
 		BackInfoSteerSms.StanleyConfig1.HeadingErrorGain_ui16 = 120;

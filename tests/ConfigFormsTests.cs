@@ -204,7 +204,7 @@ public class ConfigFormsTests
 	[Fact]
 	public void OtherPilotSettingsToggleAndAreSavedUnderTheMainWindowKey()
 	{
-		// MF.12 passes StringTable.Get(-868259438), the key it saves and reloads BackInfoPilot under
+		// MainForm.Commands passes StringTable.Get(-868259438), the key it saves and reloads BackInfoPilot under
 		string key = (string)typeof(BackInfoPilot).Assembly.GetType("StringTable")
 			.GetMethod("Get", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { -868259438 });
 		BackInfoPilot.ValoresFabrica();

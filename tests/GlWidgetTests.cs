@@ -7,8 +7,8 @@ using _OpenGLControl;
 using _RenderingEngine;
 using _SeedHelperClass.SeedHelperClass;
 
-// J01, J30, J33 and the GL key rules they rest on: widgets built as MainForm.6 builds them, inside a
-// mainGlView root, with the form's mouse events routed the way MainForm.7/.10/.12 route them.
+// J01, J30, J33 and the GL key rules they rest on: widgets built as MainForm.Controls builds them, inside a
+// mainGlView root, with the form's mouse events routed the way MainForm.KeyHandlers/.10/.12 route them.
 public class GlWidgetTests
 {
 	static OpenGLControl Root(params Control[] children)
@@ -42,13 +42,13 @@ public class GlWidgetTests
 	public void SeedPanelTopShowsEachBarState()
 	{
 		_PanelSeedTopGl.PanelSeedTopGl panel = new _PanelSeedTopGl.PanelSeedTopGl(true);
-		panel.UCountBars = 6; // MF.11
+		panel.UCountBars = 6; // MainForm.Configuration
 		Assert.Equal(6, panel.ListBars.Count);
 		// (1012 - 6 * 69) / 7 = 85 between bars, centred in the 130 px panel.
 		Assert.Equal(85 + 2 * (69 + 85), panel.ListBars[2].Left);
 		Assert.Equal(9, panel.ListBars[2].Top);
 
-		// UpdateBarPanel (MF.8): the bar takes its CBar from the seed module, then UpdateBar.
+		// UpdateBarPanel (MainForm.Steering): the bar takes its CBar from the seed module, then UpdateBar.
 		CBar bar = new CBar(3);
 		bar.Ok = false;
 		bar.Density.Value = 12.5f;
@@ -86,7 +86,7 @@ public class GlWidgetTests
 
 	static _CentroSeedGl.CentroSeedGl CentroSeed(out OpenGLControl root)
 	{
-		_CentroSeedGl.CentroSeedGl k = new _CentroSeedGl.CentroSeedGl(); // as MF.6
+		_CentroSeedGl.CentroSeedGl k = new _CentroSeedGl.CentroSeedGl(); // as MainForm.Controls
 		k.Location = new Point(414, 173);
 		k.Size = new Size(196, 84);
 		k.ItemIndex = 0;
@@ -125,7 +125,7 @@ public class GlWidgetTests
 		k.Event3Sec += (s, e) => fired++;
 		k.TimerSetMs = 3000;
 		root.ProcessMouseDown(At(420, 250), true);
-		k.TimerCurrent = k.PressedTickCount + 2999; // MF.4 pushes the tick
+		k.TimerCurrent = k.PressedTickCount + 2999; // MainForm.RefreshTimer pushes the tick
 		Assert.Equal(0, fired);
 		k.TimerCurrent = k.PressedTickCount + 3000;
 		k.TimerCurrent = k.PressedTickCount + 4000;
@@ -154,7 +154,7 @@ public class GlWidgetTests
 		Assert.Equal(1, taps);
 		Assert.Equal(1, holds);
 
-		// RefreshColors (MF.10): item 1, no value, while no job is open.
+		// RefreshColors (MainForm.Panels): item 1, no value, while no job is open.
 		c.UpdateDato_teclaFP1_1teclaFPGestionMapas(false, "lote7");
 		Assert.Equal(1, c.ItemIndex);
 		c.UpdateDato_teclaFP1_1teclaFPGestionMapas(true, "lote7");
@@ -166,12 +166,12 @@ public class GlWidgetTests
 	public void GpsKeyShowsStatus()
 	{
 		_KeyMultiInfoGl.KeyMultiInfoGl gps = new _KeyMultiInfoGl.KeyMultiInfoGl();
-		gps.ForeColor = SolidColor.White; // as MF.6 "c_XTE"
+		gps.ForeColor = SolidColor.White; // as MainForm.Controls "c_XTE"
 		gps.Size = new Size(94, 84);
 		gps.TitleTxt0 = "Error";
 		OpenGLControl root = Root(gps);
 
-		gps.UpdateDato_teclaFPGps(true, true, "R", "12"); // RefreshPanels (MF.10)
+		gps.UpdateDato_teclaFPGps(true, true, "R", "12"); // RefreshPanels (MainForm.Panels)
 		Assert.Equal(new[] { "Error", "12", "R" }, Frame(root).ToArray());
 		Assert.Equal(SolidColor.White, gps.ContentTxtColor0);
 
@@ -187,7 +187,7 @@ public class GlWidgetTests
 
 	static _MessageBoxGl.MessageBoxGl Box(out OpenGLControl root)
 	{
-		_MessageBoxGl.MessageBoxGl box = new _MessageBoxGl.MessageBoxGl(); // as MF.6
+		_MessageBoxGl.MessageBoxGl box = new _MessageBoxGl.MessageBoxGl(); // as MainForm.Controls
 		box.Location = new Point((1024 - box.Width) / 2, (768 - box.Height) / 2);
 		root = Root(new _KeyMultiInfoGl.KeyMultiInfoGl(), box);
 		return box;
@@ -214,7 +214,7 @@ public class GlWidgetTests
 		int answer = box.MessageShow("Reset Count", "Do you want to reset the counter?", "Reset", "Reset", "Reset", "Reset");
 		Assert.True(shown);
 		Assert.Equal(1, answer);
-		Assert.False(box.Visible); // MF.13's wait on Visible ends at once
+		Assert.False(box.Visible); // MainForm.ModuleEvents's wait on Visible ends at once
 		Assert.Equal(root.Controls.Count - 1, root.Controls.GetChildIndex(box)); // shown on top
 	}
 

@@ -22,7 +22,7 @@ public class GpsReceiverTests
 		using (var gps = DeviceStandIn.Start("gps", "-25.46", "-49.31", "30", "36"))
 		using (var window = new Window())
 		{
-			// as MainForm does: port name and speed from the settings (MF.11:243), open, discard (MF.12)
+			// as MainForm does: port name and speed from the settings (MainForm.Configuration:243), open, discard (MainForm.Commands)
 			window.nmeaCom.serialPort1.PortName = gps.PortName;
 			window.nmeaCom.serialPort1.BaudRate = 38400;
 			window.nmeaCom.serialPort1.Open();

@@ -31,7 +31,7 @@ public class GuidanceTests
 			LinePatron.PointCurrentRelative = new CPointF(x0 + (x1 - x0) * i / 100, y0 + (y1 - y0) * i / 100);
 	}
 
-	// ProcessJobStart (MF.2): A on the first press, B on the second; then the per-position update (MF.8).
+	// ProcessJobStart (MainForm.GuideFiles): A on the first press, B on the second; then the per-position update (MainForm.Steering).
 	static void RecordLine(CPointF a, CPointF b)
 	{
 		LinePatron.PointCurrentRelative = a;
@@ -87,7 +87,7 @@ public class GuidanceTests
 	public void CancelDropsTheCaptureInProgress()
 	{
 		NewJob("cancel");
-		// CancelAllLoads (MF.7): line and heading guides cancel through LinePatron, curves through CurvesMat.
+		// CancelAllLoads (MainForm.KeyHandlers): line and heading guides cancel through LinePatron, curves through CurvesMat.
 		LinePatron.ProcessTypePoint(new CPointF(), TypePointCuves.PointCenter, TypeReferToGenerateCurve.RefToWork);
 		LinePatron.CancelAllProcessOfLoad();
 		Assert.False(LinePatron.Status.IsProcessLine);
@@ -115,7 +115,7 @@ public class GuidanceTests
 		GpsHelperComun.Points.GetPointFull();
 		CPointF p = GpsHelperComun.Points.Aux;
 		Assert.Equal(11.1, p.Y, 1);
-		// CreateAbLine (MF.8).
+		// CreateAbLine (MainForm.Steering).
 		CPointF a = GeometryGua.GetNewPointOrgAngleInvLong(p, GpsHelperComun.Heading.ValueMapDegreeAv, 100f);
 		CPointF b = GeometryGua.GetNewPointOrgAngleLong(p, GpsHelperComun.Heading.ValueMapDegreeAv, 100f);
 		LinePatron.LoadPatronFromTwoPoint(false, a, b);
@@ -129,7 +129,7 @@ public class GuidanceTests
 	public void HeadlandCaptureGivesAreaAndPerimeterAndReloads()
 	{
 		NewJob("head");
-		// SelectReferenceCurve* starts it, the second press of the head key ends it (MF.7).
+		// SelectReferenceCurve* starts it, the second press of the head key ends it (MainForm.KeyHandlers).
 		LinePatron.ProcessTypePoint(new CPointF(0, 0), TypePointCuves.A, TypeReferToGenerateCurve.On360);
 		Assert.True(LinePatron.Status.IsProcessHead);
 		Drive(0, 0, 0, 100);
@@ -150,7 +150,7 @@ public class GuidanceTests
 	public void CurveGivesOffsetPassesFollowsAndShifts()
 	{
 		string dir = NewJob("curve");
-		// SetGuidePointAB (MF.3): A, positions, B, save; ImportOriginalPattern (MF.8) makes it the job pattern.
+		// SetGuidePointAB (MainForm.GuidePoints): A, positions, B, save; ImportOriginalPattern (MainForm.Steering) makes it the job pattern.
 		CurvesMat.ProcessLoadPatron.SetPointA();
 		for (int deg = 0; deg <= 90; deg++)
 			CurvesMat.ProcessLoadPatron.UpdatePoint(new CPointF((float)(50 * Math.Sin(deg * Math.PI / 180)), (float)(50 * Math.Cos(deg * Math.PI / 180))));
@@ -202,7 +202,7 @@ public class GuidanceTests
 	{
 		_NmeaUbloxComSms.NmeaUbloxComSms.Rs232.FrameGGAString = "$GPGGA,123519,4807.038,N,01131.000,E,2,08,0.9,545.4,M,46.9,M,,*47";
 		_NmeaUbloxComSms.NmeaUbloxComSms.ProcessMsnGGA();
-		// UpdateGpsStatus (MF.cs).
+		// UpdateGpsStatus (MainForm.cs).
 		GpsHelperComun.Status.QualityUpdate((byte)_NmeaUbloxComSms.NmeaUbloxComSms.GGA.Quality1);
 		GpsHelperComun.Status.NumSV = _NmeaUbloxComSms.NmeaUbloxComSms.GGA.NumSV;
 		Assert.True(GpsHelperComun.Status.SignAvailable);

@@ -18,7 +18,7 @@ using _SeriInfoPilot;
 using _ShpAppJr;
 
 // J05, J07, J21, J24: job files, worked map, flags, meters and the prescription minimap, driven
-// the way MainForm drives them (MF.11 setup, MF.12 CreateNewJob / SaveAndCloseJob, MF.8 render loop).
+// the way MainForm drives them (MainForm.Configuration setup, MainForm.Commands CreateNewJob / SaveAndCloseJob, MainForm.Steering render loop).
 public class JobMapTests
 {
 	static string NewFolder()
@@ -76,7 +76,7 @@ public class JobMapTests
 		Assert.Equal(600f, MapJobJr.Hectareas, 0);
 		Assert.Equal(2, MapJobJr.ListPolygons.Count);
 		int points = MapJobJr.CountPointMap();
-		// New points raise the flag on which MF.4 logs a CSV row.
+		// New points raise the flag on which MainForm.RefreshTimer logs a CSV row.
 		Assert.True(MapJobJr.NewDataWasAdded);
 
 		// SaveAndCloseJob, then the dialog: open the job just worked.
@@ -171,7 +171,7 @@ public class JobMapTests
 		Assert.Equal(2.75, info.MainInfoCompu.LoteMap.Tiempo);
 		Assert.Equal("Lote 4", info.MainInfoCompu.NameRange);
 
-		// ResetInfoOnConfirm (MF.13).
+		// ResetInfoOnConfirm (MainForm.ModuleEvents).
 		info.ResetInfoMap();
 		info.ResetInfoCompu();
 		info.Save("Map0");

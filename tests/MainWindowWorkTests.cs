@@ -55,7 +55,7 @@ public class MainWindowWorkTests : IDisposable
 		return (string)typeof(MainForm).Assembly.GetType("StringTable").GetMethod("Get", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { id });
 	}
 
-	// A file of job Map0 as MainForm.2 names it: folder + separator + job + suffix, both hidden
+	// A file of job Map0 as MainForm.GuideFiles names it: folder + separator + job + suffix, both hidden
 	// strings (a name beside the folder while they are placeholders).
 	string JobFile(int suffix)
 	{

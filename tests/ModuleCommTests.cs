@@ -49,7 +49,7 @@ public class ModuleCommTests : IDisposable
 		}
 	}
 
-	// MainForm.11 settings, .12 ApplyPortState, then .4's clock (SendMsnJob) and timer (ProcessMsn,
+	// MainForm.Configuration settings, .12 ApplyPortState, then .4's clock (SendMsnJob) and timer (ProcessMsn,
 	// ProcessStatusMain) until the module's answer has been processed.
 	void SeedJob(string port, float setPoint)
 	{
@@ -104,7 +104,7 @@ public class ModuleCommTests : IDisposable
 		device = DeviceStandIn.Start("seedmodule", "count=8");
 		SeedCom.Speed = 8f;
 		SeedJob(device.PortName, 12.5f);
-		// MainForm.12 OnSetPointClick: the new set point goes out with the next job message
+		// MainForm.Commands OnSetPointClick: the new set point goes out with the next job message
 		SeedJob(device.PortName, 20f);
 		Assert.Equal(20f, SeedCom.MachineInfo.SetPointApplied);
 		Assert.Equal(20f, SeedCom.MachineInfo.DensityAverage);
@@ -121,7 +121,7 @@ public class ModuleCommTests : IDisposable
 		window.masterFlowCom.ChangeMaster += (s, e) => changes++;
 		window.masterFlowCom.serialPort1.PortName = device.PortName;
 		window.masterFlowCom.serialPort1.Open();
-		// MainForm.4's timer
+		// MainForm.RefreshTimer's timer
 		WaitFor(() =>
 		{
 			if (MasterFlowRs232Com.Rs232.Frame_27_01_New)

@@ -154,7 +154,7 @@ public class NmeaUbloxComSmsTests
 			NmeaUbloxComSms nmeaCom;
 			using (Form window = Open(pty, out nmeaCom))
 			{
-				// the automatic command after start (MainForm.4)
+				// the automatic command after start (MainForm.RefreshTimer)
 				nmeaCom.SendCommandAsciiAbbre("PSAM,0");
 				var got = new StringBuilder();
 				var buffer = new byte[64];

@@ -14,7 +14,7 @@ public class PilotHelperTests
 	const double Lat0 = -25.459619, Lon0 = -49.317303;
 
 	// A coefficient word pair: integer part shifted left 2 with the sign in the low bits (1 for
-	// positive), then the fraction scaled by 0xFB000000 (the reader's rule, 027 and MainForm.8).
+	// positive), then the fraction scaled by 0xFB000000 (the reader's rule, 027 and MainForm.Steering).
 	static double Coefficient(byte[] record, int offset)
 	{
 		uint word = BitConverter.ToUInt32(record, offset);

@@ -111,7 +111,7 @@ public class SeedConfigMenuTests
 			BackInfoPilot.GetInfoFromRegistry(MainWindow.PilotKey, ToResetValueBackInfoPilotNew: true);
 			BackInfoPilot.ModesWorkSystem.Pilot = true;
 			BackInfoPilot.Pilot.TypePilot1 = BackInfoPilot.Pilot.TypePilot.PilotLightBar;
-			_GuruCom.GuruCom.EnableModule = true;	// as the main window sets it with the pilot on (MF.11)
+			_GuruCom.GuruCom.EnableModule = true;	// as the main window sets it with the pilot on (MainForm.Configuration)
 			BackInfoPilot.SaveToRegistry(MainWindow.PilotKey);
 			var menu = Menu();
 			try

@@ -181,7 +181,7 @@ public class SettingsStoresTests : IDisposable
 	[Fact]
 	public void RegistryHelperReadsValueOrEmpty()
 	{
-		// MF.cs reads the USB drive path this way; 022 the SD card and pen drive paths.
+		// MainForm.cs reads the USB drive path this way; 022 the SD card and pen drive paths.
 		RegistryKey Key = Registry.LocalMachine.CreateSubKey("Software\\SettingsTest");
 		Key.SetValue("Drive", "/tmp");
 		Key.Close();

@@ -12,7 +12,7 @@ public class SimuGPSsmsTests
 
 	static void Start()
 	{
-		// as MainForm.11 sets the simulator's origin, and a new job resets the position (MF.12)
+		// as MainForm.Configuration sets the simulator's origin, and a new job resets the position (MainForm.Commands)
 		SimuGPSsms.LoadRef(new GnssUtils.LLApointD(Lat0, Lon0, 934d));
 		SimuGPSsms.ResetPosition();
 	}

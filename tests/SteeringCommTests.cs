@@ -22,7 +22,7 @@ public class SteeringCommTests : IDisposable
 		GuruCom.EnableModule = true;
 		GuruCom.ListFilterAGC_MESSAGES_E.Clear();
 		GuruCom.ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Clear();
-		// as MainForm.9 creates it and MainForm.12 ApplyPortState opens it
+		// as MainForm.Designer creates it and MainForm.Commands ApplyPortState opens it
 		guruCom = new GuruCom(container);
 		guruCom.OpenPort(1u, 128, "filter");
 	}
@@ -53,7 +53,7 @@ public class SteeringCommTests : IDisposable
 		PollUntil(() => reported == GuruCom.AGS.AGS_STEERING_ENGAGE_STATE_E.SYSTEM_DISENGAGE);
 		Assert.True(GuruCom.Status.ThereIsCommPilotAux);
 
-		// MainForm.2 ProcessJobStart, point B of an AB line (SendUab), then MainForm.8
+		// MainForm.GuideFiles ProcessJobStart, point B of an AB line (SendUab), then MainForm.Steering
 		// OnAutoGuideCommandTick, disengaged: command 19
 		guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 1, 255, 0, uint.MaxValue);
 		guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 19, 255, 255, uint.MaxValue);
@@ -70,7 +70,7 @@ public class SteeringCommTests : IDisposable
 	[Fact]
 	public void DemoModeCommandBringsTheDemoSpeedAndWheelAngle()
 	{
-		// MainForm.5 ApplyDemoModeCommand (DemoMode 1), then a guide offset of +1 m (MainForm.7)
+		// MainForm.SteerSettings ApplyDemoModeCommand (DemoMode 1), then a guide offset of +1 m (MainForm.KeyHandlers)
 		guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 17, 255, 255, uint.MaxValue);
 		guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 26, 255, 255, (uint)((1f + 100f) / 0.005));
 		GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 0;
@@ -82,7 +82,7 @@ public class SteeringCommTests : IDisposable
 	[Fact]
 	public void ConfigurationPagesWrittenAreReadBackBy026()
 	{
-		// MainForm.2 RunSyncConfigDialog: one reused buffer, pages wired to the dialog's handler
+		// MainForm.GuideFiles RunSyncConfigDialog: one reused buffer, pages wired to the dialog's handler
 		var sync = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, 0, "filter");
 		sync.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(65472));
 		byte[] page = new byte[8];
@@ -110,7 +110,7 @@ public class SteeringCommTests : IDisposable
 	[Fact]
 	public void CanSteerConfigurationFramesAreConfirmedByTheController()
 	{
-		// MainForm.5 SyncSteerConfiguration, two of its frames
+		// MainForm.SteerSettings SyncSteerConfiguration, two of its frames
 		var sync = new _PilotSyncroInfo.PilotSyncroInfo(414, 0, "AUTOSTEER");
 		sync.ListRequest.Add(new _PilotSyncroInfo.PilotSyncroInfo.ItemRequest(GuruCom.CC.PGN_CONFIGURE_COMMAND));
 		sync.ListRequest.Add(new _PilotSyncroInfo.PilotSyncroInfo.ItemRequest(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND));
@@ -123,7 +123,7 @@ public class SteeringCommTests : IDisposable
 	[Fact]
 	public void GuideLineRecordsArriveWhole()
 	{
-		// MainForm.2 SendBytesToDevice with an AB line encoded by 027
+		// MainForm.GuideFiles SendBytesToDevice with an AB line encoded by 027
 		byte[] line = _PilotHelper.PilotHelper.PatronGuide.GetFullLineCanSteer(-25.459619, -49.317303, new TypesPoint.CPointF(0, 0), new TypesPoint.CPointF(10, 100));
 		var send = new _PilotSendTpFromBuff.PilotSendTpFromBuff(411, 0, 65524, line, "filter");
 		send.ShowDialog();
@@ -140,7 +140,7 @@ public class SteeringCommTests : IDisposable
 	public void DriftLineComesFromTheController()
 	{
 		guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 26, 255, 255, (uint)((0.5f + 100f) / 0.005));
-		// MainForm.13 SetDriftLine
+		// MainForm.ModuleEvents SetDriftLine
 		var drift = new _PilotSetDriftLine.PilotSetDriftLine(419, 0, 20000, "filter");
 		drift.ShowDialog();
 		Assert.True(drift.ResuOk);
@@ -160,7 +160,7 @@ public class SteeringCommTests : IDisposable
 		Assert.Equal(GuruCom.AgcCommands.AGC_MESSAGES_E.AGC_MESSAGE_FROM_STEERING, message.AGC_MESSAGES_E1);
 		Assert.Equal(1, (int)message.AGC_MESSAGE_STEERING_MESSAGE_E1);
 
-		// MainForm.11 loads the filter list: the same message is not raised any more
+		// MainForm.Configuration loads the filter list: the same message is not raised any more
 		GuruCom.ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Add((GuruCom.AgcCommands.AGC_MESSAGE_STEERING_MESSAGE_E)1);
 		guruCom.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 19, 255, 255, uint.MaxValue);
 		PollUntil(() => false, 1000);

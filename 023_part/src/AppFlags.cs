@@ -1,5 +1,5 @@
 // The main window's shared state (MainForm pieces): paths, job and guide state, requests that one
-// handler raises and the refresh timer (MainForm.4) acts on. Each value has one name; the pieces
+// handler raises and the refresh timer (MainForm.RefreshTimer) acts on. Each value has one name; the pieces
 // that knew it under another name were pointed at this one.
 public static class AppFlags
 {

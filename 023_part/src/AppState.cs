@@ -1,5 +1,5 @@
 // The main window's state that is not the licence (that is in AppState.Licence.cs): the watchdog
-// on the configuration files (MainForm.4, every 5 s).
+// on the configuration files (MainForm.RefreshTimer, every 5 s).
 public static partial class AppState
 {
 	public static class Paths

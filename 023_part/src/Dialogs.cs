@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-// The headland summary (MainForm.7 ProcessHeadWithSummary): a title and two lines (area and
+// The headland summary (MainForm.KeyHandlers ProcessHeadWithSummary): a title and two lines (area and
 // perimeter), closed with its key.
 public class InfoDialog : Form
 {
@@ -36,7 +36,7 @@ public class InfoDialog : Form
 	}
 }
 
-// Asked by MainForm.2 LoadJobFiles when the job has both device files, the line's and the
+// Asked by MainForm.GuideFiles LoadJobFiles when the job has both device files, the line's and the
 // curve's: which one guides. fb is true for the line. Each key is captioned with its file.
 public class o : Form
 {

@@ -238,7 +238,7 @@ public static class WorkSession
 	}
 }
 
-// The ha/h meter (MainForm.7).
+// The ha/h meter (MainForm.KeyHandlers).
 public static class AreaRate
 {
 	public static float HectaresPerHour;

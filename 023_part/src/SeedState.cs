@@ -1,4 +1,4 @@
-// Seed monitor state of the main window: the module dialogs the refresh timer opens (MainForm.4),
+// Seed monitor state of the main window: the module dialogs the refresh timer opens (MainForm.RefreshTimer),
 // the siren and the texts of the seed status line.
 public static class SeedFlags
 {

@@ -6,7 +6,7 @@ namespace _OtherConfPilot
    /// <summary>
    /// The missing half of the "other settings" dialog: one toggle key per BackInfoPilot flag that
    /// UpdateEnableButtonsText captions. The main window saves BackInfoPilot under the key it passes
-   /// before opening this and reloads it after closing (MF.12 OnNewJobClick), so each toggle is
+   /// before opening this and reloads it after closing (MainForm.Commands OnNewJobClick), so each toggle is
    /// saved under that key at once, or the reload would undo it.
    /// </summary>
    public partial class OtherConfPilot

@@ -1,7 +1,7 @@
 namespace TypesPoint
 {
     // Point types of the guidance maths. Both are structs: callers fill fresh arrays in place
-    // (027 PilotHelper `new CPointF[n]` then `xymm[i].X =`, MainForm.8 `points[i].X =`).
+    // (027 PilotHelper `new CPointF[n]` then `xymm[i].X =`, MainForm.Steering `points[i].X =`).
     public struct CPointF
     {
         public float X;
@@ -28,12 +28,12 @@ namespace TypesPoint
 
     // The guide type. The parts were renamed one by one, so each family of guide types is known
     // under several names; the aliases below keep one value per family.
-    //   line pattern (LinePatron): MF.7 Curvas ("line" key), MF.2 PatronGuie4, MF.8 Recta,
-    //     MF.13 AB, MF.12 ABCurve, MF.10 CurvesJr, MF.11 CurvContinues (what NoCuves becomes).
-    //   heading / reinforcement line (LinePatron too, MF.7 CancelAllLoads): MF.7 Refuerzo,
-    //     MF.3 HeadingLine (stored in the job header as 6), MF.2 PatronGuie1, MF.8 ABs, MF.13 Curve.
-    //   curves (CurvesMat): MF.7 Mat, MF.2 LineCurveABAPlus, MF.8 Curva, MF.13 Pass,
-    //     MF.12 AlphaCurve, MF.10 CurvesMat.
+    //   line pattern (LinePatron): MainForm.KeyHandlers Curvas ("line" key), MainForm.GuideFiles PatronGuie4, MainForm.Steering Recta,
+    //     MainForm.ModuleEvents AB, MainForm.Commands ABCurve, MainForm.Panels CurvesJr, MainForm.Configuration CurvContinues (what NoCuves becomes).
+    //   heading / reinforcement line (LinePatron too, MainForm.KeyHandlers CancelAllLoads): MainForm.KeyHandlers Refuerzo,
+    //     MainForm.GuidePoints HeadingLine (stored in the job header as 6), MainForm.GuideFiles PatronGuie1, MainForm.Steering ABs, MainForm.ModuleEvents Curve.
+    //   curves (CurvesMat): MainForm.KeyHandlers Mat, MainForm.GuideFiles LineCurveABAPlus, MainForm.Steering Curva, MainForm.ModuleEvents Pass,
+    //     MainForm.Commands AlphaCurve, MainForm.Panels CurvesMat.
     // Names that share a switch with a name of the same family keep their own value
     // (ParallelApo next to AlphaCurve, Mapeo next to CurvesJr). 011 CurvesJr keeps its own
     // modes NONE/AB/CURVE/H/AA in its own field; they only need to differ from each other.
@@ -70,7 +70,7 @@ namespace TypesPoint
         H = Refuerzo,
     }
 
-    // What a recorded point does to the guide being built. MainForm.2 names the two presses of
+    // What a recorded point does to the guide being built. MainForm.GuideFiles names the two presses of
     // the A-B key PointCenter (first point, line starts) and PointCenterPlus (second point, line
     // ends): the same steps 011 calls NEWADDLINEFORGUIA / ENDADDLINEFORGUIA.
     public enum TypePointCuves

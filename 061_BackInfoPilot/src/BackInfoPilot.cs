@@ -9,9 +9,9 @@ namespace _BackInfoPilot
 	// family keeps one value, and the aliases below name it (gaps/mainform-merge-and-jobs.md §5).
 
 	/// <summary>
-	/// Set point (dose) mode. Manual takes the dose of the job (MF.4), Auto reads it from the
-	/// application map under the mini-map centre (MF.7). MF.12 NoAutomatic, MF.7 NoConsigna and
-	/// MF.10 Volume are the manual mode.
+	/// Set point (dose) mode. Manual takes the dose of the job (MainForm.RefreshTimer), Auto reads it from the
+	/// application map under the mini-map centre (MainForm.KeyHandlers). MainForm.Commands NoAutomatic, MainForm.KeyHandlers NoConsigna and
+	/// MainForm.Panels Volume are the manual mode.
 	/// </summary>
 	public enum ModeConsigna
 	{
@@ -23,7 +23,7 @@ namespace _BackInfoPilot
 	}
 
 	/// <summary>
-	/// Day is item 0 of the lighting key (MF.7 ToggleLightingMode), and MF.10 maps NightMap to the
+	/// Day is item 0 of the lighting key (MainForm.KeyHandlers ToggleLightingMode), and MainForm.Panels maps NightMap to the
 	/// same item 0, so NightMap is the day map; otherwise Day could never be shown again.
 	/// </summary>
 	public enum ModeLighting
@@ -33,7 +33,7 @@ namespace _BackInfoPilot
 		Night = 1,
 	}
 
-	// 0 leaves the module off (MF.11 enables it only for these values).
+	// 0 leaves the module off (MainForm.Configuration enables it only for these values).
 	public enum ModuleMFRMode
 	{
 		Master = 1,
@@ -49,7 +49,7 @@ namespace _BackInfoPilot
 	{
 		/// <summary>
 		/// GPS input: the serial NMEA receiver (RMC/GGA) or the NMEA 2000 data of the CAN link.
-		/// The simulator feeds the serial path, so UseSimulator is that value (MF.8 SendGpsFrames).
+		/// The simulator feeds the serial path, so UseSimulator is that value (MainForm.Steering SendGpsFrames).
 		/// </summary>
 		public enum ModeReadInfoGps
 		{
@@ -67,9 +67,9 @@ namespace _BackInfoPilot
 		}
 
 		/// <summary>
-		/// Heading source: from the GPS course (MF.cs CalcInSignVel) or from the steering
-		/// controller (MF.cs AntBasic, MF.8 Compass); MultiAny asks the controller for a faster
-		/// period (MF.8 SendHeadingConfig).
+		/// Heading source: from the GPS course (MainForm.cs CalcInSignVel) or from the steering
+		/// controller (MainForm.cs AntBasic, MainForm.Steering Compass); MultiAny asks the controller for a faster
+		/// period (MainForm.Steering SendHeadingConfig).
 		/// </summary>
 		public enum SourceHeading
 		{
@@ -81,7 +81,7 @@ namespace _BackInfoPilot
 			MultiAny = 2,
 		}
 
-		// 0 leaves section control off (MF.12 turns it on only for OnlyPilot).
+		// 0 leaves section control off (MainForm.Commands turns it on only for OnlyPilot).
 		public enum ModeWorkSections
 		{
 			OnlyPilot = 1,
@@ -131,7 +131,7 @@ namespace _BackInfoPilot
 		public static int SectionsCount;
 		/// <summary>
 		/// The section bits are one byte (032), so there are at most 8 sections. The loops in
-		/// MF.4 and MapJobJr run up to SectionsCount.
+		/// MainForm.RefreshTimer and MapJobJr run up to SectionsCount.
 		/// </summary>
 		public static float[] SectionsLength = new float[8];
 		public static bool SectionsEnablePaint;
@@ -303,9 +303,9 @@ namespace _BackInfoPilot
 			/// 001 picks the type from a list whose items carry the values 1 (Lightbar) and
 			/// 2 (Optional pilot 2) and casts the result through byte. Lightbar sends its width to
 			/// the CAN steer settings (001 SetWorkingWidth), so value 1 is the CAN steer family
-			/// (MF.cs PilotUsa, MF.4 CanBus, MF.8 CANSteer, MF.11 CanSteer, MF.2 SteerCanConf, MF.13
+			/// (MainForm.cs PilotUsa, MainForm.RefreshTimer CanBus, MainForm.Steering CANSteer, MainForm.Configuration CanSteer, MainForm.GuideFiles SteerCanConf, MainForm.ModuleEvents
 			/// SMS) and value 2 the SMS controller family, whose settings are 005 BackInfoSteerSms
-			/// (MF.cs PilotIso, MF.4 SerialBus, MF.8 SMSSteer, MF.11 CanSteerSms, MF.13 Gt).
+			/// (MainForm.cs PilotIso, MainForm.RefreshTimer SerialBus, MainForm.Steering SMSSteer, MainForm.Configuration CanSteerSms, MainForm.ModuleEvents Gt).
 			/// </summary>
 			public enum TypePilot : byte
 			{
@@ -338,8 +338,8 @@ namespace _BackInfoPilot
 			public static class PatronGuie
 			{
 				/// <summary>
-				/// What the guide pattern does with the points: MF.2 names the sends to the pilot,
-				/// MF.3 the guidance it feeds, MF.11 how the AB line is extended. Each switch keeps
+				/// What the guide pattern does with the points: MainForm.GuideFiles names the sends to the pilot,
+				/// MainForm.GuidePoints the guidance it feeds, MainForm.Configuration how the AB line is extended. Each switch keeps
 				/// the first value apart and treats the other two alike.
 				/// </summary>
 				public enum TypeProcess
@@ -361,7 +361,7 @@ namespace _BackInfoPilot
 
 		public static class Timer
 		{
-			// Every value but Patron is a period in ms that MF.11 divides by Patron, the refresh
+			// Every value but Patron is a period in ms that MainForm.Configuration divides by Patron, the refresh
 			// timer interval, so Patron must not be 0.
 			public static int Patron;
 			public static int BarMs;
@@ -382,7 +382,7 @@ namespace _BackInfoPilot
 			public static int AuxCoresNumber;
 			public static int RenderSleep1;
 			public static int RenderSleep2;
-			public static int AuxSleep1; // Also a divisor in MF.11: never 0.
+			public static int AuxSleep1; // Also a divisor in MainForm.Configuration: never 0.
 			public static int AuxSleep2;
 		}
 
@@ -414,7 +414,7 @@ namespace _BackInfoPilot
 
 		public static class MapShp
 		{
-			public static int ModeAddPoint; // MF.11 casts it to MapJobJr.ModeAddPoint
+			public static int ModeAddPoint; // MainForm.Configuration casts it to MapJobJr.ModeAddPoint
 		}
 
 		//----------------------------------------------

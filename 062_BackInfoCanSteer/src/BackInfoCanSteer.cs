@@ -5,7 +5,7 @@ using _RegistryHelper;
 namespace _BackInfoCanSteer
 {
 	/// <summary>
-	/// Settings of the CAN steering controller. MF.5 SyncSteerConfiguration copies them into the
+	/// Settings of the CAN steering controller. MainForm.SteerSettings SyncSteerConfiguration copies them into the
 	/// 8-byte frames of PGN_CONFIGURE_COMMAND and PGN_AUTOGUIDE_COMMAND, so the 16-bit fields fill
 	/// 2-byte slots and the byte fields 1-byte slots. Lengths are in mm.
 	/// </summary>
@@ -17,7 +17,7 @@ namespace _BackInfoCanSteer
 		public static ushort AntennaToAxes;
 		public static ushort AntennaHeight;
 		/// <summary>
-		/// The two offsets are unsigned and centred on 32000 mm (MF.11): 32250 is +0.25 m.
+		/// The two offsets are unsigned and centred on 32000 mm (MainForm.Configuration): 32250 is +0.25 m.
 		/// </summary>
 		public static ushort AntennaOffsetFromCenter;
 		public static ushort ImplementOffsetFromCenter;
@@ -48,7 +48,7 @@ namespace _BackInfoCanSteer
 		public static ushort CFG_CabinFilterConst1;
 		public static ushort CFG_HeadingFilterConst1;
 		/// <summary>
-		/// 1 turns the controller's demo mode on (MF.5 ApplyDemoModeCommand, MF.12 simulator).
+		/// 1 turns the controller's demo mode on (MainForm.SteerSettings ApplyDemoModeCommand, MainForm.Commands simulator).
 		/// </summary>
 		public static byte DemoMode;
 		public static ushort CFG_MotorSpeedLow;

@@ -5,7 +5,7 @@ using _RegistryHelper;
 namespace _BackInfoShpApp
 {
 	/// <summary>
-	/// Settings of the application (prescription) map that MF.11 hands to ShpAppJr. Callers give
+	/// Settings of the application (prescription) map that MainForm.Configuration hands to ShpAppJr. Callers give
 	/// no key, so the subkey is fixed, as in 004.
 	/// </summary>
 	public static class BackInfoShpApp

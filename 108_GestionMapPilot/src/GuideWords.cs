@@ -1,7 +1,7 @@
 namespace _GestionMapPilot
 {
 	// Captions of the guide keys in the operator's language, set from the language file when the
-	// main window loads (MainForm.11).
+	// main window loads (MainForm.Configuration).
 	public static class GuideWords
 	{
 		public static string Word1001 = "";

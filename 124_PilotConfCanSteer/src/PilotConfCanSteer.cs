@@ -9,7 +9,7 @@ namespace _PilotConfCanSteer
 	/// <summary>
 	/// Configuration of the CAN steering controller: loads BackInfoCanSteer from the given key,
 	/// lets the operator switch the controller's demo mode and saves on exit. ResuDemoMode tells
-	/// the caller that the demo mode changed, so it sends the demo command (MainForm.8 OnConfigureClick).
+	/// the caller that the demo mode changed, so it sends the demo command (MainForm.Steering OnConfigureClick).
 	/// </summary>
 	public class PilotConfCanSteer : Form
 	{

@@ -10,7 +10,7 @@ namespace _ConfCanSteerSms
 	/// <summary>
 	/// Configuration of the SMS steering controller: lists its 17 parameter pages (group 65472)
 	/// and reads the selected one back from the controller with PilotGetBufferSms (026), storing
-	/// it in BackInfoSteerSms under the given key. The page layout is the one MainForm.2
+	/// it in BackInfoSteerSms under the given key. The page layout is the one MainForm.GuideFiles
 	/// RunSyncConfigDialog writes.
 	/// </summary>
 	public class ConfCanSteerSms : Form
@@ -40,7 +40,7 @@ namespace _ConfCanSteerSms
 		/// <summary>
 		/// Asks the controller for one page; null when the dialog was closed without an answer.
 		/// PilotGetBufferSms subscribes to no reply itself, so its reply events are joined here,
-		/// as MainForm.2 does for PilotSyncroInfoSms.
+		/// as MainForm.GuideFiles does for PilotSyncroInfoSms.
 		/// </summary>
 		public static byte[] ReadPage(byte page, string fileFilter)
 		{
@@ -68,7 +68,7 @@ namespace _ConfCanSteerSms
 			pagesList.Items[index] = (index + 1).ToString("00") + ": " + BitConverter.ToString(b);
 		}
 
-		// The reverse of MainForm.2's packing: byte 0 = page, little-endian 16-bit values.
+		// The reverse of MainForm.GuideFiles's packing: byte 0 = page, little-endian 16-bit values.
 		private static void Store(byte[] b)
 		{
 			switch (b[0])

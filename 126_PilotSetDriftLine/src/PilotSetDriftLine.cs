@@ -7,7 +7,7 @@ namespace _PilotSetDriftLine
 	/// <summary>
 	/// Takes the drift of the guide line from the steering controller: asks for it every second
 	/// (autoguide command 27) until the controller's drift message arrives or the time given runs
-	/// out. The drift comes packed as MainForm.13 OnSteeringMessageReceived unpacks it: high 16 bits
+	/// out. The drift comes packed as MainForm.ModuleEvents OnSteeringMessageReceived unpacks it: high 16 bits
 	/// north, low 16 bits east, each count * 0.005 - 160 m.
 	/// </summary>
 	public class PilotSetDriftLine : ModuleDialog

@@ -7,7 +7,7 @@ namespace _ReportInfoMax7
 {
 	/// <summary>
 	/// The report list of the steering messages: ReportInfo plus a key that asks the caller to
-	/// remove the listed items (ResuRemoveItems, MainForm.8 OnReportClick).
+	/// remove the listed items (ResuRemoveItems, MainForm.Steering OnReportClick).
 	/// </summary>
 	public class ReportInfoMax7 : ReportInfo
 	{

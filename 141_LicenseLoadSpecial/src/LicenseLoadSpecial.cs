@@ -10,7 +10,7 @@ namespace _LicenseLoadSpecial
     /// vendor gave for it and, when the number is valid for that card, writes the licence file.
     /// The callers use it two ways, told apart by the fourth argument:
     ///   modo 0  (start, MainForm.cs):    (idioma, licence file of the slot, card ID of the slot, 0, disk)
-    ///   modo -1 (config menu, MF.13):    (idioma, Device.Product, Device.Model, -1, Device.Id)
+    ///   modo -1 (config menu, MainForm.ModuleEvents):    (idioma, Device.Product, Device.Model, -1, Device.Id)
     /// </summary>
     public class LicenseLoadSpecial : Form
     {

@@ -8,7 +8,7 @@ namespace _Max10SeedConfMain
 {
 	/// <summary>
 	/// The tool screen of the seed menu (full screen: 001 hides its own page meanwhile). It edits
-	/// the implement that the job map and the machine drawing are built from (MainForm.11
+	/// the implement that the job map and the machine drawing are built from (MainForm.Configuration
 	/// UpdateSectionsLists): the row spacing (cm), the number of sections (1 to 8) and the length
 	/// of each section (m). Only the values in memory change; 001 saves them on exit.
 	/// </summary>

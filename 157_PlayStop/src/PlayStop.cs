@@ -8,7 +8,7 @@ namespace _Max10SeedConfMain
 {
 	/// <summary>
 	/// The play/stop settings of the seed menu, as MainForm's play/stop logic reads them
-	/// (MainForm.8 and .13): when the speed trigger counts (ModesPlayStop.SpeedToZero: Eac or Eic),
+	/// (MainForm.Steering and .13): when the speed trigger counts (ModesPlayStop.SpeedToZero: Eac or Eic),
 	/// whether engaging or disengaging the pilot plays or stops (WithHookPilot, WithDisHookPilot)
 	/// and whether the external switch is used (PlayStopExternEnable). Each key toggles or cycles
 	/// its value; the exit key saves the settings under the key the caller names (001 reloads

@@ -137,7 +137,7 @@ public sealed partial class MainForm : Form {
         } else {
             bottomInfoKey.SubItemIndex = 5;
             bottomInfoKey.ContentDownLineTxt = "Secc";
-            // A manual set point takes its dose from the dose keys (MF.4), so they replace K then;
+            // A manual set point takes its dose from the dose keys (MainForm.RefreshTimer), so they replace K then;
             // ToggleConsignaMode refreshes this after each change.
             keyInfoPanelK.Visible = BackInfoPilotVDotNet2.VariModeConsigna != _BackInfoPilot.ModeConsigna.Manual;
             pilotView.Visible = !keyInfoPanelK.Visible;
