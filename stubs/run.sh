@@ -6,7 +6,7 @@
 # $RUN_DIR/<name>.log), the port settings naming those links (the module port names the section
 # module when the stored settings have the sections mode on, else the seed module), then
 # bin/Debug/net48/App.exe under Mono, in $RUN_DIR, with the shim preloaded, MONO_IOMAP=all,
-# LANG=C.UTF-8 and a registry kept in $RUN_DIR/registry between runs. The licence service tool (022)
+# LANG=C.UTF-8 and a registry kept in $RUN_DIR/registry between runs. The licence service tool (LicenseMax)
 # opens its ports by name (COM1-COM4) in the working directory: $RUN_DIR/COM2 links to the licence
 # programmer. Stand-ins and that link go when the program ends.
 #   bash stubs/run.sh
@@ -33,7 +33,7 @@ build() { dotnet build "$@" -nologo -v q >"$run/build.log" || { cat "$run/build.
 build "$root/stubs/devices/Devices.csproj" -o "$root/stubs/bin/devices"
 build "$root/App.csproj"
 # The rear camera is started from the program's folder (DirApp\cam.exe), the GPS car program from
-# the SD card (DriveSD\Tecla-GPScar\GPS_Car.exe, 001 TecCalibrateMagnet; DriveSD is set below).
+# the SD card (DriveSD\Tecla-GPScar\GPS_Car.exe, Max10SeedConfMain TecCalibrateMagnet; DriveSD is set below).
 mkdir -p "$run/sd/Tecla-GPScar"
 mcs -nologo -out:"$app/cam.exe" "$root/stubs/wince/cam/Cam.cs"
 mcs -nologo -out:"$run/sd/Tecla-GPScar/GPS_Car.exe" "$root/stubs/wince/gpscar/GPS_Car.cs"
@@ -66,7 +66,7 @@ export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$run/registry}"
 # itself would), so value names and formats are theirs:
 #   BackInfoPilot (HKU\<key MainForm loads>)  PortAntenaNumber = gps, PortModuleNumber = seedmodule
 #                                             (sectionmodule with ModesWorkSystem.SectionSeed on:
-#                                             the section bar, 010, talks on that port),
+#                                             the section bar, ControlCorteSections, talks on that port),
 #                                             PortModuleMFRNumber = masterflow,
 #                                             PortModuleSwicheraNumber = switch, DriveSD = $run/sd
 #   BackInfoSeed (HKU\Software\BackInfoSemi\Data, PortPortNumber) = seedmodule (SeedCom)

@@ -69,7 +69,7 @@ public class GlWidgetTests
 		Assert.Contains("12.50", texts);
 	}
 
-	[Fact] // 007's precedence: disabled beats no comms beats ok beats fail.
+	[Fact] // BarSeedJobGl's precedence: disabled beats no comms beats ok beats fail.
 	public void BarSeedStatePrecedence()
 	{
 		_BarSeedJobGl.BarSeedJobGl b = new _BarSeedJobGl.BarSeedJobGl();

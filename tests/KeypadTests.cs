@@ -59,7 +59,7 @@ public class KeypadTests
 	[Fact]
 	public void UnlicensedItemsAreLockedAndOfferTheLicence()
 	{
-		// 001 passes the licence flags: pilot licensed, the others not
+		// Max10SeedConfMain passes the licence flags: pilot licensed, the others not
 		var list = new _SetItemsFromList.SetItemsFromList(0, "456", new[] { "P", "M", "C" }, new[] { false, true, true }, new[] { true, false, false }, 477, 55, 20f);
 		WhileModal<_SetItemsFromList.SetItemsFromList>(f => Press(f, "P", "M"), () => list.ShowDialog());
 		Assert.Equal(new[] { true, true, true }, list.ResuItemsSelected);

@@ -7,7 +7,7 @@ using _GetID;
 using Microsoft.Win32;
 using Xunit;
 
-// The licence check at start (J00, the pilot key 001 gates on in J42) and the licence service tool
+// The licence check at start (J00, the pilot key Max10SeedConfMain gates on in J42) and the licence service tool
 // (J60). The storage cards are the SD card and pendrive folders named in the registry; no licence
 // that passes is ever made: every licence here is one the check must refuse.
 public class LicenceTests : IDisposable
@@ -60,7 +60,7 @@ public class LicenceTests : IDisposable
 		Assert.False(GetID.CheckIDValided("0123456789ABCDEF0123456789ABCDEF"));
 		Assert.True(GetID.CheckIDValided(slot.Key));
 
-		// MainForm after the loop: the pilot key (001's licensePilot) stays off
+		// MainForm after the loop: the pilot key (Max10SeedConfMain's licensePilot) stays off
 		AppState.LicenseInfo.PathFile = slot.PathFile;
 		Assert.False(AppState.SetCanMode());
 		Assert.False(AppState.License.Key3);

@@ -303,7 +303,7 @@ public class MainWindowSteerTests : IDisposable
 			// engage without a guide line: the controller answers steering message 1
 			guru.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 19, 255, 255, uint.MaxValue);
 			Tick(w, () => HeaderMessage.Showing, 3000);
-			// the shipped table (023_part/data/Pro) has a line, with no text, for every number
+			// the shipped table (data/Pro) has a line, with no text, for every number
 			Assert.Equal("1: ", w.Get<_LabelGl.LabelGl>("headerLabelGl").Text);
 			Assert.Empty(ReportBuffer.Messages);   // the log is off
 			w.Get<CheckBox>("modeCheckBox").Checked = true;

@@ -157,7 +157,7 @@ public class MainWindowWorkTests : IDisposable
 		Assert.Equal(AreaRate.HectaresPerHour.ToString("### ##0.0"), area.Text);
 	}
 
-	// The configuration files shipped next to the program (023_part/data): the refresh timer's slow
+	// The configuration files shipped next to the program (data): the refresh timer's slow
 	// block saves and closes the window once either is missing four runs in a row.
 	[Fact]
 	public void ShippedConfigurationFilesKeepTheWindowOpen()

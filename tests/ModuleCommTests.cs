@@ -8,7 +8,7 @@ using _SeedCom;
 using _SwicherRs232Com;
 using Xunit;
 
-// The main window's module links (129 SeedCom, 130 MasterFlowRs232Com, 131 SwicherRs232Com)
+// The main window's module links (SeedCom, MasterFlowRs232Com, SwicherRs232Com)
 // against their stand-ins (J06, J22, J30). A shown form holds them as MainForm does, so the
 // DataReceived pump (stubs/serial) serves their ports.
 public class ModuleCommTests : IDisposable

@@ -7,14 +7,14 @@ using _PilotHelper;
 using TypesPoint;
 using Xunit;
 
-// 027 PilotHelper: the guide records sent to the steering controller and kept in the job's
+// PilotHelper: the guide records sent to the steering controller and kept in the job's
 // guide file (J15).
 public class PilotHelperTests
 {
 	const double Lat0 = -25.459619, Lon0 = -49.317303;
 
 	// A coefficient word pair: integer part shifted left 2 with the sign in the low bits (1 for
-	// positive), then the fraction scaled by 0xFB000000 (the reader's rule, 027 and MainForm.Steering).
+	// positive), then the fraction scaled by 0xFB000000 (the reader's rule, PilotHelper and MainForm.Steering).
 	static double Coefficient(byte[] record, int offset)
 	{
 		uint word = BitConverter.ToUInt32(record, offset);

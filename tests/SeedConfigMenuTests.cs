@@ -13,7 +13,7 @@ using _Max10SeedConfMain;
 using Xunit;
 using static KeypadTests;
 
-// The seed/machine settings menu (001, J40-J48) created and updated as the main window does
+// The seed/machine settings menu (Max10SeedConfMain, J40-J48) created and updated as the main window does
 // (OnConfigureSeedClick), its keys touched, and the dialogs it opens answered while they wait.
 public class SeedConfigMenuTests
 {

@@ -8,7 +8,7 @@ using static KeypadTests;
 
 // The seed-module dialogs of the seed configuration (J43, J44, J45, J52) against the seed-module
 // stand-in, and the antenna information (J47) against the GPS receiver stand-in: each dialog is
-// created as 001 creates it, shown, and its keys pressed.
+// created as Max10SeedConfMain creates it, shown, and its keys pressed.
 public class SeedModuleDialogTests
 {
 	[Fact]
@@ -127,7 +127,7 @@ public class SeedModuleDialogTests
 	{
 		using (var module = DeviceStandIn.Start("seedmodule"))
 		{
-			// ModesJob bit 0 (VQ) on, as 001 passes it
+			// ModesJob bit 0 (VQ) on, as Max10SeedConfMain passes it
 			var form = new _ResetPower.ResetPower(module.PortName, 19200, 0, 1);
 			try
 			{
@@ -191,7 +191,7 @@ public class SeedModuleDialogTests
 	{
 		using (var module = DeviceStandIn.Start("seedmodule", "clock=3", "version=3.07"))
 		{
-			// as 029 reads it: modal, closing by itself once the module answers
+			// as SeedConfModulo reads it: modal, closing by itself once the module answers
 			var form = new _GetVersionModuloForm.GetVersionModuloForm(module.PortName, 19200, 0, false);
 			try
 			{

@@ -118,7 +118,7 @@ public class SettingsStoresTests : IDisposable
 		Assert.Equal((byte)178, Info.cToleranceFeedBack);
 		Assert.Equal((byte)128, Info.cGlobalVoltajeRealimentado);
 
-		// 001 TecAuto sets a mode bit and saves at once.
+		// Max10SeedConfMain TecAuto sets a mode bit and saves at once.
 		CFuncionesRS232.BitSet(ref Info.ModesJob, 2);
 		Info.lSetEnable1 = 0x80000001u;
 		Info.SaveToRegistry();
@@ -143,7 +143,7 @@ public class SettingsStoresTests : IDisposable
 	[Fact]
 	public void BackInfoSeedToSyncroImageHoldsFieldsInOrder()
 	{
-		// The bytes 001 GetArrayOfStruct sends to the module's EEPROM.
+		// The bytes Max10SeedConfMain GetArrayOfStruct sends to the module's EEPROM.
 		BackInfoSeedToSyncro Info = default(BackInfoSeedToSyncro);
 		Info.cAddressForSpeed = 1;
 		Info.cUmbralComparador = 6;
@@ -181,7 +181,7 @@ public class SettingsStoresTests : IDisposable
 	[Fact]
 	public void RegistryHelperReadsValueOrEmpty()
 	{
-		// MainForm.cs reads the USB drive path this way; 022 the SD card and pen drive paths.
+		// MainForm.cs reads the USB drive path this way; LicenseMax the SD card and pen drive paths.
 		RegistryKey Key = Registry.LocalMachine.CreateSubKey("Software\\SettingsTest");
 		Key.SetValue("Drive", "/tmp");
 		Key.Close();
@@ -192,7 +192,7 @@ public class SettingsStoresTests : IDisposable
 	[Fact]
 	public void ManualSpeedIsKeptWithSeedSettings()
 	{
-		// One storage: the manual speed MainForm reads from BackInfoPilot is 004's SeedSpeedManul.
+		// One storage: the manual speed MainForm reads from BackInfoPilot is BackInfoSeed's SeedSpeedManul.
 		_BackInfoSeed.BackInfoSeed.GetInfoFromRegistry(false);
 		BackInfoPilot.SpeedManualValue = 6.5f;
 		_BackInfoSeed.BackInfoSeed.SaveToRegistry();

@@ -5,7 +5,7 @@ using _NmeaUbloxComSms;
 using _SimuGPSsms;
 using Xunit;
 
-// 033 SimuGPSsms, the GPS simulator of the CAN steering demo (J31): its RMC sentences go to 024.
+// SimuGPSsms, the GPS simulator of the CAN steering demo (J31): its RMC sentences go to 024.
 public class SimuGPSsmsTests
 {
 	const double Lat0 = -25.459619, Lon0 = -49.317303;

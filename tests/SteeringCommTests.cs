@@ -6,7 +6,7 @@ using _GuruCom;
 using Microsoft.Win32;
 using Xunit;
 
-// The steering controller link (120 GuruCom and its dialogs) against the steering controller
+// The steering controller link (GuruCom and its dialogs) against the steering controller
 // stand-in on the CAN adapter stand-in's port (J12-J14, J20, J28, J29, J61).
 public class SteeringCommTests : IDisposable
 {
@@ -97,7 +97,7 @@ public class SteeringCommTests : IDisposable
 		sync.ShowDialog();
 		Assert.True(sync.ResuOk);
 
-		// J61: ConfCanSteerSms reads page 1 back through 026 PilotGetBufferSms into the store
+		// J61: ConfCanSteerSms reads page 1 back through PilotGetBufferSms into the store
 		var conf = new _ConfCanSteerSms.ConfCanSteerSms();
 		conf.ConfCanSteerSmsUpdate("CommTestsSms", 0);
 		typeof(_ConfCanSteerSms.ConfCanSteerSms).GetMethod("ReadButton_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -123,7 +123,7 @@ public class SteeringCommTests : IDisposable
 	[Fact]
 	public void GuideLineRecordsArriveWhole()
 	{
-		// MainForm.GuideFiles SendBytesToDevice with an AB line encoded by 027
+		// MainForm.GuideFiles SendBytesToDevice with an AB line encoded by PilotHelper
 		byte[] line = _PilotHelper.PilotHelper.PatronGuide.GetFullLineCanSteer(-25.459619, -49.317303, new TypesPoint.CPointF(0, 0), new TypesPoint.CPointF(10, 100));
 		var send = new _PilotSendTpFromBuff.PilotSendTpFromBuff(411, 0, 65524, line, "filter");
 		send.ShowDialog();

@@ -1,4 +1,4 @@
-// Stands in for the gateway of the wireless seed sensors on the module port (015 SeedConfAddress,
+// Stands in for the gateway of the wireless seed sensors on the module port (SeedConfAddress,
 // "Tomar Aire"): the sensor in reach keeps an address 0..63, and the terminal's four held keys step
 // it while they are held.
 // Arguments (key=value, optional):

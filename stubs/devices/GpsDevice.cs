@@ -1,9 +1,9 @@
-// Stands in for the GNSS receiver on the antenna port (024 NmeaUbloxComSms, 021 GetInfoAntennaMat).
+// Stands in for the GNSS receiver on the antenna port (NmeaUbloxComSms, GetInfoAntennaMat).
 // Arguments: <lat> <lon> <heading deg> <speed km/h> [fix quality, default 4] [roll deg, default 0]
 // It drives from <lat>,<lon> along <heading> at <speed> from the moment it starts and streams, each
 // epoch, GGA then RMC (every 0.1 s) and GSA (every 1 s), with correct checksums, UTC time and date.
 // Quality 0 sends the receiver's no-fix sentences (empty position, RMC status V).
-// Commands it understands (lines ending in CR and/or LF, checksum not checked, as 021 sends wrong ones):
+// Commands it understands (lines ending in CR and/or LF, checksum not checked, as GetInfoAntennaMat sends wrong ones):
 //   $EIGPQ,<ID>*cs           switch sentence <ID> off
 //   $EIGPQ,<ID>,1,<period>   switch it on, one every <period> seconds
 //   AUF<cs>                  answered "DON,<o1>,<o2>,<o3>,<o4>": the antenna's sideways offset in

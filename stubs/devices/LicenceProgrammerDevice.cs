@@ -1,4 +1,4 @@
-// Stands in for the licence programmer: the vendor's tool on the serial port of 022 LicenseMax's
+// Stands in for the licence programmer: the vendor's tool on the serial port of LicenseMax's
 // service panel, which answers a terminal's request for a licence. This stand-in never issues one:
 // it answers every request with a refusal.
 // Request (every 500 ms): "*LIC<card ID>*" + "*XX" + "#", XX = XOR of the characters between the

@@ -1,4 +1,4 @@
-// Stands in for the master/flow module on its port (130 MasterFlowRs232Com). Lines end in CR LF and
+// Stands in for the master/flow module on its port (MasterFlowRs232Com). Lines end in CR LF and
 // carry body*HH (XOR of the characters after '$' up to '*'); lines with a wrong checksum are ignored.
 // Arguments (key=value, optional): master=0|1 the master switch (default 1), vcc=<V> board supply
 // (default 12.5). No flow goes through it.

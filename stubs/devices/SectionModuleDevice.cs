@@ -1,4 +1,4 @@
-// Stands in for the section and flow-regulator module on its port (010 ControlCorteSections,
+// Stands in for the section and flow-regulator module on its port (ControlCorteSections,
 // "$PLCTES" lines). It keeps the module's state (play, sections on, speed, set point, modes, tank,
 // totals) from what the terminal sends and answers from it. Its valves never fail.
 // Arguments (key=value, all optional):
@@ -27,7 +27,7 @@ using System.IO;
 
 public static class SectionModuleDevice
 {
-	// Mode numbers as the terminal sends them (010 _SectClassAux): regulator Auto = 1, sections
+	// Mode numbers as the terminal sends them (ControlCorteSections _SectClassAux): regulator Auto = 1, sections
 	// AllSectionsAuto = 3.
 	const int RegulatorAuto = 1, SectionsAuto = 3;
 	static readonly CultureInfo Inv = CultureInfo.InvariantCulture;

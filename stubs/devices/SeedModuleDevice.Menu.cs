@@ -1,4 +1,4 @@
-// The seed module stand-in's answers to the seed menu's dialogs (001): the rest of the module is
+// The seed module stand-in's answers to the seed menu's dialogs (Max10SeedConfMain): the rest of the module is
 // SeedModuleDevice.cs. The version (GetVersionModuleGeneral) and the harness scan
 // (SeedScanIntegrity) use the requests of SeedModuleDevice.cs; this file adds the EEPROM write:
 //   $PNSEE,<block hex2>,<bytes hex>   a block of the EEPROM image (SyncDeviceToModuleEE): kept,

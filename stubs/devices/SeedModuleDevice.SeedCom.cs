@@ -1,5 +1,5 @@
-// The seed module stand-in's answers to the main window's seed link (129 SeedCom) and to the
-// array sync dialog (127 SyncArrayToModule); the rest of the module is SeedModuleDevice.cs.
+// The seed module stand-in's answers to the main window's seed link (SeedCom) and to the
+// array sync dialog (SyncArrayToModule); the rest of the module is SeedModuleDevice.cs.
 //   $PNSJB,<speed km/h*10>,<set point*10>,<enabled 1-32 hex8>,<enabled 33-64 hex8>   the job:
 //     answered `$PNSMN,JOB,<set point applied*10 hex4>,<status hex2>,<n hex2>,<d1>..<dn>,00*HH`,
 //     n = the highest enabled sensor; d = seeds per metre*100 (hex4): the set point for a fitted

@@ -1,5 +1,5 @@
-// Stands in for the seed module on the module port (002 SeedCheckStates, 003 InfoSensor,
-// 012 FeedBackCheck, 028 ResetPower, 035 VerifyAllSensor, GetVersionModuloForm). It keeps a state
+// Stands in for the seed module on the module port (SeedCheckStates, InfoSensor,
+// FeedBackCheck, ResetPower, VerifyAllSensor, GetVersionModuloForm). It keeps a state
 // per sensor and answers from it; it pushes the progress reports of its check runs by itself.
 // Arguments (key=value, all optional):
 //   count=<n>        sensors fitted, 1..64 (default 32)

@@ -1,4 +1,4 @@
-// Stands in for the switch box on its port (131 SwicherRs232Com). It sends the state of its
+// Stands in for the switch box on its port (SwicherRs232Com). It sends the state of its
 // switches every 200 ms, as body*HH CR LF (XOR of the characters after '$' up to '*'):
 //   $PSWBX,28,01,<master 0/1>,<plus 0/1>,<minus 0/1>,00*HH
 // Arguments (key=value, optional): master=, minus= the switches (default 0); the plus key is not

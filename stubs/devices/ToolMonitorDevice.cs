@@ -1,4 +1,4 @@
-// Stands in for the tool monitor on its port (132 ToolMonitorRunApp): every 500 ms it asks whether
+// Stands in for the tool monitor on its port (ToolMonitorRunApp): every 500 ms it asks whether
 // the terminal's program runs, $PTMON,<n>*HH CR LF (n counts up), and reports on stderr when the
 // answer $PTMAK,<n>*HH arrives or stays away for 2 s (the monitor's "program stopped" state).
 using System;

@@ -1,4 +1,4 @@
-// Stands in for `Idiomas.RID`, the program's resource-string class (the texts of 028's
+// Stands in for `Idiomas.RID`, the program's resource-string class (the texts of ResetPower's
 // "on"/"off" values and its port-error title). Its resource file is not in the repository:
 // each text is a stable placeholder made from its resource name.
 namespace Idiomas

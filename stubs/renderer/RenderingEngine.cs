@@ -145,7 +145,7 @@ namespace _RenderingEngine
     /// </summary>
     public static class RenderingEngine
     {
-        // Font sizes are taken as pixels (FontSize 27 fills a 29 px box in 007), so the DPI
+        // Font sizes are taken as pixels (FontSize 27 fills a 29 px box in BarSeedJobGl), so the DPI
         // changes nothing here.
         public static void SetFontDpi(int dpiX, int dpiY) { }
 

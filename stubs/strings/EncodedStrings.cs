@@ -1,4 +1,4 @@
-// Stand-in for the hidden-string lookup EncodedStrings.Get (014). Returns a placeholder from the
+// Stand-in for the hidden-string lookup EncodedStrings.Get (LocalizedResources). Returns a placeholder from the
 // id; see Placeholder.cs.
 internal static class EncodedStrings
 {

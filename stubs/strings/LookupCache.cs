@@ -1,4 +1,4 @@
-// Stand-in for the hidden-string lookup LookupCache.av (029). Returns a placeholder from the id;
+// Stand-in for the hidden-string lookup LookupCache.av (SeedConfModulo). Returns a placeholder from the id;
 // see Placeholder.cs.
 internal static class LookupCache
 {

@@ -1,4 +1,4 @@
-// Stand-in for the hidden-string lookup Resources.av (016). Returns a placeholder from the id;
+// Stand-in for the hidden-string lookup Resources.av (ZalratixMsnListGl). Returns a placeholder from the id;
 // see Placeholder.cs.
 internal static class Resources
 {

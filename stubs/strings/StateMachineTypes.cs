@@ -1,4 +1,4 @@
-// Stand-in for the base types of the obfuscator's leftover iterator classes in 022's
+// Stand-in for the base types of the obfuscator's leftover iterator classes in LicenseMax's
 // StateMachines.cs (the runtime part that shipped with the hidden-string tables). The classes
 // there use none of their members, so these are empty.
 internal abstract class StateBase<T>

@@ -1,6 +1,6 @@
 // Stand-in for the lookup half of the hidden-string table StringLookup (its fields and static
-// constructor are in 022's Class2.cs; 026 calls it too). GetString returns a placeholder from the
-// id; see Placeholder.cs. CacheFlags is the flags type 022's constructor ORs into its flags field.
+// constructor are in LicenseMax's Class2.cs; PilotGetBufferSms calls it too). GetString returns a placeholder from the
+// id; see Placeholder.cs. CacheFlags is the flags type LicenseMax's constructor ORs into its flags field.
 internal static partial class StringLookup
 {
     internal static string GetString(int id)

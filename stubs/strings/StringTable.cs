@@ -1,4 +1,4 @@
-// Stand-in for the program's hidden-string table StringTable (MainForm pieces, 001): Get and fu
+// Stand-in for the program's hidden-string table StringTable (MainForm pieces, Max10SeedConfMain): Get and fu
 // take the same ids, av another range. Returns a placeholder from the id; see Placeholder.cs.
 internal static class StringTable
 {

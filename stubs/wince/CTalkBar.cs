@@ -1,5 +1,5 @@
 // Stands in for CWinceSpecial.CTalkBar, the Windows CE helper of the main window (MainForm) and the
-// seed menu (001): it hid the CE task bar and the cursor and ran the rear-camera program cam.exe in
+// seed menu (Max10SeedConfMain): it hid the CE task bar and the cursor and ran the rear-camera program cam.exe in
 // a window over the map. Here the task bar and cursor calls do nothing; the camera program is started
 // as a process (the stand-in stubs/wince/cam), and whether its window shows is kept as a flag, since
 // the stand-in has no window to move or hide.
