@@ -6,7 +6,7 @@ namespace _BackInfoShpApp
 {
 	/// <summary>
 	/// Settings of the application (prescription) map that MainForm.Configuration hands to ShpAppJr. Callers give
-	/// no key, so the subkey is fixed, as in 004.
+	/// no key, so the subkey is fixed, as in BackInfoSeed.
 	/// </summary>
 	public static class BackInfoShpApp
 	{

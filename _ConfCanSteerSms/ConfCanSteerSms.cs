@@ -9,7 +9,7 @@ namespace _ConfCanSteerSms
 {
 	/// <summary>
 	/// Configuration of the SMS steering controller: lists its 17 parameter pages (group 65472)
-	/// and reads the selected one back from the controller with PilotGetBufferSms (PilotGetBufferSms), storing
+	/// and reads the selected one back from the controller with PilotGetBufferSms, storing
 	/// it in BackInfoSteerSms under the given key. The page layout is the one MainForm.GuideFiles
 	/// RunSyncConfigDialog writes.
 	/// </summary>

@@ -4,7 +4,7 @@ using System.Globalization;
 namespace _FuncionesRS232
 {
     // Checksums and bit helpers of the serial protocols (seed module, section module, GPS, licence
-    // programmer). The checksum is the one LicenseMax (LicenseMax) computed in its own private functions.
+    // programmer). The checksum is the one LicenseMax computed in its own private functions.
     public static class CFuncionesRS232
     {
         // XOR of the characters after the '$' (NMEA) or '*' (licence programmer) that opens the

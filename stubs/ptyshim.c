@@ -1,4 +1,4 @@
-/* Stands in for a real serial line's modem-control lines (PLAN decision 4).
+/* Stands in for a real serial line's modem-control lines.
  * Mono's SerialPort.Open() reads and sets DTR/RTS with ioctl(TIOCMGET/TIOCMSET/TIOCMBIS/TIOCMBIC);
  * a pseudo-terminal answers those with ENOTTY, so Open() throws. Preloaded (LD_PRELOAD) into the
  * Mono process, this answers them with success (no lines set) when the real call fails with ENOTTY.

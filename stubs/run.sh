@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts the program with its device stand-ins (PLAN decisions 3 and 4): a virtual display when none
+# Starts the program with its device stand-ins: a virtual display when none
 # is set, the pty shim, the two small programs the program starts (stubs/wince: cam.exe into the
 # program's folder, GPS_Car.exe into the SD card folder), one socat pty pair per stand-in in
 # stubs/devices (its app end linked as $RUN_DIR/<name>, e.g. stubs/bin/run/gps; its log in

@@ -3,7 +3,7 @@ using _BackInfoSeed;
 using _BackInfoSteerSms;
 using Xunit;
 
-// The seed-monitor (BackInfoSeed) and steering-controller (BackInfoSteerSms) settings stores (J40): factory values on
+// The seed-monitor (BackInfoSeed) and steering-controller (BackInfoSteerSms) settings stores: factory values on
 // an empty registry, and edited values saved and read back. The registry is the temporary
 // MONO_REGISTRY_PATH of the run.
 public class BackInfoStoresTests

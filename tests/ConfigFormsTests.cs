@@ -9,9 +9,9 @@ using _SectClassAux;
 using Xunit;
 using static KeypadTests;
 
-// The configuration parts: section bar (J34) against the section module stand-in, sensor address
-// (J49) against the gateway stand-in, module parameters (J49, J50) against the seed module, colour
-// ranges (J50), section inversion (J51), other pilot settings (J10). Each is created as its caller
+// The configuration parts: section bar against the section module stand-in, sensor address
+// against the gateway stand-in, module parameters against the seed module, colour
+// ranges, section inversion, other pilot settings. Each is created as its caller
 // creates it and its keys are pressed.
 public class ConfigFormsTests
 {

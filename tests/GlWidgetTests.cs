@@ -7,7 +7,7 @@ using _OpenGLControl;
 using _RenderingEngine;
 using _SeedHelperClass.SeedHelperClass;
 
-// J01, J30, J33 and the GL key rules they rest on: widgets built as MainForm.Controls builds them, inside a
+// The GPS key, the seed panels, the reset prompt and the GL key rules they rest on: widgets built as MainForm.Controls builds them, inside a
 // mainGlView root, with the form's mouse events routed the way MainForm.KeyHandlers/.10/.12 route them.
 public class GlWidgetTests
 {
@@ -38,7 +38,7 @@ public class GlWidgetTests
 
 	static MouseEventArgs At(int x, int y) { return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0); }
 
-	[Fact] // J30: the top seed panel lays out its bars and a bar shows its row's state and number.
+	[Fact] // The top seed panel lays out its bars and a bar shows its row's state and number.
 	public void SeedPanelTopShowsEachBarState()
 	{
 		_PanelSeedTopGl.PanelSeedTopGl panel = new _PanelSeedTopGl.PanelSeedTopGl(true);
@@ -134,7 +134,7 @@ public class GlWidgetTests
 		Assert.Equal(0, k.ItemIndex);
 	}
 
-	[Fact] // J07/J08: the job key opens the map manager on a tap and copies to USB on a hold.
+	[Fact] // The job key opens the map manager on a tap and copies to USB on a hold.
 	public void JobKeyTapAndHold()
 	{
 		_KeyMultiInfoGl.KeyMultiInfoGl c = new _KeyMultiInfoGl.KeyMultiInfoGl();
@@ -162,7 +162,7 @@ public class GlWidgetTests
 		Assert.Equal("lote7", c.Text);
 	}
 
-	[Fact] // J01: the GPS key shows the satellites and fix quality it is given, coloured by link.
+	[Fact] // The GPS key shows the satellites and fix quality it is given, coloured by link.
 	public void GpsKeyShowsStatus()
 	{
 		_KeyMultiInfoGl.KeyMultiInfoGl gps = new _KeyMultiInfoGl.KeyMultiInfoGl();
@@ -193,7 +193,7 @@ public class GlWidgetTests
 		return box;
 	}
 
-	[Fact] // J33: the reset prompt waits, modal, for a key and returns the one chosen.
+	[Fact] // The reset prompt waits, modal, for a key and returns the one chosen.
 	public void MessageBoxReturnsAnswerChosen()
 	{
 		OpenGLControl root;

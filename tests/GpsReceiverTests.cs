@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using _NmeaUbloxComSms;
 using Xunit;
 
-// J01: the GPS receiver (stand-in) feeds NmeaUbloxComSms (NmeaUbloxComSms) through its own port and handler.
+// The GPS receiver (stand-in) feeds NmeaUbloxComSms through its own port and handler.
 public class GpsReceiverTests
 {
 	// The main window holds the receiver component as a field (MainForm nmeaCom) while it is open.

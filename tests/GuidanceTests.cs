@@ -9,7 +9,7 @@ using _GpsHelperComun;
 using _LinePatron;
 using _PatronGuieLine;
 
-// J15-J18: guide lines, curves and headland, driven the way MainForm drives them.
+// Guide lines, curves and headland, driven the way MainForm drives them.
 public class GuidanceTests
 {
 	static string NewJob(string job)

@@ -17,7 +17,7 @@ using _MiniMapGl;
 using _SeriInfoPilot;
 using _ShpAppJr;
 
-// J05, J07, J21, J24: job files, worked map, flags, meters and the prescription minimap, driven
+// Job files, worked map, flags, meters and the prescription minimap, driven
 // the way MainForm drives them (MainForm.Configuration setup, MainForm.Commands CreateNewJob / SaveAndCloseJob, MainForm.Steering render loop).
 public class JobMapTests
 {
@@ -68,7 +68,7 @@ public class JobMapTests
 	}
 
 	[Fact]
-	public void J07_JobWorkedSavedClosedAndOpenedAgainGivesBackItsAreaAndLists()
+	public void JobWorkedSavedClosedAndOpenedAgainGivesBackItsAreaAndLists()
 	{
 		string dir = NewFolder();
 		Work("Map0");
@@ -141,7 +141,7 @@ public class JobMapTests
 	}
 
 	[Fact]
-	public void J21_DroppedFlagIsSavedAndReloaded()
+	public void DroppedFlagIsSavedAndReloaded()
 	{
 		NewFolder();
 		FlagGl.CreateNewWork("Flags");
@@ -157,7 +157,7 @@ public class JobMapTests
 	}
 
 	[Fact]
-	public void J05_MetersAreKeptPerJobAndReset()
+	public void MetersAreKeptPerJobAndReset()
 	{
 		string csv = NewFolder();
 		SeriInfo info = new SeriInfo(csv);
@@ -181,7 +181,7 @@ public class JobMapTests
 	}
 
 	[Fact]
-	public void J24_MinimapReferenceFollowsTheGpsPosition()
+	public void MinimapReferenceFollowsTheGpsPosition()
 	{
 		string dir = NewFolder();
 		ShpAppJr.PathWorks = dir;

@@ -7,8 +7,8 @@ using _GetID;
 using Microsoft.Win32;
 using Xunit;
 
-// The licence check at start (J00, the pilot key Max10SeedConfMain gates on in J42) and the licence service tool
-// (J60). The storage cards are the SD card and pendrive folders named in the registry; no licence
+// The licence check at start (and the pilot key Max10SeedConfMain gates on) and the licence service tool
+// LicenseMax. The storage cards are the SD card and pendrive folders named in the registry; no licence
 // that passes is ever made: every licence here is one the check must refuse.
 public class LicenceTests : IDisposable
 {

@@ -1,4 +1,4 @@
-// Main-window jobs of the seed side (JOBS.md J09, J10, J22, J23, J26, J30, J32-J34), through the
+// Main-window jobs of the seed side, through the
 // window's own handlers as their controls call them, behind the licence check (tests/Helpers/MainWindow.cs).
 using System;
 using System.Diagnostics;
@@ -31,9 +31,9 @@ public class MainWindowSeedTests
 		for (int i = 0; i < n; i++) w.Call("OnRefreshTimerTick", w.Form, EventArgs.Empty);
 	}
 
-	// J09: the menu's edits and module requests reach the main window after it closes.
+	// The menu's edits and module requests reach the main window after it closes.
 	[Fact]
-	public void J09_SeedConfigurationIsApplied()
+	public void SeedConfigurationIsApplied()
 	{
 		using (var w = Window())
 		{
@@ -53,7 +53,7 @@ public class MainWindowSeedTests
 	}
 
 	[Fact]
-	public void J22_SetPointGoesToTheSeedModule()
+	public void SetPointGoesToTheSeedModule()
 	{
 		using (var seed = DeviceStandIn.Start("seedmodule"))
 		using (var w = Window(() => BackInfoSeed.Port.PortNumber = seed.PortName))
@@ -66,10 +66,10 @@ public class MainWindowSeedTests
 		}
 	}
 
-	// J10: a toggle of the other configuration is kept after the window reloads its settings. Its
+	// A toggle of the other configuration is kept after the window reloads its settings. Its
 	// key shows on the factory settings until the dialog's own toggle hides it.
 	[Fact]
-	public void J10_OtherConfigurationToggleIsSaved()
+	public void OtherConfigurationToggleIsSaved()
 	{
 		using (var w = Window())
 		{
@@ -86,10 +86,10 @@ public class MainWindowSeedTests
 		}
 	}
 
-	// J23: with a manual set point the dose keys show; holding one edits its preset, releasing the
+	// With a manual set point the dose keys show; holding one edits its preset, releasing the
 	// other selects its dose.
 	[Fact]
-	public void J23_DosePresets()
+	public void DosePresets()
 	{
 		using (var w = Window(() => { BackInfoPilot.ModesWorkSystem.ControlSeed = false; BackInfoPilot.VariModeConsigna = ModeConsigna.Manual; }))
 		{
@@ -107,9 +107,9 @@ public class MainWindowSeedTests
 		}
 	}
 
-	// J26: the camera key starts cam.exe from the program folder; the close key ends it.
+	// The camera key starts cam.exe from the program folder; the close key ends it.
 	[Fact]
-	public void J26_RearCamera()
+	public void RearCamera()
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "cam-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
@@ -139,9 +139,9 @@ public class MainWindowSeedTests
 		typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
 	}
 
-	// J32: a debug panel follows the finger; the busy count is reset; the code keys set the pilot's codes.
+	// A debug panel follows the finger; the busy count is reset; the code keys set the pilot's codes.
 	[Fact]
-	public void J32_DebugPanels()
+	public void DebugPanels()
 	{
 		using (var w = Window())
 		{
@@ -162,9 +162,9 @@ public class MainWindowSeedTests
 		}
 	}
 
-	// J33: the reset prompt waits, painting, until one of its keys is touched.
+	// The reset prompt waits, painting, until one of its keys is touched.
 	[Fact]
-	public void J33_ResetCounterPrompt()
+	public void ResetCounterPrompt()
 	{
 		using (var w = Window())
 		{
@@ -178,9 +178,9 @@ public class MainWindowSeedTests
 		}
 	}
 
-	// J30: the seed module's densities fill the top bars, a sensor in fault shows, the siren sounds.
+	// The seed module's densities fill the top bars, a sensor in fault shows, the siren sounds.
 	[Fact]
-	public void J30_SeedMonitorBarsAndSiren()
+	public void SeedMonitorBarsAndSiren()
 	{
 		var stored = new _BackInfoSeedToSyncro.BackInfoSeedToSyncro();
 		stored.GetInfoFromRegistry();
@@ -208,10 +208,10 @@ public class MainWindowSeedTests
 		finally { stored.SaveToRegistry(); _GpsHelperComun.GpsHelperComun.Speed.Value = 0f; }
 	}
 
-	// J30: the module requests the menu leaves run from the refresh timer, each after a drawn frame:
+	// The module requests the menu leaves run from the refresh timer, each after a drawn frame:
 	// the settings go to the module, the harness is scanned, the sensors verified, feedback checked.
 	[Fact]
-	public void J30_ModuleDialogsRunFromTheRefreshTimer()
+	public void ModuleDialogsRunFromTheRefreshTimer()
 	{
 		using (var seed = DeviceStandIn.Start("seedmodule", "count=8"))
 		using (var w = Window(() =>
@@ -237,7 +237,7 @@ public class MainWindowSeedTests
 
 	// A scan that finds no module says so and holds the sensor and feedback checks back.
 	[Fact]
-	public void J30_FailedScanHoldsTheChecksBack()
+	public void FailedScanHoldsTheChecksBack()
 	{
 		using (var w = Window(() => { BackInfoSeed.Port.PortNumber = "/nonexistent/port"; BackInfoSeed.Feedback.EnableCheck = true; }))
 		{
@@ -255,10 +255,10 @@ public class MainWindowSeedTests
 		}
 	}
 
-	// J34 (and J23's +/- keys): the section bar sends the work state to the section module, the
+	// The section bar sends the work state to the section module, the
 	// plus key held as the regulator's up key; its options key opens the sections menu.
 	[Fact]
-	public void J34_SectionBar()
+	public void SectionBar()
 	{
 		using (var module = DeviceStandIn.Start("sectionmodule", "width=3"))
 		using (var w = Window(() =>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
-// J00, the program's start: Program.Main creates the main window, whose constructor loads the
+// The program's start: Program.Main creates the main window, whose constructor loads the
 // settings and runs the licence check, and runs it only if it is still open. With no licence on the
 // storage card the user is told, asked whether to load one, and on "No" the window is closed in
 // its constructor, before its ports, refresh timer and threads are started.

@@ -10,8 +10,7 @@ using _GuruCom;
 using Microsoft.Win32;
 using Xunit;
 
-// Main window jobs of the GPS receiver and the steering controller (J01, J02, J11-J14, J19, J20,
-// J28, J29, J31): the window behind the licence check (tests/Helpers/MainWindow.cs), its ports on
+// Main window jobs of the GPS receiver and the steering controller: the window behind the licence check (tests/Helpers/MainWindow.cs), its ports on
 // the device stand-ins, its handlers called as their controls and its refresh timer call them.
 public class MainWindowSteerTests : IDisposable
 {
@@ -99,7 +98,7 @@ public class MainWindowSteerTests : IDisposable
 		Assert.True(GuruCom.Status.ThereIsCommPilot);
 	}
 
-	// A job open on its AB line (J15), the controller linked and the GPS fixed.
+	// A job open on its AB line, the controller linked and the GPS fixed.
 	static void OnTheJobsLine(MainWindow w)
 	{
 		AppFlags.JobOpen = true;
@@ -118,7 +117,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J01GpsKeysShowTheReceiversFix()
+	public void GpsKeysShowTheReceiversFix()
 	{
 		using (var gps = Gps())
 		using (var w = new MainWindow(() => BackInfoPilot.PortAntenaNumber = gps.PortName))
@@ -136,7 +135,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J02ReceiverGetsItsCommands()
+	public void ReceiverGetsItsCommands()
 	{
 		using (var gps = Gps())
 		using (var w = new MainWindow(() => BackInfoPilot.PortAntenaNumber = gps.PortName))
@@ -175,7 +174,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J11AutosteerConfigurationIsKeptAndItsDemoModeSent()
+	public void AutosteerConfigurationIsKeptAndItsDemoModeSent()
 	{
 		using (var steering = DeviceStandIn.Start("steering"))
 		using (var w = new MainWindow(Pilot(steering, BackInfoPilot.Pilot.TypePilot.CANSteer)))
@@ -192,7 +191,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J12EnableSteeringChecksThePilotAndSendsItsConfiguration()
+	public void EnableSteeringChecksThePilotAndSendsItsConfiguration()
 	{
 		using (var steering = DeviceStandIn.Start("steering"))
 		using (var w = new MainWindow(Pilot(steering, BackInfoPilot.Pilot.TypePilot.CANSteer)))
@@ -210,7 +209,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J13EngageKeyEngagesAndDisengagesAndShowsTheState()
+	public void EngageKeyEngagesAndDisengagesAndShowsTheState()
 	{
 		using (var steering = DeviceStandIn.Start("steering"))
 		using (var gps = Gps())
@@ -218,7 +217,7 @@ public class MainWindowSteerTests : IDisposable
 		{
 			OnTheJobsLine(w);
 			var key = w.Get<_KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl>("simpleInfoAd");
-			// point B of the guide line (J15), then the engage key
+			// point B of the guide line, then the engage key
 			w.Get<GuruCom>("guruCom").flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 1, 255, 255, uint.MaxValue);
 			w.Click("OnAutoGuideCommandTick");
 			Tick(w, () => key.NormalImgColor0.Equals(_RenderingEngine.VertGradientColor.Green1));
@@ -233,7 +232,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J14SmsPagesAreWrittenToTheController()
+	public void SmsPagesAreWrittenToTheController()
 	{
 		using (var steering = DeviceStandIn.Start("steering"))
 		using (var w = new MainWindow(Pilot(steering, BackInfoPilot.Pilot.TypePilot.SMSSteer)))
@@ -249,7 +248,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J19J20NudgeGoesToThePilotAndItsDriftComesBack()
+	public void NudgeGoesToThePilotAndItsDriftComesBack()
 	{
 		using (var steering = DeviceStandIn.Start("steering"))
 		using (var gps = Gps())
@@ -261,7 +260,7 @@ public class MainWindowSteerTests : IDisposable
 			Assert.Equal(0.15f, BackInfoPilot.Pilot.AjusteLineaGuia, 3);
 			Modal<_CargarNum.CargarNum>(() => w.Click("EditGuideLineAdjust"), f => KeypadTests.Press(f, "0", ".", "3", "OK"));
 			w.Click("SendGuideOffsetPositive");
-			// J20: the drift line the controller reports is the offset sent
+			// The drift line the controller reports is the offset sent
 			w.Click("SetDriftLine");
 			Assert.Equal("0.300", w.Get<Label>("driftEastLabel").Text);
 			Assert.Equal("0.000", w.Get<Label>("driftNorthLabel").Text);
@@ -271,9 +270,9 @@ public class MainWindowSteerTests : IDisposable
 		}
 	}
 
-	// J19 without the pilot: the key moves the AB line under the machine by its distance to it.
+	// Without the pilot: the key moves the AB line under the machine by its distance to it.
 	[Fact]
-	public void J19LineShiftWithoutPilot()
+	public void LineShiftWithoutPilot()
 	{
 		using (var gps = Gps())
 		using (var w = new MainWindow(() => { BackInfoPilot.PortAntenaNumber = gps.PortName; BackInfoPilot.ModesWorkSystem.Pilot = false; }))
@@ -293,7 +292,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J28J29SteeringMessagesAreShownLoggedAndReported()
+	public void SteeringMessagesAreShownLoggedAndReported()
 	{
 		using (var steering = DeviceStandIn.Start("steering"))
 		using (var w = new MainWindow(() => { Pilot(steering, BackInfoPilot.Pilot.TypePilot.CANSteer)(); BackInfoPilot.Pilot.EnableNumberInMsn = true; }))
@@ -311,7 +310,7 @@ public class MainWindowSteerTests : IDisposable
 			guru.flexCAN.WriteFrame(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 19, 255, 255, uint.MaxValue);
 			Tick(w, () => ReportBuffer.Messages.Count > 0, 3000);
 			Assert.Equal(new[] { 1 }, ReportBuffer.Messages);
-			// J29: the seed buffer (page 1) brings the controller's set point, hundredths of km/h
+			// The seed buffer (page 1) brings the controller's set point, hundredths of km/h
 			Tick(w, () => SteerStatus.Data.SpeedSetPoint == 800, 3000);
 			Assert.Equal(800, SteerStatus.Data.SpeedSetPoint);
 			// the mode panel's report lists it too
@@ -333,7 +332,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J31ReplayOfARecordedGpsFile()
+	public void ReplayOfARecordedGpsFile()
 	{
 		Install("Data/NmeaSimulative/str-8682696201.nus", string.Concat(Enumerable.Repeat(Nmea("GPGGA,120000.00,2527.60000,S,04918.60000,W,4,12,0.8,100.0,M,0.0,M,,")
 			+ Nmea("GPRMC,120000.00,A,2527.60000,S,04918.60000,W,10.000,90.0,141226,,,A"), 50)));
@@ -347,7 +346,7 @@ public class MainWindowSteerTests : IDisposable
 	}
 
 	[Fact]
-	public void J31CanSteeringDemoFeedsThePosition()
+	public void CanSteeringDemoFeedsThePosition()
 	{
 		using (var steering = DeviceStandIn.Start("steering", "demo=1", "speed=6"))
 		using (var w = new MainWindow(() => { Pilot(steering, BackInfoPilot.Pilot.TypePilot.CANSteer)(); _BackInfoCanSteer.BackInfoCanSteer.DemoMode = 1; }))

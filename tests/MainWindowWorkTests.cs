@@ -8,7 +8,7 @@ using _GpsHelperComun;
 using Microsoft.Win32;
 using Xunit;
 
-// Main-window jobs J03-J08, J15-J18, J21, J24, J25, J27: the window behind the licence check
+// Main-window jobs of the work, the job maps and the guide: the window behind the licence check
 // (tests/Helpers/MainWindow.cs), its handlers called as their keys and the refresh timer call them.
 public class MainWindowWorkTests : IDisposable
 {
@@ -98,7 +98,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J03_InfoKeysCycleWhatTheyShow()
+	public void InfoKeysCycleWhatTheyShow()
 	{
 		Open(() => BackInfoPilot.ModesWorkSystem.MonitorSeed = true);
 		var speed = w.Get<_KeyMultiInfoGl.KeyMultiInfoGl>("keyInfoPanelE");
@@ -117,7 +117,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J04_ManualSpeedOnAndSteps()
+	public void ManualSpeedOnAndSteps()
 	{
 		Open(() => BackInfoPilot.SpeedManualEnableFuntion = true);
 		BackInfoPilot.SpeedManualValue = 0f;
@@ -132,7 +132,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J05_HoldingTheAreaKeyResetsTheHourlyRate()
+	public void HoldingTheAreaKeyResetsTheHourlyRate()
 	{
 		Open();
 		var area = w.Get<_KeyMultiInfoGl.KeyMultiInfoGl>("hectaresPanel");
@@ -170,7 +170,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J06_WorkStartsAndStopsFromTheKeyTheTriggersAndTheModules()
+	public void WorkStartsAndStopsFromTheKeyTheTriggersAndTheModules()
 	{
 		using (var sw = DeviceStandIn.Start("switch", "master=1"))
 		using (var mf = DeviceStandIn.Start("masterflow", "master=1"))
@@ -233,7 +233,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J07_JobManagementMakesOpensAndKeepsJobs()
+	public void JobManagementMakesOpensAndKeepsJobs()
 	{
 		Open();
 		Func<Action<_GestionMapPilot.GestionMapPilot>, bool> manage = choose =>
@@ -265,7 +265,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J08_HoldingTheJobKeyCopiesTheJobToTheUsbDrive()
+	public void HoldingTheJobKeyCopiesTheJobToTheUsbDrive()
 	{
 		string usb = Path.Combine(dir, "usb");
 		Directory.CreateDirectory(usb);
@@ -297,7 +297,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J15_GuidePointsMakeTheLineTheCurveAndTheHeadingLine()
+	public void GuidePointsMakeTheLineTheCurveAndTheHeadingLine()
 	{
 		using (var steering = DeviceStandIn.Start("steering"))
 		{
@@ -363,7 +363,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J16_GuideTypeChosenLoadsItsJobFiles()
+	public void GuideTypeChosenLoadsItsJobFiles()
 	{
 		Open(() => BackInfoPilot.ModesWorkSystem.MonitorSeed = false);
 		w.Call("CreateNewJob", "Map0");
@@ -388,7 +388,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_CancelDropsThePointATaken()
+	public void CancelDropsThePointATaken()
 	{
 		Open(() => BackInfoPilot.ModesWorkSystem.MonitorSeed = false);
 		w.Call("CreateNewJob", "Map0");
@@ -406,7 +406,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J18_HeadlandCapturedOnASideWithItsSummary()
+	public void HeadlandCapturedOnASideWithItsSummary()
 	{
 		Open(() => BackInfoPilot.ModesWorkSystem.MonitorSeed = false);
 		w.Call("CreateNewJob", "Map0");
@@ -436,7 +436,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J21_FlagDroppedAtTheMachineIsSavedWithTheJob()
+	public void FlagDroppedAtTheMachineIsSavedWithTheJob()
 	{
 		Open(() => BackInfoPilot.ModesWorkSystem.MonitorSeed = false);
 		w.Call("CreateNewJob", "Map0");
@@ -453,7 +453,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J24_PrescriptionMinimapShowsTheDoseUnderTheMachine()
+	public void PrescriptionMinimapShowsTheDoseUnderTheMachine()
 	{
 		Open(() => BackInfoPilot.ModesWorkSystem.MonitorSeed = false);
 		w.Call("CreateNewJob", "Map0");
@@ -496,7 +496,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J25_ThreeDViewZoomCameraDragResetAndLighting()
+	public void ThreeDViewZoomCameraDragResetAndLighting()
 	{
 		Open();
 		BackInfoPilot.Zoom = 100;
@@ -531,7 +531,7 @@ public class MainWindowWorkTests : IDisposable
 	}
 
 	[Fact]
-	public void J27_SaveEverythingAndExit()
+	public void SaveEverythingAndExit()
 	{
 		Open(() => BackInfoPilot.ModesWorkSystem.MonitorSeed = false);
 		w.Call("CreateNewJob", "Map0");

@@ -9,7 +9,7 @@ using _SwicherRs232Com;
 using Xunit;
 
 // The main window's module links (SeedCom, MasterFlowRs232Com, SwicherRs232Com)
-// against their stand-ins (J06, J22, J30). A shown form holds them as MainForm does, so the
+// against their stand-ins. A shown form holds them as MainForm does, so the
 // DataReceived pump (stubs/serial) serves their ports.
 public class ModuleCommTests : IDisposable
 {

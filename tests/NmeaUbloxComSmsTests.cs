@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using _NmeaUbloxComSms;
 using Xunit;
 
-// NmeaUbloxComSms, the rules behind the GPS status keys (J01) and the receiver command (J02):
+// NmeaUbloxComSms, the rules behind the GPS status keys and the receiver command:
 // sentences are written raw into the far end of a pty pair, so that the test chooses each byte.
 public class NmeaUbloxComSmsTests
 {

@@ -8,7 +8,7 @@ using TypesPoint;
 using Xunit;
 
 // PilotHelper: the guide records sent to the steering controller and kept in the job's
-// guide file (J15).
+// guide file.
 public class PilotHelperTests
 {
 	const double Lat0 = -25.459619, Lon0 = -49.317303;

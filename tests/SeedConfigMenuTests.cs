@@ -13,7 +13,7 @@ using _Max10SeedConfMain;
 using Xunit;
 using static KeypadTests;
 
-// The seed/machine settings menu (Max10SeedConfMain, J40-J48) created and updated as the main window does
+// The seed/machine settings menu (Max10SeedConfMain) created and updated as the main window does
 // (OnConfigureSeedClick), its keys touched, and the dialogs it opens answered while they wait.
 public class SeedConfigMenuTests
 {
@@ -244,7 +244,7 @@ public class SeedConfigMenuTests
 			try
 			{
 				var syncro = Field<BackInfoSeedToSyncro>(menu, "backInfoSeedToSyncro");
-				// J43: the commanded feedback level comes from the module settings
+				// The commanded feedback level comes from the module settings
 				Touch(menu, "TeclaConfIbTdLightDat_Tolerancia", On<_SeedCheckStates.SeedCheckStates>(f =>
 				{
 					Click(Field<Control>(f, "buttonMoreInfo"));
@@ -252,7 +252,7 @@ public class SeedConfigMenuTests
 				}));
 				Assert.Contains(module.Received, l => l.StartsWith(string.Format("$PNROV,{0:000},", syncro.cGlobalVoltajeRealimentado)));
 
-				// J45: the protections chosen come back into the work-mode bits and are saved
+				// The protections chosen come back into the work-mode bits and are saved
 				Touch(menu, "TeclaConfIbTdLight_Calibration", On<_ResetPower.ResetPower>(f =>
 				{
 					Click(Field<Control>(f, "teclaConfTextMin2"));

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using Xunit;
 using static KeypadTests;
 
-// The seed-module dialogs of the seed configuration (J43, J44, J45, J52) against the seed-module
-// stand-in, and the antenna information (J47) against the GPS receiver stand-in: each dialog is
+// The seed-module dialogs of the seed configuration against the seed-module
+// stand-in, and the antenna information against the GPS receiver stand-in: each dialog is
 // created as Max10SeedConfMain creates it, shown, and its keys pressed.
 public class SeedModuleDialogTests
 {

@@ -8,7 +8,7 @@ using Xunit;
 using static KeypadTests;
 using static SeedConfigMenuTests;
 
-// The password-protected seed menus (J49, J50) and the sections menu (J51). Behind the password
+// The password-protected seed menus and the sections menu. Behind the password
 // the menus are created directly.
 public class SeedServiceMenusTests
 {

@@ -8,7 +8,7 @@ using _BackInfoShpApp;
 using _BackInfoSeedToSyncro;
 using _FuncionesRS232;
 
-// The settings stores (J10, J11, J40): factory values on an empty registry, and a changed value
+// The settings stores: factory values on an empty registry, and a changed value
 // saved and read back. The registry is the temporary MONO_REGISTRY_PATH of the run.
 public class SettingsStoresTests : IDisposable
 {
@@ -30,7 +30,7 @@ public class SettingsStoresTests : IDisposable
 	[Fact]
 	public void BackInfoPilotSavesAndLoadsBack()
 	{
-		// J40 edits the working width and saves under "MEMORY"; J10 toggles a panel flag.
+		// The seed menu edits the working width and saves under "MEMORY"; the other configuration toggles a panel flag.
 		Empty("MEMORY");
 		BackInfoPilot.GetInfoFromRegistry("MEMORY", ToResetValueBackInfoPilotNew: true);
 		Assert.Equal(10f, BackInfoPilot.AnchoLabor);
@@ -76,7 +76,7 @@ public class SettingsStoresTests : IDisposable
 	[Fact]
 	public void BackInfoCanSteerSavesAndLoadsBack()
 	{
-		// J11 / J40: the width sent to the CAN steering controller is kept under "CANSTEER".
+		// The width sent to the CAN steering controller is kept under "CANSTEER".
 		Empty("CANSTEER");
 		BackInfoCanSteer.GetInfoFromRegistry("CANSTEER", false);
 		Assert.Equal((ushort)32000, BackInfoCanSteer.AntennaOffsetFromCenter);

@@ -5,7 +5,7 @@ using _NmeaUbloxComSms;
 using _SimuGPSsms;
 using Xunit;
 
-// SimuGPSsms, the GPS simulator of the CAN steering demo (J31): its RMC sentences go to 024.
+// SimuGPSsms, the GPS simulator of the CAN steering demo: its RMC sentences go to NmeaUbloxComSms.
 public class SimuGPSsmsTests
 {
 	const double Lat0 = -25.459619, Lon0 = -49.317303;
@@ -41,7 +41,7 @@ public class SimuGPSsmsTests
 		}
 	}
 
-	// Drives n samples of 0.05 s and returns the last RMC, read back by 024.
+	// Drives n samples of 0.05 s and returns the last RMC, read back by NmeaUbloxComSms.
 	static void Drive(float kmh, float wheelDeg, int n)
 	{
 		string rmc = null;

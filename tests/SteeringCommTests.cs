@@ -7,7 +7,7 @@ using Microsoft.Win32;
 using Xunit;
 
 // The steering controller link (GuruCom and its dialogs) against the steering controller
-// stand-in on the CAN adapter stand-in's port (J12-J14, J20, J28, J29, J61).
+// stand-in on the CAN adapter stand-in's port.
 public class SteeringCommTests : IDisposable
 {
 	readonly DeviceStandIn steering;
@@ -97,7 +97,7 @@ public class SteeringCommTests : IDisposable
 		sync.ShowDialog();
 		Assert.True(sync.ResuOk);
 
-		// J61: ConfCanSteerSms reads page 1 back through PilotGetBufferSms into the store
+		// ConfCanSteerSms reads page 1 back through PilotGetBufferSms into the store
 		var conf = new _ConfCanSteerSms.ConfCanSteerSms();
 		conf.ConfCanSteerSmsUpdate("CommTestsSms", 0);
 		typeof(_ConfCanSteerSms.ConfCanSteerSms).GetMethod("ReadButton_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)

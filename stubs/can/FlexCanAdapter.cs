@@ -1,5 +1,5 @@
 // Stands in for the CAN bus adapter driver behind GuruCom.flexCAN (the terminal's FlexCAN
-// controller, PLAN decision 3). It carries each 29-bit CAN frame over a serial port in the text
+// controller). It carries each 29-bit CAN frame over a serial port in the text
 // form of serial CAN adapters: 'T' + 8 hex digits of the id + 1 digit length + the data in hex +
 // CR. The port is the setting HKEY_USERS\Software\CanAdapter, value PortName (the start script
 // points it at a pty link; the steering controller stand-in sits on the other end).

@@ -1,4 +1,4 @@
-// Stands in for the devices on the terminal's serial ports (PLAN decision 3): one program, one
+// Stands in for the devices on the terminal's serial ports: one program, one
 // stand-in per file `<Name>Device.cs` holding class `<Name>Device` (any namespace) with
 //     public static void Run(System.IO.Stream port, string[] args)
 //

@@ -2,7 +2,7 @@
 // drew itself and its children as GL quads and glyph textures on the form's GL surface. Here it is a
 // windowless UserControl (no handle is made: the root mainGlView is never added to the form): the
 // form's Paint, hooked by OpenGl.OpenGlAux, paints the tree with System.Drawing, and the form's
-// mouse events reach the child under the pointer through Process* (PLAN.md decision 2).
+// mouse events reach the child under the pointer through Process*.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

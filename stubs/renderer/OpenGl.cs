@@ -2,7 +2,7 @@
 // binding (OpenGLES.gl). The real ones made an EGL surface on the main form and drew the field, the
 // guide lines and the machine in 3D. Here there is no 3D scene: OpenGlAux hooks the form's Paint to
 // clear it to colorFondo and paint the GL widget tree (OpenGLControl) over it; the matrix and
-// drawing calls do nothing (PLAN.md decision 2).
+// drawing calls do nothing.
 using System;
 using System.Drawing;
 using System.Reflection;

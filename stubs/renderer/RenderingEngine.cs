@@ -1,6 +1,6 @@
 // Stand-in for the program's OpenGL ES rendering engine (_RenderingEngine): colours, alignment flags
 // and the engine's static entry points. The real engine turned these into GL colour arrays and
-// textured quads; here OpenGLControl draws them with System.Drawing (PLAN.md decision 2).
+// textured quads; here OpenGLControl draws them with System.Drawing.
 using System;
 using System.Drawing;
 
@@ -141,7 +141,7 @@ namespace _RenderingEngine
     }
 
     /// <summary>
-    /// The engine's 3D scene calls. The stand-in draws no 3D scene (PLAN.md decision 2).
+    /// The engine's 3D scene calls. The stand-in draws no 3D scene.
     /// </summary>
     public static class RenderingEngine
     {

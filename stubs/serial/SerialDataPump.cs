@@ -1,4 +1,4 @@
-// Stands in for the serial driver's receive notification (PLAN decision 4): Mono never raises
+// Stands in for the serial driver's receive notification: Mono never raises
 // SerialPort.DataReceived. On Mono this pump polls the open SerialPorts held by the open forms (their
 // own fields, and the fields of the program's objects they hold, e.g. a communication component or an
 // embedded control, up to three levels) and raises each port's existing DataReceived handlers through

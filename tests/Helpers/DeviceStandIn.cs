@@ -1,4 +1,4 @@
-// Starts a device stand-in (stubs/devices, PLAN decision 3) on a pty pair made by socat and gives the
+// Starts a device stand-in (stubs/devices) on a pty pair made by socat and gives the
 // test the app-side port name. Use:
 //     using (var gps = DeviceStandIn.Start("gps", "-25.46", "-49.31", "90", "12"))
 //         port.PortName = gps.PortName;   // then open the program's own port code on it

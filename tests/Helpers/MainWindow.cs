@@ -1,4 +1,4 @@
-// The main window behind the licence check (PLAN decision 8): no test passes the check, so the window
+// The main window behind the licence check: no test passes the check, so the window
 // is made without its constructor and the constructor's own steps run on it, those before the check
 // and those after it, as a started terminal with a valid pilot key has them. `settings` runs after
 // the settings are loaded and before the modes and ports are applied (point the ports at stand-ins
@@ -27,6 +27,8 @@ public sealed class MainWindow : IDisposable
 		Set("cameraBar", new CWinceSpecial.CTalkBar());
 		Set("isCursorVisible", true);
 		Set("talkBarMode", 2);
+		// a static one, 0 at each start of the program
+		Set("busyCount", 0);
 		// MainForm(), up to the licence check
 		Call("InitializeComponent");
 		Call("InitializeControls");
