@@ -59,36 +59,34 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         RuntimeFlags.SimulatorActive = false;
         // An antenna type above 4 means the GPS simulator. The type minus 4 selects the simulator
         // file, so type 6 loads file number 2.
-        int num = Convert.ToInt32(BackInfoPilot.TypeAntena);
-        if (num > 4)
+        int antennaType = Convert.ToInt32(BackInfoPilot.TypeAntena);
+        if (antennaType > 4)
         {
             // The file is loaded with the reload flag set only when the antenna type differs from
             // the last one seen.
-            bool flag = false;
-            if (this.lastTypeAntena != num)
+            bool reloadFile = false;
+            if (this.lastTypeAntena != antennaType)
             {
-                flag = true;
+                reloadFile = true;
             }
             NmeaUbloxComSms.Sim.AutoRef = BackInfoPilot.SimulatorAutoRef;
             this.autoSteerCheckBox.Checked = BackInfoPilot.SimulatorContinue;
             this.manualSteerCheckBox.Checked = BackInfoPilot.SimulatorAutoRef;
             // This must happen after the checks above and before the file name is built, because
             // the file suffix counts from 1 and not from the raw antenna type.
-            num -= 4;
+            antennaType -= 4;
             // The file is under DirApp; ApplyConfiguration, which also sets this, runs after.
             NmeaUbloxComSms.Setup.PathWorks = AppFlags.DirApp;
-            if (NmeaUbloxComSms.Sim.LoadFileForSimulator(StringTable.Get(-868269620) + Convert.ToString(num), flag))
+            if (NmeaUbloxComSms.Sim.LoadFileForSimulator(StringTable.Get(-868269620) + Convert.ToString(antennaType), reloadFile))
             {
                 RuntimeFlags.SimulatorActive = true;
                 this.ReadSetPointGpsMessages();
             }
             else
             {
-                string @string = GetStringIdiomaLight.GetString(15);
-                string string2 = GetStringIdiomaLight.GetString(169);
                 // If the simulator file fails to load, the user is told, and the simulator stays
                 // off because SimulatorActive remains false.
-                this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), @string + StringTable.Get(-868259395) + string2);
+                this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(15) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(169));
                 RuntimeFlags.SimulatorActive = false;
             }
         }
@@ -212,16 +210,16 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private string NextFileName()
     {
         string result = "";
-        bool flag = true;
-        int num = 0;
-        while (flag)
+        bool searching = true;
+        int index = 0;
+        while (searching)
         {
-            result = "Map" + num.ToString(StringTable.Get(-868269807));
+            result = "Map" + index.ToString(StringTable.Get(-868269807));
             if (!File.Exists(AppFlags.JobFolder + "\\" + result + ".map"))
             {
                 break;
             }
-            num++;
+            index++;
         }
         return result;
     }
@@ -745,58 +743,42 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         bool result = true;
         if (MapJobJr.LimitCapacityReached)
         {
-            string @string = GetStringIdiomaLight.GetString(20);
-            string string2 = GetStringIdiomaLight.GetString(132);
-            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), @string + StringTable.Get(-868259395) + string2);
+            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(20) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(132));
             result = false;
         }
         if ((!GpsHelperComun.Status.ThereIsComm) && (!skipComm))
         {
-            string string3 = GetStringIdiomaLight.GetString(20);
-            string string4 = GetStringIdiomaLight.GetString(21);
-            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string3 + StringTable.Get(-868259395) + string4);
+            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(20) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(21));
             result = false;
         }
         else if ((!GpsHelperComun.Status.SignAvailable) && (!skipSignal))
         {
-            string string5 = GetStringIdiomaLight.GetString(20);
-            string string6 = GetStringIdiomaLight.GetString(22);
-            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string5 + StringTable.Get(-868259395) + string6);
+            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(20) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(22));
             result = false;
         }
         else if ((!AppFlags.JobOpen) && (!skipJob))
         {
-            string string7 = GetStringIdiomaLight.GetString(16);
-            string string8 = GetStringIdiomaLight.GetString(63);
-            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string7 + StringTable.Get(-868259395) + string8);
+            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(16) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(63));
             result = false;
         }
         else if ((SeedCom.Status.Rs232Fail) && (!skipSeedPort))
         {
-            string string9 = GetStringIdiomaLight.GetString(217);
-            string string10 = GetStringIdiomaLight.GetString(218);
-            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string9 + StringTable.Get(-868259395) + string10);
+            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(217) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(218));
             result = false;
         }
         else if ((!VirtualAntenna.Status.IsValid) && (!skipAntenna))
         {
-            string string11 = GetStringIdiomaLight.GetString(16);
-            string string12 = GetStringIdiomaLight.GetString(223);
-            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string11 + StringTable.Get(-868259395) + string12);
+            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(16) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(223));
             result = false;
         }
         else if ((!AppFlags.ReadyWorkWidth) && (!skipWorkWidth))
         {
-            string string13 = GetStringIdiomaLight.GetString(16);
-            string string14 = GetStringIdiomaLight.GetString(228);
-            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string13 + StringTable.Get(-868259395) + string14);
+            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(16) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(228));
             result = false;
         }
         else if ((!GuruCom.Status.ThereIsCommPilot) && (!skipPilotComm))
         {
-            string string15 = GetStringIdiomaLight.GetString(407);
-            string string16 = GetStringIdiomaLight.GetString(218);
-            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string15 + StringTable.Get(-868259395) + string16);
+            this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(407) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(218));
             result = false;
         }
         else if (!skipGuide)
@@ -808,9 +790,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 case TypesPoint.TypeCuves.ABCurve:
                     if (!LinePatron.Status.IsLineABLoad())
                     {
-                        string string17 = GetStringIdiomaLight.GetString(198);
-                        string string18 = GetStringIdiomaLight.GetString(199);
-                        this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string17 + StringTable.Get(-868259395) + string18);
+                        this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(198) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(199));
                         result = false;
                         break;
                     }
@@ -820,9 +800,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 case TypesPoint.TypeCuves.ParallelApo:
                     if (!CurvesMat.Status.ThereIsCurve)
                     {
-                        string string19 = GetStringIdiomaLight.GetString(198);
-                        string string20 = GetStringIdiomaLight.GetString(199);
-                        this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), string19 + StringTable.Get(-868259395) + string20);
+                        this.MessageBox.MessageShow(StringTable.Get(-868259232), StringTable.Get(-868259234), GetStringIdiomaLight.GetString(490), GetStringIdiomaLight.GetString(198) + StringTable.Get(-868259395) + GetStringIdiomaLight.GetString(199));
                         result = false;
                     }
                     break;

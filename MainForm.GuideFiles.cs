@@ -266,9 +266,8 @@ public sealed partial class MainForm : Form
 		int length = A.Length / 69;
 		if (length >= 100)
 		{
-			string @string = GetStringIdiomaLight.GetString(419);
 			string str2 = string.Concat(StringTable.fu(-868258136), length.ToString(), StringTable.fu(-868259414));
-			this.MessageBox.MessageShow(StringTable.fu(-868259232), StringTable.fu(-868259234), GetStringIdiomaLight.GetString(490), string.Concat(@string, StringTable.fu(-868259395), str2));
+			this.MessageBox.MessageShow(StringTable.fu(-868259232), StringTable.fu(-868259234), GetStringIdiomaLight.GetString(490), string.Concat(GetStringIdiomaLight.GetString(419), StringTable.fu(-868259395), str2));
 		}
 	}
 

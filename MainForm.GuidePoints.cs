@@ -36,16 +36,14 @@ public sealed partial class MainForm : Form
 				case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.GuideInLightBar:
 				case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.GuideInDisplayBar:
 				{
-					string @string = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(766);
-					SeedWorker.ShowOkMessage(StringTable.fu(-868258253), @string);
+					SeedWorker.ShowOkMessage(StringTable.fu(-868258253), _GetStringIdiomaLight.GetStringIdiomaLight.GetString(766));
 					break;
 				}
 				}
 			}
 			else
 			{
-				string string2 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(766);
-				SeedWorker.ShowOkMessage(StringTable.fu(-868258253), string2);
+				SeedWorker.ShowOkMessage(StringTable.fu(-868258253), _GetStringIdiomaLight.GetStringIdiomaLight.GetString(766));
 			}
 		}
 		else
@@ -66,8 +64,7 @@ public sealed partial class MainForm : Form
 				case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.GuideInLightBar:
 				case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.GuideInDisplayBar:
 				{
-					string string3 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(767);
-					SeedWorker.ShowOkMessage(StringTable.fu(-868258253), string3);
+					SeedWorker.ShowOkMessage(StringTable.fu(-868258253), _GetStringIdiomaLight.GetStringIdiomaLight.GetString(767));
 					// Run state is switched off around the import and send, then switched back on.
 					ApplyRunState(false, true);
 					ImportOriginalPattern();
@@ -79,8 +76,7 @@ public sealed partial class MainForm : Form
 			}
 			else
 			{
-				string string4 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(767);
-				SeedWorker.ShowOkMessage(StringTable.fu(-868258253), string4);
+				SeedWorker.ShowOkMessage(StringTable.fu(-868258253), _GetStringIdiomaLight.GetStringIdiomaLight.GetString(767));
 				ApplyRunState(false, true);
 				ImportOriginalPattern();
 				ApplyRunState(true, true);

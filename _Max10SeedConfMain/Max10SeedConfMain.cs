@@ -1754,9 +1754,7 @@ namespace _Max10SeedConfMain
             BackInfoPilot.ModesWorkSystem.SectionSeed = resuItemsSelected[3];
             if (Resu.CreateLicense)
             {
-                string strTitle = GetStringIdiomaLight.GetString(389);
-                string strText = GetStringIdiomaLight.GetString(11);
-                if (Mensaje1.MostrarSiNo(strTitle, strText))
+                if (Mensaje1.MostrarSiNo(GetStringIdiomaLight.GetString(389), GetStringIdiomaLight.GetString(11)))
                 {
                     BackInfoPilot.SaveToRegistry(StringTable.Get(-868259438));
                     backInfoSeedToSyncro.SaveToRegistry();

@@ -41,25 +41,25 @@ namespace _NmeaUbloxComSms {
                 }
                 // Latitude is ddmm.mmmm: the first two digits are degrees and the rest is minutes.
                 // For example, "4807.038" gives 48 + 7.038/60 = 48.1173 degrees.
-                double num = Convert.ToDouble(strArray[3].Substring(0, 2));
-                double num2 = Convert.ToDouble(strArray[3].Substring(2));
-                RMC.Lat = num + (num2 / 60.0);
+                double degrees = Convert.ToDouble(strArray[3].Substring(0, 2));
+                double minutes = Convert.ToDouble(strArray[3].Substring(2));
+                RMC.Lat = degrees + (minutes / 60.0);
                 if (strArray[4] == "S") {
                     RMC.Lat *= -1.0;
                 }
                 LlaCurrent.Latitude = RMC.Lat;
-                string[] strArray2 = strArray[5].Split(new char[] { '.' });
+                string[] longitudeParts = strArray[5].Split(new char[] { '.' });
                 // Longitude is normally dddmm.mmmm. The integer part is five digits in that case,
                 // giving three degree digits; otherwise two degree digits are assumed.
-                if (strArray2[0].Length == 5) {
-                    num = Convert.ToDouble(strArray[5].Substring(0, 3));
-                    num2 = Convert.ToDouble(strArray[5].Substring(3));
+                if (longitudeParts[0].Length == 5) {
+                    degrees = Convert.ToDouble(strArray[5].Substring(0, 3));
+                    minutes = Convert.ToDouble(strArray[5].Substring(3));
                 }
                 else {
-                    num = Convert.ToDouble(strArray[5].Substring(0, 2));
-                    num2 = Convert.ToDouble(strArray[5].Substring(2));
+                    degrees = Convert.ToDouble(strArray[5].Substring(0, 2));
+                    minutes = Convert.ToDouble(strArray[5].Substring(2));
                 }
-                RMC.Long = num + (num2 / 60.0);
+                RMC.Long = degrees + (minutes / 60.0);
                 if (strArray[6] == "W") {
                     RMC.Long *= -1.0;
                 }

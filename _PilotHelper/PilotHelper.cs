@@ -200,10 +200,10 @@ namespace _PilotHelper
 
 				// Seven decimals are used here, while converter uses nine, so line coefficients
 				// keep less precision than curve coefficients.
-				var string_1 = aux_a.ToString("0.0000000", CultureInfo.InvariantCulture);
-				var parts = string_1.Split(new[] { '.' });
-				AuxFloats.IntegerPart = ((uint)double.Parse(parts[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
-				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + parts[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
+				var text = aux_a.ToString("0.0000000", CultureInfo.InvariantCulture);
+				var partsA = text.Split(new[] { '.' });
+				AuxFloats.IntegerPart = ((uint)double.Parse(partsA[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
+				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + partsA[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.IntegerPart);
 				Array.Copy(PacAux2, 0, PackAux, 74, 4);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.FractionPart);
@@ -223,10 +223,10 @@ namespace _PilotHelper
 					AuxFloats.IntegerPart |= 1u;
 				}
 
-				string_1 = aux_b.ToString("0.0000000", CultureInfo.InvariantCulture);
-				string[] aux_splits = string_1.Split(new[] { '.' });
-				AuxFloats.IntegerPart = ((uint)double.Parse(aux_splits[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
-				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + aux_splits[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
+				text = aux_b.ToString("0.0000000", CultureInfo.InvariantCulture);
+				var partsB = text.Split(new[] { '.' });
+				AuxFloats.IntegerPart = ((uint)double.Parse(partsB[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
+				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + partsB[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.IntegerPart);
 				Array.Copy(PacAux2, 0, PackAux, 82, 4);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.FractionPart);
@@ -246,10 +246,10 @@ namespace _PilotHelper
 					AuxFloats.IntegerPart |= 1u;
 				}
 
-				string_1 = aux_c.ToString("0.0000000", CultureInfo.InvariantCulture);
-				var parts2 = string_1.Split(new[] { '.' });
-				AuxFloats.IntegerPart = ((uint)double.Parse(parts2[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
-				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + parts2[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
+				text = aux_c.ToString("0.0000000", CultureInfo.InvariantCulture);
+				var partsC = text.Split(new[] { '.' });
+				AuxFloats.IntegerPart = ((uint)double.Parse(partsC[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
+				AuxFloats.FractionPart = (uint)(Convert.ToSingle("0." + partsC[1], CultureInfo.InvariantCulture) * 4.2110812E+09f);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.IntegerPart);
 				Array.Copy(PacAux2, 0, PackAux, 90, 4);
 				PacAux2 = BitConverter.GetBytes(AuxFloats.FractionPart);
@@ -309,7 +309,7 @@ namespace _PilotHelper
 			private static byte[] converter(double value)
 			{
 				PackedCoordinate AuxFloats = default(PackedCoordinate);
-				var AuxFautojg = new byte[ 0x08];
+				var packed = new byte[ 0x08];
 
 				// Coefficient word layout: the integer magnitude is shifted left two bits and the
 				// low two bits carry the sign, 1 for zero or positive and 0 for negative. The
@@ -333,8 +333,8 @@ namespace _PilotHelper
 				// Nine decimals leave room for the single-precision product to stay below
 				// uint.MaxValue, since 0.999999999 * 4.211e9 is still under 2^32. The text is
 				// formatted and parsed with the invariant culture, so '.' is always the separator.
-				var string_1 = aux.ToString("0.000000000", CultureInfo.InvariantCulture);
-				var parts = string_1.Split(new[] { '.' });
+				var text = aux.ToString("0.000000000", CultureInfo.InvariantCulture);
+				var parts = text.Split(new[] { '.' });
 				AuxFloats.IntegerPart = ((uint)double.Parse(parts[0], CultureInfo.InvariantCulture) << 2) | (AuxFloats.IntegerPart & 3u);
 				// The fraction comes from the text form of the absolute value, so only the decimal
 				// digits are scaled, by about 4.211e9. For example, 2.25 gives the integer word (2
@@ -343,12 +343,12 @@ namespace _PilotHelper
 
 				var PacAux2 = new byte[ 0x04];
 				PacAux2 = BitConverter.GetBytes(AuxFloats.IntegerPart);
-				Array.Copy(PacAux2, 0, AuxFautojg, 0, 4);
+				Array.Copy(PacAux2, 0, packed, 0, 4);
 
 				PacAux2 = BitConverter.GetBytes(AuxFloats.FractionPart);
-				Array.Copy(PacAux2, 0, AuxFautojg, 4, 4);
+				Array.Copy(PacAux2, 0, packed, 4, 4);
 
-				return AuxFautojg;
+				return packed;
 			}
 
 			public static GnssUtils.LLApointD ExtratLLArefCanSteer(byte[] Buff)
