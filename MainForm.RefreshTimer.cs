@@ -334,9 +334,9 @@ public sealed partial class MainForm : Form {
             }
 
             if (BackInfoPilot.ModesWorkSystem.MonitorSeed) {
-                // flag records whether ports were closed for a dialog, so they are closed at most
+                // portsClosed records whether ports were closed for a dialog, so they are closed at most
                 // once and reopened once after all dialogs in this pass.
-                bool flag = false;
+                bool portsClosed = false;
                 if (SeedFlags.SyncModulePending && DisplayUpdater.CanSync) {
                     ++busyCount;
                     DisplayUpdater.BeginDialog();
@@ -344,8 +344,8 @@ public sealed partial class MainForm : Form {
                     // so the sync dialog cannot leave a changed tolerance behind.
                     byte cToleranceFeedBack = backInfoSeedToSyncro.cToleranceFeedBack;
                     SeedFlags.SyncModulePending = false;
-                    if (!flag) {
-                        flag = true;
+                    if (!portsClosed) {
+                        portsClosed = true;
                         this.ApplyPortState(false, false, false);
                     }
 
@@ -366,8 +366,8 @@ public sealed partial class MainForm : Form {
                     ++busyCount;
                     DisplayUpdater.BeginDialog();
                     SeedScanState.ScanPending = false;
-                    if (!flag) {
-                        flag = true;
+                    if (!portsClosed) {
+                        portsClosed = true;
                         this.ApplyPortState(false, false, false);
                     }
 
@@ -392,8 +392,8 @@ public sealed partial class MainForm : Form {
                     ++busyCount;
                     DisplayUpdater.BeginDialog();
                     SensorCheckFlags.VerifyPending = false;
-                    if (!flag) {
-                        flag = true;
+                    if (!portsClosed) {
+                        portsClosed = true;
                         this.ApplyPortState(false, false, false);
                     }
 
@@ -416,8 +416,8 @@ public sealed partial class MainForm : Form {
                     FeedbackTimers.NoSeedSeconds = 0;
                     FeedbackTimers.SeedingSeconds = 0;
                     FeedbackTimers.WaitNoSeed = false;
-                    if (!flag) {
-                        flag = true;
+                    if (!portsClosed) {
+                        portsClosed = true;
                         this.ApplyPortState(false, false, false);
                     }
 
@@ -431,7 +431,7 @@ public sealed partial class MainForm : Form {
                     --busyCount;
                 }
                 // Ports are reopened only if a dialog above closed them.
-                if (flag) {
+                if (portsClosed) {
                     this.ApplyPortState(true, true, true);
                 }
             }
@@ -477,10 +477,10 @@ public sealed partial class MainForm : Form {
             if (driftPanel.Visible) {
                 // Raw values are offset-binary, centred on 32767, so 32767 shows as 0 and 33767 as
                 // 1000.
-                float num = SteerFeedback.Values.DistanceRaw - 32767;
-                seedLabelD.Text = num.ToString();
-                float num2 = SteerFeedback.Values.OffsetRaw - 32767;
-                seedLabelE.Text = num2.ToString();
+                float distance = SteerFeedback.Values.DistanceRaw - 32767;
+                seedLabelD.Text = distance.ToString();
+                float offset = SteerFeedback.Values.OffsetRaw - 32767;
+                seedLabelE.Text = offset.ToString();
                 seedLabelJ.Text = GuruCom.AGS.AuxPage3.RollAngleDegree.ToString("#0.0");
             }
 
@@ -543,36 +543,36 @@ public sealed partial class MainForm : Form {
 
             if (AppFlags.JobOpen && MapJobJr.NewDataWasAdded) {
                 MapJobJr.NewDataWasAdded = false;
-                string str = NmeaUbloxComSms.RMC.Long.ToString();
-                string str2 = NmeaUbloxComSms.RMC.Lat.ToString();
-                float num3;
+                string longitude = NmeaUbloxComSms.RMC.Long.ToString();
+                string latitude = NmeaUbloxComSms.RMC.Lat.ToString();
+                float loggedWidth;
                 // With section control the logged width is the sum of active section lengths:
                 // sections of 3.0 and 4.5 with both bits set give 7.5. Without it the full working
                 // width is logged.
                 if (AppFlags.SectionControlEnabled) {
-                    num3 = 0f;
+                    loggedWidth = 0f;
                     for (int j = 0; j < BackInfoPilot.SectionsCount; j++) {
                         if (CFuncionesRS232.IsBitSet((int)AppFlags.SectionsState, j)) {
-                            num3 += BackInfoPilot.SectionsLength[j];
+                            loggedWidth += BackInfoPilot.SectionsLength[j];
                         }
                     }
                 }
                 else {
-                    num3 = (float)BackInfoPilot.AnchoLabor;
+                    loggedWidth = (float)BackInfoPilot.AnchoLabor;
                 }
                 // CSV record layout is longitude;latitude;time;speed;width;dose. Anything reading
                 // the file depends on this field order.
                 MapCsv.AddLine(string.Concat(new string[]
                 {
-                    str,
+                    longitude,
                     ";",
-                    str2,
+                    latitude,
                     ";",
                     lastSystemTime.ToString(),
                     ";",
                     GpsHelperComun.Speed.Value.ToString("#0.0"),
                     ";",
-                    num3.ToString("#0.0"),
+                    loggedWidth.ToString("#0.0"),
                     ";",
                     AppFlags.CurrentDosis.ToString("#0.00")
                 }));
@@ -593,51 +593,51 @@ public sealed partial class MainForm : Form {
                 // Seed status shows only the highest-priority condition: connection, power, bus,
                 // harness, sensor link, then work state. While seeding, only the first failure
                 // found is appended.
-                string text2 = string.Empty;
+                string seedStatus = string.Empty;
                 if (!SeedCom.Rs232.IsDeviceConected) {
-                    text2 = SeedStatusText.NoConnection;
+                    seedStatus = SeedStatusText.NoConnection;
                 }
                 else if (SeedCom.MachineInfo.IsPowerVQFail || SeedCom.MachineInfo.IsPowerPoliSwitchFail || SeedCom.MachineInfo.IsPowerTempreFail) {
-                    text2 = SeedStatusText.PowerFail;
+                    seedStatus = SeedStatusText.PowerFail;
                 }
                 else if (SeedCom.MachineInfo.IsBusOWFail) {
-                    text2 = SeedStatusText.BusFail;
+                    seedStatus = SeedStatusText.BusFail;
                 }
                 else if (SeedCom.MachineInfo.IsArnesWithoutConection) {
-                    text2 = SeedStatusText.HarnessDisconnected;
+                    seedStatus = SeedStatusText.HarnessDisconnected;
                 }
                 else if (SeedCom.MachineInfo.FailCommSensor) {
-                    text2 = SeedStatusText.SensorCommFail;
+                    seedStatus = SeedStatusText.SensorCommFail;
                 }
                 else if (SeedCom.MachineInfo.IsSeeding) {
-                    text2 = SeedWorkText.Seeding;
+                    seedStatus = SeedWorkText.Seeding;
                     if (SeedCom.MachineInfo.FailSpeed) {
-                        text2 += " " + SeedWorkText.SpeedFail;
+                        seedStatus += " " + SeedWorkText.SpeedFail;
                     }
                     else if (SeedCom.MachineInfo.FailSeed) {
-                        text2 += " " + SeedWorkText.SeedFail;
+                        seedStatus += " " + SeedWorkText.SeedFail;
                     }
                     else if (SeedCom.MachineInfo.FailFertil1) {
-                        text2 += " " + SeedWorkText.Fertil1Fail;
+                        seedStatus += " " + SeedWorkText.Fertil1Fail;
                     }
                     else if (SeedCom.MachineInfo.FailFertil2) {
-                        text2 += " " + SeedWorkText.Fertil2Fail;
+                        seedStatus += " " + SeedWorkText.Fertil2Fail;
                     }
                     else if (SeedCom.MachineInfo.FailDensityUp || SeedCom.MachineInfo.FailDensityDown) {
-                        text2 += " " + SeedWorkText.DensityFail;
+                        seedStatus += " " + SeedWorkText.DensityFail;
                     }
                 }
                 else {
-                    text2 = SeedWorkText.Stopped;
+                    seedStatus = SeedWorkText.Stopped;
                     if (SeedCom.MachineInfo.TestSeed) {
-                        text2 += " " + SeedWorkText.TestSeed;
+                        seedStatus += " " + SeedWorkText.TestSeed;
                     }
                     if (SeedCom.MachineInfo.TestFertil) {
-                        text2 += " " + SeedWorkText.TestFertil;
+                        seedStatus += " " + SeedWorkText.TestFertil;
                     }
                 }
 
-                msnListGl.UpdateItemSelectedMsnCurrent(text2, 1);
+                msnListGl.UpdateItemSelectedMsnCurrent(seedStatus, 1);
             }
         }
 
@@ -837,8 +837,8 @@ public sealed partial class MainForm : Form {
                 if (!BackInfoPilot.ModesWorkSystem.PulveControlFlow) {
                     // Hectares is divided by 10000, then multiplied by the manual dose and divided
                     // by 1000: a value of 20000 at dose 150 gives 0.3.
-                    float num5 = MapJobJr.Hectareas / 10000f * BackInfoPilot.VariDosisManual;
-                    infoStore.MainInfoCompu.LoteMap.Fertilizante = num5 / 1000f;
+                    float fertilizerApplied = MapJobJr.Hectareas / 10000f * BackInfoPilot.VariDosisManual;
+                    infoStore.MainInfoCompu.LoteMap.Fertilizante = fertilizerApplied / 1000f;
                 }
             }
             ++busyCount;
@@ -850,8 +850,8 @@ public sealed partial class MainForm : Form {
                 // then runs after TimeNoSeed minutes without seeding, and any seeding resets that
                 // wait.
                 FeedbackTimers.SeedingSeconds += 5;
-                int num6 = FeedbackTimers.SeedingSeconds / 60;
-                if (num6 >= BackInfoSeed.Feedback.TimeUpdate) {
+                int seedingMinutes = FeedbackTimers.SeedingSeconds / 60;
+                if (seedingMinutes >= BackInfoSeed.Feedback.TimeUpdate) {
                     FeedbackTimers.SeedingSeconds = 0;
                     FeedbackTimers.WaitNoSeed = true;
                 }
@@ -861,8 +861,8 @@ public sealed partial class MainForm : Form {
             if (FeedbackTimers.WaitNoSeed) {
                 if (!SeedCom.MachineInfo.IsSeeding) {
                     FeedbackTimers.NoSeedSeconds += 5;
-                    int num7 = FeedbackTimers.NoSeedSeconds / 60;
-                    if (num7 >= BackInfoSeed.Feedback.TimeNoSeed) {
+                    int noSeedMinutes = FeedbackTimers.NoSeedSeconds / 60;
+                    if (noSeedMinutes >= BackInfoSeed.Feedback.TimeNoSeed) {
                         FeedbackTimers.SeedingSeconds = 0;
                         FeedbackTimers.WaitNoSeed = false;
                         FeedbackTimers.CheckPending = true;
@@ -877,8 +877,8 @@ public sealed partial class MainForm : Form {
             // seeding and is not raised again while SpecialFlag stays set.
             if (!BackInfoSeed.Feedback.SpecialFlag && SeedCom.MachineInfo.IsSeeding) {
                 BackInfoSeed.Feedback.SpecialTimer += 5;
-                int num8 = BackInfoSeed.Feedback.SpecialTimer / 60;
-                if (num8 > BackInfoSeed.Feedback.SpecialTimerSet) {
+                int specialTimerMinutes = BackInfoSeed.Feedback.SpecialTimer / 60;
+                if (specialTimerMinutes > BackInfoSeed.Feedback.SpecialTimerSet) {
                     FeedbackTimers.CheckPending = true;
                     BackInfoSeed.Feedback.SpecialFlag = true;
                 }
@@ -909,9 +909,9 @@ public sealed partial class MainForm : Form {
                 }
             }
         }
-        // flag2 starts true each tick, so ports are always closed here before validation; they are
-        // reopened below once it is done (flag2 false).
-        bool flag2 = true;
+        // portsOpen starts true each tick, so ports are always closed here before validation; they are
+        // reopened below once it is done (portsOpen false).
+        bool portsOpen = true;
         if (RunFlags.ValidatePilotPending && DisplayUpdater.CanValidatePilot) {
             RunFlags.ValidatePilotPending = false;
             DisplayUpdater.BeginDialog();
@@ -920,9 +920,9 @@ public sealed partial class MainForm : Form {
             // next is sent later in this same tick.
             Thread.Sleep(200);
             RunFlags.HeadingConfigPending = true;
-            if (flag2) {
+            if (portsOpen) {
                 this.ApplyPortState(false, false, false);
-                flag2 = false;
+                portsOpen = false;
             }
             if (this.ValidateWorkStart(true, true, true, true, true, true, false, true)) {
                 switch (BackInfoPilot.Pilot.TypePilot1) {
@@ -945,7 +945,7 @@ public sealed partial class MainForm : Form {
             --busyCount;
         }
 
-        if (!flag2) {
+        if (!portsOpen) {
             this.ApplyPortState(true, true, true);
         }
 

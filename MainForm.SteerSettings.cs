@@ -21,8 +21,8 @@ public sealed partial class MainForm : Form
         {
             return;
         }
-        bool flag = File.Exists(AppState.Paths.ConfigDirectory + "BackInfoPilot.cs");
-        if (!flag)
+        bool configFound = File.Exists(AppState.Paths.ConfigDirectory + "BackInfoPilot.cs");
+        if (!configFound)
         {
             AppState.MissingConfigCount++;
             // The counter is reset whenever the file is found, so the fourth consecutive miss
@@ -57,8 +57,8 @@ public sealed partial class MainForm : Form
         {
             // The file is checked again here, so a file that appeared after the first check counts
             // as found.
-            flag = File.Exists(AppState.Paths.ConfigDirectory + "BackInfoPilot.cs");
-            if (!flag)
+            configFound = File.Exists(AppState.Paths.ConfigDirectory + "BackInfoPilot.cs");
+            if (!configFound)
             {
                 AppState.MissingPilotConfigCount++;
                 // Once the count passes 3, this branch runs on every tick until the file is found
@@ -111,7 +111,7 @@ public sealed partial class MainForm : Form
         // This one 8-byte buffer is reused for every frame. Each frame below rewrites all eight
         // bytes, so no value carries over from the previous frame. Bytes that hold no field are
         // filled with 255.
-        byte[] array = new byte[8];
+        byte[] frame = new byte[8];
 
         pilotSyncroInfo.ListRequest.Add(new PilotSyncroInfo.ItemRequest(GuruCom.CC.PGN_CONFIGURE_COMMAND));
         pilotSyncroInfo.ListRequest.Add(new PilotSyncroInfo.ItemRequest(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND));
@@ -121,117 +121,117 @@ public sealed partial class MainForm : Form
         float laborWidthMm = _BackInfoPilot.BackInfoPilot.AnchoLabor * 1000f;
         laborWidthMm = (float)Math.Round(laborWidthMm);
         _BackInfoCanSteer.BackInfoCanSteer.LaborWidth = (ushort)laborWidthMm;
-        array[0] = 240;
-        array[1] = byte.MaxValue;
-        array[2] = byte.MaxValue;
+        frame[0] = 240;
+        frame[1] = byte.MaxValue;
+        frame[2] = byte.MaxValue;
         // The two ushort bytes go into slots 3 and 4 in the machine's byte order.
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.LaborWidth).CopyTo(array, 3);
-        array[5] = byte.MaxValue;
-        array[6] = byte.MaxValue;
-        array[7] = byte.MaxValue;
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 0, array));
-        array[0] = 242;
-        array[1] = byte.MaxValue;
-        array[2] = byte.MaxValue;
-        array[3] = byte.MaxValue;
-        array[4] = byte.MaxValue;
-        array[5] = byte.MaxValue;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DistanceBetweenAxes).CopyTo(array,6);
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 2, array));
-        array[0] = 243;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.AntennaToAxes).CopyTo(array, 1);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.AntennaHeight).CopyTo(array,3);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.AntennaOffsetFromCenter).CopyTo(array,5);
-        array[7] = byte.MaxValue;
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 3, array));
-        array[0] = 245;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.ImplementOffsetFromCenter).CopyTo(array,1);
-        array[3] = byte.MaxValue;
-        array[4] = byte.MaxValue;
-        array[5] = byte.MaxValue;
-        array[6] = byte.MaxValue;
-        array[7] = byte.MaxValue;
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 5, array));
-        array[0] = 244;
-        array[1] = (byte)_BackInfoCanSteer.BackInfoCanSteer.VehicleSteerType;
-        array[2] = byte.MaxValue;
-        array[3] = byte.MaxValue;
-        array[4] = byte.MaxValue;
-        array[5] = byte.MaxValue;
-        array[6] = byte.MaxValue;
-        array[7] = byte.MaxValue;
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 4, array));
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.LaborWidth).CopyTo(frame, 3);
+        frame[5] = byte.MaxValue;
+        frame[6] = byte.MaxValue;
+        frame[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 0, frame));
+        frame[0] = 242;
+        frame[1] = byte.MaxValue;
+        frame[2] = byte.MaxValue;
+        frame[3] = byte.MaxValue;
+        frame[4] = byte.MaxValue;
+        frame[5] = byte.MaxValue;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DistanceBetweenAxes).CopyTo(frame,6);
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 2, frame));
+        frame[0] = 243;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.AntennaToAxes).CopyTo(frame, 1);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.AntennaHeight).CopyTo(frame,3);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.AntennaOffsetFromCenter).CopyTo(frame,5);
+        frame[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 3, frame));
+        frame[0] = 245;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.ImplementOffsetFromCenter).CopyTo(frame,1);
+        frame[3] = byte.MaxValue;
+        frame[4] = byte.MaxValue;
+        frame[5] = byte.MaxValue;
+        frame[6] = byte.MaxValue;
+        frame[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 5, frame));
+        frame[0] = 244;
+        frame[1] = (byte)_BackInfoCanSteer.BackInfoCanSteer.VehicleSteerType;
+        frame[2] = byte.MaxValue;
+        frame[3] = byte.MaxValue;
+        frame[4] = byte.MaxValue;
+        frame[5] = byte.MaxValue;
+        frame[6] = byte.MaxValue;
+        frame[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.CC.PGN_CONFIGURE_COMMAND, 4, frame));
         // The proportional loop frame is sent only for this actuator type.
         if (_BackInfoCanSteer.BackInfoCanSteer.SteeringActuatorType == GuruCom.AgcCommands.AGC_VEHICLE_STEER_ACTUATOR_TYPES.DEAD_DUC_STEERING)
         {
-            array[0] = 64;
-            array[1] = byte.MaxValue;
-            BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DD_PropLoopPosGain).CopyTo(array,2);
-            BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DD_PropLoopSpeedGain).CopyTo(array,4);
-            BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DD_PropErrorSaturation).CopyTo(array,6);
-            pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 64, array));
+            frame[0] = 64;
+            frame[1] = byte.MaxValue;
+            BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DD_PropLoopPosGain).CopyTo(frame,2);
+            BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DD_PropLoopSpeedGain).CopyTo(frame,4);
+            BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.DD_PropErrorSaturation).CopyTo(frame,6);
+            pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 64, frame));
         }
-        array[0] = 31;
-        array[1] = _BackInfoCanSteer.BackInfoCanSteer.UserSensitivity;
-        array[2] = (byte)_BackInfoCanSteer.BackInfoCanSteer.SteeringActuatorType;
-        array[3] = (byte)_BackInfoCanSteer.BackInfoCanSteer.TerrainCompensation;
-        array[4] = _BackInfoCanSteer.BackInfoCanSteer.CFG_ApproachAggressiveness;
-        array[5] = _BackInfoCanSteer.BackInfoCanSteer.CFG_OnLineAggressivenessLowSpeed;
-        array[6] = _BackInfoCanSteer.BackInfoCanSteer.CFG_OnLineAggressivenessHighSpeed;
-        array[7] = byte.MaxValue;
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 31, array));
-        array[0] = 32;
-        array[1] = (byte)_BackInfoCanSteer.BackInfoCanSteer.MotorDisengageSensitivity;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.MaxEngageDistance).CopyTo(array,2);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.MaxEngageAngle).CopyTo(array,4);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.MaxEngageSpeed).CopyTo(array,6);
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 32, array));
-        array[0] = 33;
-        array[1] = 0;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_SpeedValue0).CopyTo(array,2);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_CabinFilterConst0).CopyTo(array,4);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_HeadingFilterConst0).CopyTo(array,6);
+        frame[0] = 31;
+        frame[1] = _BackInfoCanSteer.BackInfoCanSteer.UserSensitivity;
+        frame[2] = (byte)_BackInfoCanSteer.BackInfoCanSteer.SteeringActuatorType;
+        frame[3] = (byte)_BackInfoCanSteer.BackInfoCanSteer.TerrainCompensation;
+        frame[4] = _BackInfoCanSteer.BackInfoCanSteer.CFG_ApproachAggressiveness;
+        frame[5] = _BackInfoCanSteer.BackInfoCanSteer.CFG_OnLineAggressivenessLowSpeed;
+        frame[6] = _BackInfoCanSteer.BackInfoCanSteer.CFG_OnLineAggressivenessHighSpeed;
+        frame[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 31, frame));
+        frame[0] = 32;
+        frame[1] = (byte)_BackInfoCanSteer.BackInfoCanSteer.MotorDisengageSensitivity;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.MaxEngageDistance).CopyTo(frame,2);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.MaxEngageAngle).CopyTo(frame,4);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.MaxEngageSpeed).CopyTo(frame,6);
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 32, frame));
+        frame[0] = 33;
+        frame[1] = 0;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_SpeedValue0).CopyTo(frame,2);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_CabinFilterConst0).CopyTo(frame,4);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_HeadingFilterConst0).CopyTo(frame,6);
         // Frames 33 share one command number and are told apart by the index in byte 1 and the
         // extra constructor argument: 0 for the first speed set, 1 for the second.
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 33, 0, array));
-        array[0] = 33;
-        array[1] = 1;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_SpeedValue1).CopyTo(array,2);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_CabinFilterConst1).CopyTo(array,4);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_HeadingFilterConst1).CopyTo(array,6);
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 33, 1, array));
-        array[0] = 34;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 33, 0, frame));
+        frame[0] = 33;
+        frame[1] = 1;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_SpeedValue1).CopyTo(frame,2);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_CabinFilterConst1).CopyTo(frame,4);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_HeadingFilterConst1).CopyTo(frame,6);
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 33, 1, frame));
+        frame[0] = 34;
         // The current DemoMode is sent as part of the configuration as well as through
         // ApplyDemoModeCommand.
-        array[1] = _BackInfoCanSteer.BackInfoCanSteer.DemoMode;
-        array[2] = byte.MaxValue;
-        array[3] = byte.MaxValue;
-        array[4] = byte.MaxValue;
-        array[5] = byte.MaxValue;
-        array[6] = byte.MaxValue;
-        array[7] = byte.MaxValue;
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 34, array));
-        array[0] = 46;
-        array[1] = byte.MaxValue;
-        array[2] = byte.MaxValue;
-        array[3] = byte.MaxValue;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_MotorSpeedLow).CopyTo(array,4);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_MotorSpeedHigh).CopyTo(array,6);
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 46, array));
-        array[0] = 35;
-        array[1] = (byte)_BackInfoCanSteer.BackInfoCanSteer.MountingPosition;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.RollMountingBiasAngle).CopyTo(array,2);
-        array[4] = (byte)_BackInfoCanSteer.BackInfoCanSteer.HeadingCompMode;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.PitchMountingBiasAngle).CopyTo(array,5);
-        array[7] = byte.MaxValue;
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 35, array));
-        array[0] = 41;
-        array[1] = byte.MaxValue;
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CWFreePlayAngle).CopyTo(array,2);
-        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CCWFreePlayAngle).CopyTo(array,4);
-        array[6] = byte.MaxValue;
-        array[7] = byte.MaxValue;
-        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 41, array));
+        frame[1] = _BackInfoCanSteer.BackInfoCanSteer.DemoMode;
+        frame[2] = byte.MaxValue;
+        frame[3] = byte.MaxValue;
+        frame[4] = byte.MaxValue;
+        frame[5] = byte.MaxValue;
+        frame[6] = byte.MaxValue;
+        frame[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 34, frame));
+        frame[0] = 46;
+        frame[1] = byte.MaxValue;
+        frame[2] = byte.MaxValue;
+        frame[3] = byte.MaxValue;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_MotorSpeedLow).CopyTo(frame,4);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CFG_MotorSpeedHigh).CopyTo(frame,6);
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 46, frame));
+        frame[0] = 35;
+        frame[1] = (byte)_BackInfoCanSteer.BackInfoCanSteer.MountingPosition;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.RollMountingBiasAngle).CopyTo(frame,2);
+        frame[4] = (byte)_BackInfoCanSteer.BackInfoCanSteer.HeadingCompMode;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.PitchMountingBiasAngle).CopyTo(frame,5);
+        frame[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 35, frame));
+        frame[0] = 41;
+        frame[1] = byte.MaxValue;
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CWFreePlayAngle).CopyTo(frame,2);
+        BitConverter.GetBytes(_BackInfoCanSteer.BackInfoCanSteer.CCWFreePlayAngle).CopyTo(frame,4);
+        frame[6] = byte.MaxValue;
+        frame[7] = byte.MaxValue;
+        pilotSyncroInfo.ListItems.Add(new PilotSyncroInfo.ItemParameter(GuruCom.AgcCommands.PGN_AUTOGUIDE_COMMAND, 41, frame));
         // busyCount stays raised while ShowDialog blocks and is lowered after the dialog closes.
         busyCount++;
         Thread.Sleep(200);

@@ -127,20 +127,20 @@ namespace _SeedConfModulo
 			this.teclaCountSensorForTest.Dato = this.backInfo.cCountSensorForTest.ToString(LookupCache.av(2077172634));
 
 			// Campo: Global de Tiempo de Fallo del Sensor
-			float cGlobalTimeForFail = (float)this.backInfo.cGlobalTimeForFail;
+			float cGlobalTimeForFail = this.backInfo.cGlobalTimeForFail;
 			// Each count is 0.05 units. Example: a count of 20 shows 1.0.
-			cGlobalTimeForFail *= (float)0.05f;
+			cGlobalTimeForFail *= 0.05f;
 			this.teclaGlobalTimeForFail.Dato = cGlobalTimeForFail.ToString(LookupCache.av(2077172610));
 
 			// Campo: Reporte: Voltaje de Realimentación Analógico
-			cGlobalTimeForFail = (float)this.backInfo.cGlobalVoltajeRealimentado;
+			cGlobalTimeForFail = this.backInfo.cGlobalVoltajeRealimentado;
 			// The byte maps 0..255 onto 0..5 V. Example: 51 shows 1.0 and 255 shows 5.0.
-			cGlobalTimeForFail *= ((float)5);
-			cGlobalTimeForFail /= ((float)0xffU);
+			cGlobalTimeForFail *= 5f;
+			cGlobalTimeForFail /= 255f;
 			this.teclaVoltajeRealimentado.Dato = cGlobalTimeForFail.ToString(LookupCache.av(2077172610));
 
 			// Campos: Width Pulso de encendido del laser
-			cGlobalTimeForFail = (float)this.backInfo.cGlobalWidthPulse;
+			cGlobalTimeForFail = this.backInfo.cGlobalWidthPulse;
 			// Each count is 0.064 units. Example: a count of 250 shows 16.
 			cGlobalTimeForFail *= ((float)0.064);
 			this.teclaWidthPulse.Dato = cGlobalTimeForFail.ToString(LookupCache.av(2077172610));
@@ -158,30 +158,30 @@ namespace _SeedConfModulo
 			// of these, f stays 0 and both timers show 0.
 			if ((this.version.Clock == TClock.cClock29_491) || (this.version.Clock == TClock.cClock29_491Sim))
 			{
-				f = ((float)this.backInfo.iTimerInterSensor) * 16.3894f;
+				f = this.backInfo.iTimerInterSensor * 16.3894f;
 			}
 			if (this.version.Clock == TClock.cClock8)
 			{
-				f = ((float)this.backInfo.iTimerInterSensor) * 4.096f;
+				f = this.backInfo.iTimerInterSensor * 4.096f;
 			}
 			if (this.version.Clock == TClock.cClock12)
 			{
-				f = ((float)this.backInfo.iTimerInterSensor) * 13.1072f;
+				f = this.backInfo.iTimerInterSensor * 13.1072f;
 			}
 			this.teclaTimerInterSensor.Dato = f.ToString(LookupCache.av(2077172610));
 
 			// Campo: Timer Barridor de Sensor
 			if ((this.version.Clock == TClock.cClock29_491) || (this.version.Clock == TClock.cClock29_491Sim))
 			{
-				f = ((float)this.backInfo.iTimerSweepingSensor) * 16.3894f;
+				f = this.backInfo.iTimerSweepingSensor * 16.3894f;
 			}
 			if (this.version.Clock == TClock.cClock8)
 			{
-				f = ((float)this.backInfo.iTimerSweepingSensor) * 4.096f;
+				f = this.backInfo.iTimerSweepingSensor * 4.096f;
 			}
 			if (this.version.Clock == TClock.cClock12)
 			{
-				f = ((float)this.backInfo.iTimerSweepingSensor) * 13.1072f;
+				f = this.backInfo.iTimerSweepingSensor * 13.1072f;
 			}
 			this.teclaTimerSweepingSensor.Dato = f.ToString(LookupCache.av(2077172610));
 
@@ -208,9 +208,9 @@ namespace _SeedConfModulo
 			}
 
 			// Campo: Tolerancia del feedBack en Sincro
-			cGlobalTimeForFail = (float)this.backInfo.cToleranceFeedBack;
-			cGlobalTimeForFail *= ((float)5);
-			cGlobalTimeForFail /= ((float)0xffU);
+			cGlobalTimeForFail = this.backInfo.cToleranceFeedBack;
+			cGlobalTimeForFail *= 5f;
+			cGlobalTimeForFail /= 255f;
 			this.teclaToleranceFeedBack.Dato = cGlobalTimeForFail.ToString(LookupCache.av(2077172610));
 			// A value outside 0..2 matches no case, and the tile keeps its previous text.
 			switch (this.backInfo.cSensibilityMode)
@@ -300,7 +300,7 @@ namespace _SeedConfModulo
 				try
 				{
 					float f = Convert.ToSingle(this.teclaGlobalTimeForFail.Dato);
-					this.backInfo.cGlobalTimeForFail = checked((byte)((float)(f / 0.05f)));
+					this.backInfo.cGlobalTimeForFail = checked((byte)(f / 0.05f));
 					this.ResuSyncro = true;
 					this.ResuCheckInfo = true;
 				}
@@ -320,7 +320,7 @@ namespace _SeedConfModulo
 					float f = Convert.ToSingle(this.teclaVoltajeRealimentado.Dato);
 					// This is the inverse of the display scaling, and the cast truncates. Example:
 					// 2.5 gives 127.5, which is stored as 127 and shown again as about 2.49.
-					this.backInfo.cGlobalVoltajeRealimentado = (byte)((float)((f * (float)0xffU) / ((float)5)));
+					this.backInfo.cGlobalVoltajeRealimentado = (byte)(f * 255f / 5f);
 					this.ResuSyncro = true;
 					this.ResuFeedback = true;
 				}
@@ -564,7 +564,7 @@ namespace _SeedConfModulo
 				try
 				{
 					float f = Convert.ToSingle(this.teclaToleranceFeedBack.Dato);
-					this.backInfo.cToleranceFeedBack = (byte)((float)((f * (float)0xffU) / ((float)5)));
+					this.backInfo.cToleranceFeedBack = (byte)(f * 255f / 5f);
 					this.MostrarValores();
 					this.ResuSyncro = true;
 					this.ResuFeedback = true;
