@@ -1,5 +1,5 @@
 // Stand-in for the lookup half of the hidden-string table StringLookup (its fields and static
-// constructor are in LicenseMax's Class2.cs; PilotGetBufferSms calls it too). GetString returns a placeholder from the
+// constructor are in LicenseMax's StringLookup.cs; PilotGetBufferSms calls it too). GetString returns a placeholder from the
 // id; see Placeholder.cs. CacheFlags is the flags type LicenseMax's constructor ORs into its flags field.
 internal static partial class StringLookup
 {
