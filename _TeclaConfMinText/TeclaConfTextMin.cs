@@ -540,8 +540,12 @@ namespace _TeclaConfMinText
         /// </summary>
         private void TeclaConfTextMin_Resize(object sender, EventArgs e)
         {
+            Bitmap oldCanvas = canvas;
+            Graphics oldGraphics = canvasGraphics;
             canvas = new Bitmap(Width, Height);
             canvasGraphics = Graphics.FromImage(canvas);
+            if (oldGraphics != null) oldGraphics.Dispose();
+            if (oldCanvas != null) oldCanvas.Dispose();
             CalculatePositions();
             DrawContent();
         }
