@@ -198,8 +198,8 @@ public sealed partial class MainForm : Form {
 
     /// <summary>
     /// Closes the job and the ports, runs the seed configuration dialog, reloads every settings
-    /// store and then reopens the previous job. Any exception is swallowed, and if that happens the
-    /// busy counter and port state are left as they were.
+    /// store and then reopens the previous job. If a step throws, the ports are turned back on and
+    /// the busy counter lowered; the job, saved when it closed, stays closed.
     /// </summary>
     private void OnConfigureSeedClick(object sender, EventArgs e) {
         try {
@@ -313,6 +313,8 @@ public sealed partial class MainForm : Form {
                 ShowMessageById(16, 59);
             }
         } catch {
+            this.ApplyPortState(true, true, true);
+            busyCount--;
         }
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Globalization;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.IO.Ports;
@@ -215,7 +216,7 @@ namespace _ControlCorteSections
         {
             string msn = string.Empty;
 
-            msn = "$PLCTES,20";
+            msn = "$PLCTES,20*";
             msn = msn + CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r";
 
             if (serialPort1.IsOpen)
@@ -229,7 +230,7 @@ namespace _ControlCorteSections
         {
             string msn = string.Empty;
 
-            msn = "$PLCTES,18";
+            msn = "$PLCTES,18*";
             msn = msn + CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r";
 
             if (serialPort1.IsOpen)
@@ -302,7 +303,7 @@ namespace _ControlCorteSections
             msn = "$PLCTES,"
                 + "10" + ","
                 + string.Format("{0:d}", G) + ","
-                + Speed.ToString("F1") + ","
+                + Speed.ToString("F1", CultureInfo.InvariantCulture) + ","
                 + SetpointLxHa.ToString("F0") + ","
                 + string.Format("{0:d}", H) + "*";
 
@@ -387,7 +388,7 @@ namespace _ControlCorteSections
             msn = "$PLCTES,"
                 + "10" + ","
                 + string.Format("{0:d}", G) + ","
-                + Speed.ToString("F1") + ","
+                + Speed.ToString("F1", CultureInfo.InvariantCulture) + ","
                 + SetpointLxHa.ToString("F0") + ","
                 + string.Format("{0:d}", H) + "*";
 
@@ -538,7 +539,7 @@ namespace _ControlCorteSections
 
         public void SendMsnResetFallos()
         {
-            string msn = "$PLCTES,16";
+            string msn = "$PLCTES,16*";
 
             msn = msn + CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r";
 
@@ -1249,30 +1250,30 @@ namespace _ControlCorteSections
 
                             if (cmdString == "RMC" && talkerId == "PLCTES")
                             {
-                                ReceivedMessages.hasModuleMessage = true;
                                 ReceivedMessages.moduleMessage = tStringReceived[i];
+                                ReceivedMessages.hasModuleMessage = true;
                                 StatusRs232.NewMsn = true;
 
                             }
                             //
                             if (cmdString == "GGA" && talkerId == "PLCTES")
                             {
-                                ReceivedMessages.hasSectionsMessage = true;
                                 ReceivedMessages.sectionsMessage = tStringReceived[i];
+                                ReceivedMessages.hasSectionsMessage = true;
                                 StatusRs232.NewMsn = true;
                             }
                             //
                             if (cmdString == "FAIL" && talkerId == "PLCTES")
                             {
-                                ReceivedMessages.hasFailMessage = true;
                                 ReceivedMessages.failMessage = tStringReceived[i];
+                                ReceivedMessages.hasFailMessage = true;
                                 StatusRs232.NewMsn = true;
                             }
                             //
                             if (cmdString == "SYNCRO" && talkerId == "PLCTES")
                             {
-                                ReceivedMessages.hasTestMessage = true;
                                 ReceivedMessages.testMessage = tStringReceived[i];
+                                ReceivedMessages.hasTestMessage = true;
                                 StatusRs232.NewMsn = true;
                             }
                         }
@@ -1366,11 +1367,9 @@ namespace _ControlCorteSections
                         OnChangeModeSections(EventArgs.Empty);
                     }
 
-                    // The numbers are read with the current culture. With a culture that uses a
-                    // decimal comma, a dot-decimal value parses wrongly or throws, and the
-                    // swallowed exception then leaves the fields after it unchanged.
-                    InfoModule.LxM = Convert.ToSingle(tpCmdsReceived[4]);
-                    InfoModule.LxHa = Convert.ToSingle(tpCmdsReceived[5]);
+                    // The numbers come with a decimal dot, whatever the terminal's culture.
+                    InfoModule.LxM = Convert.ToSingle(tpCmdsReceived[4], CultureInfo.InvariantCulture);
+                    InfoModule.LxHa = Convert.ToSingle(tpCmdsReceived[5], CultureInfo.InvariantCulture);
                     // The tank level is hex, unlike the two decimal flow fields before it.
                     InfoModule.LevelTank = Convert.ToUInt16(tpCmdsReceived[6], 16);
                 }
@@ -1386,9 +1385,9 @@ namespace _ControlCorteSections
                     string msn = ReceivedMessages.sectionsMessage;
                     tpCmdsReceived = msn.Split(',');
 
-                    InfoMain.Ha = Convert.ToSingle(tpCmdsReceived[3]);
-                    InfoMain.Tn = Convert.ToSingle(tpCmdsReceived[4]);
-                    InfoMain.Time = Convert.ToSingle(tpCmdsReceived[5]);
+                    InfoMain.Ha = Convert.ToSingle(tpCmdsReceived[3], CultureInfo.InvariantCulture);
+                    InfoMain.Tn = Convert.ToSingle(tpCmdsReceived[4], CultureInfo.InvariantCulture);
+                    InfoMain.Time = Convert.ToSingle(tpCmdsReceived[5], CultureInfo.InvariantCulture);
 
                 }
                 catch
@@ -1462,12 +1461,12 @@ namespace _ControlCorteSections
                     string msn = ReceivedMessages.testMessage;
                     string[] tpCmdsReceived = msn.Split(',');
 
-                    InfoTestReceived.LxHa = Convert.ToSingle(tpCmdsReceived[3]);
-                    InfoTestReceived.Error = Convert.ToSingle(tpCmdsReceived[4]);
-                    InfoTestReceived.TermProportional = Convert.ToSingle(tpCmdsReceived[5]);
-                    InfoTestReceived.TermIntegral = Convert.ToSingle(tpCmdsReceived[6]);
-                    InfoTestReceived.Output = Convert.ToSingle(tpCmdsReceived[7]);
-                    InfoTestReceived.LxM = Convert.ToSingle(tpCmdsReceived[8]);
+                    InfoTestReceived.LxHa = Convert.ToSingle(tpCmdsReceived[3], CultureInfo.InvariantCulture);
+                    InfoTestReceived.Error = Convert.ToSingle(tpCmdsReceived[4], CultureInfo.InvariantCulture);
+                    InfoTestReceived.TermProportional = Convert.ToSingle(tpCmdsReceived[5], CultureInfo.InvariantCulture);
+                    InfoTestReceived.TermIntegral = Convert.ToSingle(tpCmdsReceived[6], CultureInfo.InvariantCulture);
+                    InfoTestReceived.Output = Convert.ToSingle(tpCmdsReceived[7], CultureInfo.InvariantCulture);
+                    InfoTestReceived.LxM = Convert.ToSingle(tpCmdsReceived[8], CultureInfo.InvariantCulture);
 
                     //
                     Byte Gsection;

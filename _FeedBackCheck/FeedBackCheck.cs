@@ -167,6 +167,7 @@ namespace _FeedBackCheck
             // other static fields keep values from a previous window.
             ModuleState.isReady = false;
             InfoFromModule.CountOk = 0;
+            InfoFromModule.ResuLast = TResuModule.InProcess;
         }
  
 
@@ -332,10 +333,10 @@ namespace _FeedBackCheck
                             //
                             if ((strHead == "../00") && (strData1 == "99"))
                             {
-                                //Activamos el aviso de feedback correcto
-                                ReceiveState.frameReceived = true;
                                 //Guardamos el mensaje para procesarlo despues en el TIMER
                                 ReceiveState.lastValidSentence = stringTramas[IndexData];
+                                //Activamos el aviso de feedback correcto
+                                ReceiveState.frameReceived = true;
                             }
                         }
                         else

@@ -321,7 +321,7 @@ namespace _GetInfoAntennaMat
 				case TStates.TimeOut:
 					Resu.InfoRequested = "No info from module...";
 					Resu.InfoOK = false;
-					States = TStates.CloseScreen;
+					States = TStates.MessagesToOn;
 					break;
 				#endregion
 
@@ -480,8 +480,8 @@ namespace _GetInfoAntennaMat
 						}
 						else
 						{
-							Rs232.FrameVersionNew = true;
 							Rs232.FrameVersionString = StringReadSplitted[i];
+							Rs232.FrameVersionNew = true;
 						}
 					}
 				}

@@ -33,7 +33,7 @@ namespace _NmeaUbloxComSms {
                 string frameRMCString = Rs232.FrameRMCString;
                 string[] strArray = frameRMCString.Split(new char[] { ',' });
                 RMC.Time = strArray[1];
-                if (strArray[1] == "003253.011") {
+                if (strArray[2] == "V") {
                     RMC.Status1 = StatusData.NavigationsReceverWarning;
                 }
                 else {
@@ -42,7 +42,7 @@ namespace _NmeaUbloxComSms {
                 // Latitude is ddmm.mmmm: the first two digits are degrees and the rest is minutes.
                 // For example, "4807.038" gives 48 + 7.038/60 = 48.1173 degrees.
                 double degrees = Convert.ToDouble(strArray[3].Substring(0, 2));
-                double minutes = Convert.ToDouble(strArray[3].Substring(2));
+                double minutes = Convert.ToDouble(strArray[3].Substring(2), CultureInfo.InvariantCulture);
                 RMC.Lat = degrees + (minutes / 60.0);
                 if (strArray[4] == "S") {
                     RMC.Lat *= -1.0;
@@ -53,11 +53,11 @@ namespace _NmeaUbloxComSms {
                 // giving three degree digits; otherwise two degree digits are assumed.
                 if (longitudeParts[0].Length == 5) {
                     degrees = Convert.ToDouble(strArray[5].Substring(0, 3));
-                    minutes = Convert.ToDouble(strArray[5].Substring(3));
+                    minutes = Convert.ToDouble(strArray[5].Substring(3), CultureInfo.InvariantCulture);
                 }
                 else {
                     degrees = Convert.ToDouble(strArray[5].Substring(0, 2));
-                    minutes = Convert.ToDouble(strArray[5].Substring(2));
+                    minutes = Convert.ToDouble(strArray[5].Substring(2), CultureInfo.InvariantCulture);
                 }
                 RMC.Long = degrees + (minutes / 60.0);
                 if (strArray[6] == "W") {
@@ -67,8 +67,8 @@ namespace _NmeaUbloxComSms {
                 LlaCurrent.Altitude = 0.0;
                 // Speed arrives in knots and is stored in km/h (1 knot = 1.852 km/h), so 10 knots
                 // is stored as 18.52.
-                RMC.Speed = Convert.ToSingle(strArray[7]) * 1.852f;
-                RMC.CourseOverGround = Convert.ToSingle(strArray[8]);
+                RMC.Speed = Convert.ToSingle(strArray[7], CultureInfo.InvariantCulture) * 1.852f;
+                RMC.CourseOverGround = Convert.ToSingle(strArray[8], CultureInfo.InvariantCulture);
                 RMC.Date = strArray[9];
             }
             catch { }
@@ -153,7 +153,7 @@ namespace _NmeaUbloxComSms {
                 string[] strArray = frameGGAString.Split(new char[] { ',' });
                 float num = Convert.ToSingle(strArray[1].Substring(0, 2));
                 float num2 = Convert.ToSingle(strArray[1].Substring(2, 2));
-                float num3 = Convert.ToSingle(strArray[1].Substring(4));
+                float num3 = Convert.ToSingle(strArray[1].Substring(4), CultureInfo.InvariantCulture);
                 // hhmmss.sss is converted to seconds since midnight. For example, "123519.00"
                 // gives 12*3600 + 35*60 + 19 = 45319.
                 GGA.TimeSeg = ((num * 60f) * 60f) + (num2 * 60f) + num3;
@@ -161,14 +161,14 @@ namespace _NmeaUbloxComSms {
                 // and the quality read below still tells that the fix is lost.
                 try {
                     float num4 = Convert.ToSingle(strArray[2].Substring(0, 2));
-                    num2 = Convert.ToSingle(strArray[2].Substring(2));
+                    num2 = Convert.ToSingle(strArray[2].Substring(2), CultureInfo.InvariantCulture);
                     GGA.Lat = num4 + (num2 / 60f);
                     if (strArray[3] == "S") {
                         GGA.Lat *= -1f;
                     }
                     // Unlike the RMC path, GGA longitude always takes three degree digits.
                     num4 = Convert.ToSingle(strArray[4].Substring(0, 3));
-                    num2 = Convert.ToSingle(strArray[4].Substring(3));
+                    num2 = Convert.ToSingle(strArray[4].Substring(3), CultureInfo.InvariantCulture);
                     GGA.Long = num4 + (num2 / 60f);
                     if (strArray[5] == "W") {
                         GGA.Long *= -1f;
@@ -235,11 +235,11 @@ namespace _NmeaUbloxComSms {
                     GGA.NumSV = 0;
                 }
                 GGA.NumSV = Convert.ToByte(strArray[7]);
-                GGA.HDOP = Convert.ToSingle(strArray[8]);
-                GGA.Altitude = Convert.ToSingle(strArray[9]);
+                GGA.HDOP = Convert.ToSingle(strArray[8], CultureInfo.InvariantCulture);
+                GGA.Altitude = Convert.ToSingle(strArray[9], CultureInfo.InvariantCulture);
                 LlaCurrent.Altitude = GGA.Altitude;
                 // Field 10 is the altitude unit and is skipped; field 11 is the geoid separation.
-                GGA.GeoidalSeparation = Convert.ToSingle(strArray[11]);
+                GGA.GeoidalSeparation = Convert.ToSingle(strArray[11], CultureInfo.InvariantCulture);
             }
             catch { }
         }
@@ -506,7 +506,7 @@ namespace _NmeaUbloxComSms {
                 try {
                     float num = Convert.ToSingle(NmeaUbloxComSms.RMC.Time.Substring(0, 2));
                     float num2 = Convert.ToSingle(NmeaUbloxComSms.RMC.Time.Substring(2, 2));
-                    float num3 = Convert.ToSingle(NmeaUbloxComSms.RMC.Time.Substring(4));
+                    float num3 = Convert.ToSingle(NmeaUbloxComSms.RMC.Time.Substring(4), CultureInfo.InvariantCulture);
                     Hora = (ushort)num;
                     Min = (ushort)num2;
                     Seg = (ushort)num3;

@@ -282,10 +282,12 @@ namespace _SeedCheckStates
 							sStatus = PalabrasdelaLinea[2] ;
 							if ( sCommand == "STAT" && sStatus == "OK" )
 							{
-								SerialState.frameReady = true ;
 								// Only the newest valid STAT,OK sentence is kept. When several
-								// arrive between ticks, the earlier ones are never drawn.
+								// arrive between ticks, the earlier ones are never drawn. The
+								// sentence is stored before the flag, so a tick that sees the flag
+								// reads it.
 								SerialState.lastValidSentence = aLineas[ c ] ;
+								SerialState.frameReady = true ;
 							}
 						}
 						else

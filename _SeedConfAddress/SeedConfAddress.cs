@@ -402,8 +402,8 @@ namespace _SeedConfAddress
 								// in the same batch overwrites an earlier one.
 								if (origen == "TX" && trama == "TX")
 								{
-									SeedStatus.hasNewSentence = true;
 									SeedStatus.lastNmeaSentence = contenedorLineas[i];
+									SeedStatus.hasNewSentence = true;
 								}
 						}
 						else

@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using _BackInfoPilot;
 using _ControlCorteSections;
@@ -21,9 +23,13 @@ public class ConfigFormsTests
 		public ControlCorteSections Bar = new ControlCorteSections();
 	}
 
+	// Under a decimal-comma culture, as on a Spanish terminal: the speed goes out and the flow
+	// comes back with a dot.
 	[Fact]
 	public void SectionBarSendsTheSectionsAndRaisesTheModuleEvents()
 	{
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
 		using (var module = DeviceStandIn.Start("sectionmodule", "width=3"))
 		{
 			var host = new Host();
@@ -55,8 +61,15 @@ public class ConfigFormsTests
 				Assert.Equal(1, stops);
 				Assert.Equal(0f, bar.InfoModule.LxHa);
 				Assert.True(bar.InfoMain.Ha > 0f);
+
+				// the clear and reset commands carry their checksum after a '*', as every other
+				bar.MsnJobMainClear();
+				bar.MsnJobParallelClear();
+				bar.SendMsnResetFallos();
+				Pump(() => module.Received.Length > 3 && module.Received.Last().StartsWith("$PLCTES,16"), 3000);
+				Assert.Equal(new[] { "$PLCTES,20*", "$PLCTES,18*", "$PLCTES,16*" }, module.Received.Skip(module.Received.Length - 3).Select(l => l.Substring(0, 11)));
 			}
-			finally { bar.ClosePort(); host.Dispose(); }
+			finally { bar.ClosePort(); host.Dispose(); Thread.CurrentThread.CurrentCulture = culture; }
 		}
 	}
 

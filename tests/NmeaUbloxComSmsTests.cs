@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -144,6 +145,33 @@ public class NmeaUbloxComSmsTests
 		Assert.False(NmeaUbloxComSms.Status.SignAvailable);
 		Assert.Equal("0", NmeaUbloxComSms.GGA.Quality1Letter);
 		Assert.Equal(48.1173f, NmeaUbloxComSms.GGA.Lat, 4);
+	}
+
+	// The RMC status field tells a fix from a void one; the numbers carry a decimal dot whatever
+	// the terminal's culture (here a decimal comma).
+	[Fact]
+	public void RmcStatusComesFromItsFieldAndNumbersAreReadUnderACommaCulture()
+	{
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+		try
+		{
+			NmeaUbloxComSms.Rs232.FrameRMCString = "$GPRMC,123519.00,A,4807.03800,N,01131.00000,E,010.0,084.4,230394,003.1,W,A*00";
+			NmeaUbloxComSms.ProcessMsnRMC();
+			Assert.Equal(NmeaUbloxComSms.StatusData.DataValid, NmeaUbloxComSms.RMC.Status1);
+			Assert.Equal(48.1173, NmeaUbloxComSms.RMC.Lat, 4);
+			Assert.Equal(18.52f, NmeaUbloxComSms.RMC.Speed, 2);
+			NmeaUbloxComSms.Rs232.FrameGGAString = "$GPGGA,123519.00,4807.03800,N,01131.00000,E,2,08,0.9,545.4,M,46.9,M,,*6A";
+			NmeaUbloxComSms.ProcessMsnGGA();
+			Assert.Equal(48.1173f, NmeaUbloxComSms.GGA.Lat, 4);
+			Assert.Equal(0.9f, NmeaUbloxComSms.GGA.HDOP);
+
+			// what a receiver without a fix sends
+			NmeaUbloxComSms.Rs232.FrameRMCString = "$GPRMC,123520.00,V,,,,,,,230394,,,N*00";
+			NmeaUbloxComSms.ProcessMsnRMC();
+			Assert.Equal(NmeaUbloxComSms.StatusData.NavigationsReceverWarning, NmeaUbloxComSms.RMC.Status1);
+		}
+		finally { Thread.CurrentThread.CurrentCulture = culture; }
 	}
 
 	[Fact]

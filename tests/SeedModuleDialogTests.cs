@@ -89,6 +89,45 @@ public class SeedModuleDialogTests
 		}
 	}
 
+	// The message and the report open modally over a check: reads the report, closes both.
+	static Timer CloseReports(Form form, List<string> report)
+	{
+		var closer = new Timer { Interval = 100 };
+		closer.Tick += (s, e) =>
+		{
+			foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
+			{
+				var info = other as _ReportInfo.ReportInfo;
+				if (info != null) report.AddRange(info.ListReport.Items.Cast<ListViewItem>().Select(i => i.Text));
+				Press(other, "OK");
+			}
+		};
+		closer.Start();
+		return closer;
+	}
+
+	// A check that ends with a sensor not ready reports it and ends; so does the next window, also
+	// when the module's first answer is already the result (one sensor).
+	[Fact]
+	public void FeedBackCheckReportsTheSensorNotReadyInEveryWindow()
+	{
+		using (var module = DeviceStandIn.Start("seedmodule", "count=1", "fail=1"))
+			for (int window = 0; window < 2; window++)
+			{
+				var form = new _FeedBackCheck.FeedBackCheck(module.PortName, 19200, 0, new[] { 0xFF, 0 }, 128, 178, true);
+				var report = new List<string>();
+				var closer = CloseReports(form, report);
+				try
+				{
+					form.Show();
+					Pump(() => form.IsDisposed, 8000);
+					Assert.True(form.IsDisposed);
+					Assert.EndsWith(" 1", report.First());
+				}
+				finally { closer.Dispose(); Shut(form); }
+			}
+	}
+
 	[Fact]
 	public void VerifyAllSensorReportsTheSensorsInFault()
 	{
@@ -98,18 +137,7 @@ public class SeedModuleDialogTests
 			try
 			{
 				var report = new List<string>();
-				// the message and the report open modally over the check: read the report, close both
-				var closer = new Timer { Interval = 100 };
-				closer.Tick += (s, e) =>
-				{
-					foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
-					{
-						var info = other as _ReportInfo.ReportInfo;
-						if (info != null) report.AddRange(info.ListReport.Items.Cast<ListViewItem>().Select(i => i.Text));
-						Press(other, "OK");
-					}
-				};
-				closer.Start();
+				var closer = CloseReports(form, report);
 				form.Show();
 				Pump(() => form.IsDisposed, 8000);
 				closer.Dispose();
@@ -167,6 +195,26 @@ public class SeedModuleDialogTests
 				string[] values = _GetInfoAntennaMat.GetInfoAntennaMat.Resu.InfoRequested.TrimEnd('\r').Split(',');
 				Assert.Equal("DON", values[0]);
 				Assert.Equal(Math.Tan(5 * Math.PI / 180).ToString("0.000"), values[1]);
+			}
+			finally { Shut(form); }
+		}
+	}
+
+	// A request the receiver does not answer ends by timeout, and the messages switched off for
+	// it are switched on again.
+	[Fact]
+	public void GetInfoAntennaMatSwitchesTheMessagesBackOnAfterATimeout()
+	{
+		using (var gps = DeviceStandIn.Start("gps", "-25.46", "-49.31", "90", "12"))
+		{
+			var form = new _GetInfoAntennaMat.GetInfoAntennaMat(gps.PortName, 19200, "XYZ", true, "DON", true, _GetInfoAntennaMat.GetInfoAntennaMat.ActionOnMsns.Normal);
+			try
+			{
+				form.Show();
+				Pump(() => form.IsDisposed, 12000);
+				Assert.True(form.IsDisposed);
+				Assert.False(_GetInfoAntennaMat.GetInfoAntennaMat.Resu.InfoOK);
+				Assert.Contains(gps.Received, l => l.StartsWith("$EIGPQ,RMC,1,"));
 			}
 			finally { Shut(form); }
 		}

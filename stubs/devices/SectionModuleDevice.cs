@@ -3,8 +3,7 @@
 // totals) from what the terminal sends and answers from it. Its valves never fail.
 // Arguments (key=value, all optional):
 //   width=<m>      working width of one section in metres (default 1)
-// Requests end in CR. Most carry `*HH`; 16, 18 and 20 carry the two checksum digits straight after
-// the body, with no '*' (DeviceLine.Checksum covers the body either way). Bad lines are ignored.
+// Requests end in CR and carry `*HH`. Bad lines are ignored.
 //   $PLCTES,10,<G>,<speed>,<l/ha>,<H>*   state: G bit 0 play; H bit i section i on. Answered RMC
 //                                        and GGA
 //   $PLCTES,42,<power>,<H>,<G>,<speed>,<l/ha>*   regulator test, G: b0 up, b1 down, b2 play,
@@ -12,9 +11,9 @@
 //   $PLCTES,44,<power>,<G>,S?,..(8),*    section test, S0 off, S1/S2 on. Answered SYNCRO
 //   $PLCTES,14,<reg mode>,<sect mode>*, $PLCTES,38<reg mode>*, $PLCTES,37<sect mode>*,
 //   $PLCTES,36<tank l>*                  answered RMC
-//   $PLCTES,12,<type>* / $PLCTES,20      clear the totals: answered GGA
-//   $PLCTES,18                           clear the parallel job (no totals kept: no answer)
-//   $PLCTES,16                           reset the faults: answered FAIL (none)
+//   $PLCTES,12,<type>* / $PLCTES,20*     clear the totals: answered GGA
+//   $PLCTES,18*                          clear the parallel job (no totals kept: no answer)
+//   $PLCTES,16*                          reset the faults: answered FAIL (none)
 // Answers (fields 1 and 2 = kind, PLCTES; a last empty field before '*', as the terminal needs):
 //   RMC    <G hex: b0 play, b1 regulator auto, b2 sections auto, b3/b4/b5 regulator/section/master
 //          fault>,<l/min>,<l/ha applied>,<tank l hex>
@@ -58,8 +57,9 @@ public static class SectionModuleDevice
 	static void Request(string line)
 	{
 		int star = line.IndexOf('*');
-		string body = star >= 0 ? line.Substring(0, star + 1) : line.Substring(0, Math.Max(0, line.Length - 2));
-		string ck = star >= 0 ? line.Substring(star + 1) : line.Substring(body.Length);
+		if (star < 0) return;
+		string body = line.Substring(0, star + 1);
+		string ck = line.Substring(star + 1);
 		if (ck.Length < 2 || DeviceLine.Checksum(body) != ck.Substring(0, 2)) return;
 		string[] f = body.TrimEnd('*').Split(',');
 		if (f.Length < 2 || f[0] != "$PLCTES") return;
